@@ -1,0 +1,90 @@
+using System; 
+using Dev.Pervasives; 
+using Mpl; 
+using MPLReactiveCalculus; 
+using McdUnits; 
+using McdSymbolicsR; 
+namespace ZalveVik { 
+public partial class values 
+{
+public static object multiply2(  object as0, object by ){
+{
+if(as0 is Literal){
+Literal left = (Literal)as0;
+if(left.Field1 is ITok){
+ITok leftNumber = (ITok)left.Field1;
+// Multiplying by one returns the other factor unchanged.
+if((int)leftNumber.Field1 == 1){
+return 
+by;
+}
+if((by is Literal)&&(((Literal)by).Field1 is ITok)){
+object product = McdRun.values.multiply(leftNumber.Field1,((ITok)((Literal)by).Field1).Field1);
+// lessThan signals "true" by returning non-null. A negative product becomes a unary minus around
+// its absolute value, so -6 is shown as -(6) rather than as the literal -6.
+if(McdRun.values.lessThan(product,(Object)0) != null){
+return 
+new App(new Literal(T_UMINUS.singleton),new Mpl.Cons((Object)new Literal(new ITok((Object)McdRun.values.abs(product))),(Object)null));
+}
+return 
+new Literal(new ITok(product));
+}
+}else if((left.Field1 is T_IMAG)&&(by is Literal)&&(((Literal)by).Field1 is T_IMAG)){
+// i*i simplifies to -1.
+return 
+new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1)));
+}
+}else if(as0 is App){
+App leftApp = (App)as0;
+if(leftApp.Field1 is Literal){
+object leftOp = ((Literal)leftApp.Field1).Field1;
+Mpl.Cons leftArgs = (Mpl.Cons)leftApp.Field2;
+// This applies only to a division with exactly two arguments. Any other argument count falls
+// through to a plain product.
+if((leftOp is T_DIVIDE)&&(leftArgs != null)&&(leftArgs.Field2 != null)&&(((Mpl.Cons)leftArgs.Field2).Field2 == null)){
+Mpl.Cons leftDenominator = (Mpl.Cons)leftArgs.Field2;
+if((by is App)&&(((App)by).Field1 is Literal)&&(((Literal)((App)by).Field1).Field1 is T_DIVIDE)){
+Mpl.Cons byArgs = (Mpl.Cons)((App)by).Field2;
+if((byArgs != null)&&(byArgs.Field2 != null)&&(((Mpl.Cons)byArgs.Field2).Field2 == null)){
+// (a/b)*(c/d) becomes (a*c)/(b*d).
+return 
+new App(new Literal(T_DIVIDE.singleton),new Mpl.Cons(multiply((Object)leftArgs.Field1,(Object)byArgs.Field1),(Object)new Mpl.Cons(multiply((Object)leftDenominator.Field1,(Object)((Mpl.Cons)byArgs.Field2).Field1),(Object)null)));
+}
+}
+return 
+new App(new Literal(T_DIVIDE.singleton),new Mpl.Cons(multiply((Object)leftArgs.Field1,by),(Object)new Mpl.Cons(leftDenominator.Field1,(Object)null)));
+}
+if((leftOp is T_UMINUS)&&(leftArgs != null)&&(leftArgs.Field2 == null)){
+// A negation is rewritten as a multiplication by -1 so that the integer branch folds the sign. For
+// example, -(x)*y becomes multiply2(-1, x*y).
+return 
+multiply2(new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1))),multiply((Object)leftArgs.Field1,by));
+}
+}
+}
+if(by is App){
+App rightApp = (App)by;
+if(rightApp.Field1 is Literal){
+object rightOp = ((Literal)rightApp.Field1).Field1;
+Mpl.Cons rightArgs = (Mpl.Cons)rightApp.Field2;
+if((rightOp is T_DIVIDE)&&(rightArgs != null)&&(rightArgs.Field2 != null)&&(((Mpl.Cons)rightArgs.Field2).Field2 == null)){
+return 
+new App(new Literal(T_DIVIDE.singleton),new Mpl.Cons(multiply(as0,(Object)rightArgs.Field1),(Object)new Mpl.Cons(((Mpl.Cons)rightArgs.Field2).Field1,(Object)null)));
+}
+if((rightOp is T_UMINUS)&&(rightArgs != null)&&(rightArgs.Field2 == null)){
+return 
+multiply2(new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1))),multiply(as0,(Object)rightArgs.Field1));
+}
+}
+}else if((by is Literal)&&(((Literal)by).Field1 is ITok)){
+// This swap puts the integer first and cannot recurse again: the swapped call returns through the
+// integer-literal branch.
+return 
+multiply2(by,as0);
+}
+return 
+new App(new Literal(T_MULT.singleton),new Mpl.Cons(as0,(Object)new Mpl.Cons(by,(Object)null)));
+}
+}
+}
+}

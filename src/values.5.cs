@@ -1,0 +1,130 @@
+namespace ZalveVik
+{
+  public partial class values
+  {
+    /// <summary>
+    /// Takes the characters from index by up to, but not including, index do; the length passed to
+    /// Substring is do minus by, so substr(s, 1, s.Length) drops only the first character.
+    /// </summary>
+    public static object substr(object @as, object by, object @do)
+    {
+      int start = (int) by;
+      int length = (int) McdRun.values.__n3973e022e93220f9212c18d0(@do, by);
+      return ((string) @as).Substring(start, length);
+    }
+
+    /// <summary>
+    /// Walks two cons lists in step; returns Mpl.True.singleton only when both end together with
+    /// every head equal, and null for a length mismatch or any differing character.
+    /// </summary>
+    public static object charsEqual(object @as, object by)
+    {
+      if (@as == null)
+      {
+        if (by == null) return Mpl.True.singleton;
+        return null;
+      }
+      Mpl.__ne7ac0786668e0ff0f02b62bd left = (Mpl.__ne7ac0786668e0ff0f02b62bd) @as;
+      if (by == null) return null;
+      Mpl.__ne7ac0786668e0ff0f02b62bd right = (Mpl.__ne7ac0786668e0ff0f02b62bd) by;
+      if (McdRun.values.__nf16474a9900a44186e87098f((object) left.Field1, (object) right.Field1) != null)
+        return values.charsEqual((object) left.Field2, (object) right.Field2);
+      return null;
+    }
+
+    public static object stringToCharList(object @as)
+    {
+      object length = ((string) @as).Length;
+      return values.gm(length, @as, (object) 0);
+    }
+
+    /// <summary>
+    /// Builds a list of character codes from index do up to the length held in as; the recursion
+    /// stops once do equals that length, so an empty string gives null.
+    /// </summary>
+    public static object gm(object @as, object by, object @do)
+    {
+      int index = (int) @do;
+      if (McdRun.values.__nf16474a9900a44186e87098f(@do, @as) != null) return null;
+      return new Mpl.__ne7ac0786668e0ff0f02b62bd((object) (int) ((string) by)[index], values.gm(@as, by, (object) McdRun.values.__na318c24216defe206feeb73e(@do, (object) 1)));
+    }
+
+    public static object stringEqual(object @as, object by)
+    {
+      return values.charsEqual(values.stringToCharList(@as), values.stringToCharList(by));
+    }
+
+    public static object negToken(object @as)
+    {
+      ITok intToken = @as as ITok;
+      if (intToken != null)
+      {
+        return new ITok((object) McdRun.values.__n3973e022e93220f9212c18d0((object) 0, intToken.Field1));
+      }
+      Float floatToken = @as as Float;
+      if (floatToken != null)
+      {
+        // A leading minus sign is stripped rather than doubled, so "-2.5" becomes "2.5" and "2.5"
+        // becomes "-2.5".
+        if (values.stringEqual(values.substr(floatToken.Field1, (object) 0, (object) 1), "-") != null)
+          return new Float(values.substr(floatToken.Field1, (object) 1, (object) ((string) floatToken.Field1).Length));
+        return new Float(string.Concat((object) "-", floatToken.Field1));
+      }
+      BigITok bigToken = @as as BigITok;
+      if (bigToken != null)
+      {
+        if (values.stringEqual(values.substr(bigToken.Field1, (object) 0, (object) 1), "-") != null)
+          return new BigITok(values.substr(bigToken.Field1, (object) 1, (object) ((string) bigToken.Field1).Length));
+        return new BigITok(string.Concat((object) "-", bigToken.Field1));
+      }
+      // Only integer, big-integer and decimal-text tokens can be negated; any other token reaches
+      // this throw.
+      throw new Mpl.Run.AppException("pattern match exception");
+    }
+
+    public static object negative(object @as)
+    {
+      Literal literal = @as as Literal;
+      if (literal != null)
+      {
+        object token = literal.Field1;
+        if (token is ITok || token is BigITok || token is Float)
+          return new Literal(values.negToken(literal.Field1));
+      }
+      else
+      {
+        App app = @as as App;
+        if (app != null)
+        {
+          Literal op = app.Field1 as Literal;
+          if (op != null)
+          {
+            if (op.Field1 is T_UMINUS)
+            {
+              object operands = app.Field2;
+              if (operands != null)
+              {
+                Mpl.__ne7ac0786668e0ff0f02b62bd args = (Mpl.__ne7ac0786668e0ff0f02b62bd) operands;
+                // A unary minus with exactly one operand cancels, so -(-x) gives back x.
+                if ((object) args.Field2 == null) return args.Field1;
+              }
+            }
+            else if (op.Field1 is T_MULT)
+            {
+              object operands = app.Field2;
+              if (operands == null)
+                return new Literal(new ITok((object) McdRun.values.__n3973e022e93220f9212c18d0((object) 0, (object) 1)));
+              Mpl.__ne7ac0786668e0ff0f02b62bd factors = (Mpl.__ne7ac0786668e0ff0f02b62bd) operands;
+              if ((object) factors.Field2 == null) return values.negative((object) factors.Field1);
+              // Only the first factor is negated, then multiplied by the product of the remaining
+              // factors.
+              return values.multiply(values.negative((object) factors.Field1), new App(new Literal(T_MULT.singleton), (object) factors.Field2));
+            }
+          }
+        }
+      }
+      // Any other expression is wrapped in a unary minus with a one-element operand list.
+      return new App(new Literal(T_UMINUS.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(@as, (object) null));
+    }
+  }
+}

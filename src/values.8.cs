@@ -1,0 +1,121 @@
+using Mpl.Run;
+using Cons = Mpl.__ne7ac0786668e0ff0f02b62bd;
+namespace ZalveVik
+{
+    public partial class values
+    {
+        private const int LiteralTag = 0;
+        private const int AppTag = 4;
+        private const int IntegerTag = 2;
+        private const int PlusTag = 95;
+        private const int MinusTag = 96;
+        private const int NegateTag = 100;
+
+        private static int TagOf(object value)
+        => (((Mpl.Run.Tag)value).m_tag);
+
+        private static object Zero()
+        => (new Literal(new ITok((object)0)));
+
+        // Returns { found, result }: found is non-null when "as + by" was simplified.
+        public static object addp(object @as, object by)
+        {
+            int tag = TagOf(@as);
+            if (tag == LiteralTag)
+            {
+                Literal literal = (Literal)@as;
+                if (TagOf(literal.Field1) == IntegerTag)
+                {
+                    ITok left = (ITok)literal.Field1;
+                    // Adding to zero counts as a simplification even when "by" itself is
+                    // unchanged.
+                    if ((int)left.Field1 == 0)
+                        return new object[] { Mpl.True.singleton, by };
+                    if (TagOf(by) == LiteralTag)
+                    {
+                        Literal other = (Literal)by;
+                        if (TagOf(other.Field1) == IntegerTag)
+                        {
+                            ITok right = (ITok)other.Field1;
+                            return new object[] { Mpl.True.singleton, new Literal(new ITok((object)McdRun.values.__na318c24216defe206feeb73e(left.Field1, right.Field1))) };
+                        }
+                    }
+                    // Here "as" is a nonzero integer and "by" is not an integer literal, so the
+                    // swapped call cannot come back to this line, and the recursion ends after one
+                    // swap.
+                    return addp(by, @as);
+                }
+            }
+            else if (tag == AppTag)
+            {
+                App app = (App)@as;
+                if (TagOf(app.Field1) == LiteralTag)
+                {
+                    int op = TagOf(((Literal)app.Field1).Field1);
+                    if (op == NegateTag)
+                    {
+                        // Only an exact one-argument application is treated as a negation. Any
+                        // other shape falls through to the general check.
+                        if (app.Field2 != null)
+                        {
+                            Cons only = (Cons)app.Field2;
+                            if ((object)only.Field2 == null)
+                            {
+                                if (expr_eq((object)only.Field1, by) != null)
+                                    return new object[] { Mpl.True.singleton, Zero() };
+                                // A single-argument negation that does not cancel "by" also
+                                // returns without reaching the general check below.
+                                return new object[] { null, @as };
+                            }
+                        }
+                    }
+                    else if (op == PlusTag || op == MinusTag)
+                    {
+                        if (app.Field2 != null)
+                        {
+                            Cons first = (Cons)app.Field2;
+                            if (first.Field2 != null)
+                            {
+                                Cons second = (Cons)first.Field2;
+                                // Only the exact two-argument form is folded. Other argument
+                                // counts fall through to the general check.
+                                if ((object)second.Field2 == null)
+                                {
+                                    bool minus = op == MinusTag;
+                                    // The left operand is tried first; the right operand is only
+                                    // tried when the left one absorbs nothing.
+                                    object[] withFirst = (object[])addp((object)first.Field1, by);
+                                    if (withFirst[0] != null)
+                                    {
+                                        object result = expr_eq(withFirst[1], Zero()) == null
+                                            ? new App(new Literal(minus ? (object)T_MINUS.singleton : T_PLUS.singleton), new Cons(withFirst[1], (object)new Cons((object)second.Field1, (object)null)))
+                                            : (object)second.Field1;
+                                        return new object[] { Mpl.True.singleton, result };
+                                    }
+                                    // Folding into the right side of a difference subtracts, so
+                                    // "by" is negated first: a - b + by becomes a - (b - by).
+                                    object[] withSecond = (object[])addp((object)second.Field1, minus ? negative(by) : by);
+                                    if (withSecond[0] != null)
+                                    {
+                                        object result = expr_eq(withSecond[1], Zero()) == null
+                                            ? new App(new Literal(minus ? (object)T_MINUS.singleton : T_PLUS.singleton), new Cons((object)first.Field1, (object)new Cons(withSecond[1], (object)null)))
+                                            : (object)first.Field1;
+                                        return new object[] { Mpl.True.singleton, result };
+                                    }
+                                    // When neither operand absorbs "by", the method returns here
+                                    // and the general cancellation check at the end is not
+                                    // reached.
+                                    return new object[] { null, @as };
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            // This is the general cancellation: "as" equal to the negation of "by" sums to zero.
+            if (expr_eq(@as, negative(by)) != null)
+                return new object[] { Mpl.True.singleton, Zero() };
+            return new object[] { null, @as };
+        }
+    }
+}

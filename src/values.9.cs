@@ -1,0 +1,64 @@
+using Efi.Calculus;
+using Efi.Core;
+using Efi.Diffeq;
+using Efi.DimensionalAnalysis;
+using Efi.Fitting;
+using Efi.Graphics;
+using Efi.Matrix;
+using Efi.Plot;
+using Efi.Solver;
+using Efi.Symbolics;
+using MplTypes;
+using Mpl;
+using Primitives;
+using UrnGui;
+using Mpl.Graphics;
+using Mcd = McdRun.values;
+
+namespace ZalveVik {
+  public partial class values {
+    /// <summary>
+    /// Rewrites an application of the operator tagged 100 to exactly one integer literal into a
+    /// plain integer literal. Any other shape, including a missing or longer argument list, comes
+    /// back unchanged as the same object.
+    /// </summary>
+    public static object numsimp(object expr) {
+      if (expr is App) {
+        App app = (App)expr;
+        object head = app.Field1;
+        if (head is Literal) {
+          Literal op = (Literal)head;
+          if (((Mpl.Run.Tag)op.Field1).m_tag == 100 && app.Field2 != null) {
+            Mpl.Cons args = (Mpl.Cons)app.Field2;
+            if (args.Field2 == null && args.Field1 is Literal) {
+              Literal arg = (Literal)args.Field1;
+              if (arg.Field1 is ITok) {
+                ITok token = (ITok)arg.Field1;
+                return new Literal(new ITok(Mcd.plus(0, token.Field1)));
+              }
+            }
+          }
+        }
+      }
+      return expr;
+    }
+    public static object add(object left, object right) {
+      object rightSimple = values.numsimp(right);
+      object leftSimple = values.numsimp(left);
+      // addp returns a pair; a non-null first slot means the second slot holds the combined
+      // result.
+      object[] result = (object[])values.addp(leftSimple, rightSimple);
+      if (result[0] != null) {
+        return result[1];
+      } else {
+        // Without a combination, builds a two-argument sum node from the already simplified
+        // operands.
+        return new App(new Literal(T_PLUS.singleton), new Mpl.Cons(leftSimple, new Mpl.Cons(rightSimple, null)));
+      }
+    }
+    public static object predecessor(object expr) {
+      // Despite the name, this adds one, so x becomes x + 1.
+      return values.add(expr, new Literal(new ITok(Mcd.plus(0, 1))));
+    }
+  }
+}

@@ -1,0 +1,80 @@
+namespace ZalveVik
+{
+  using Mpl.Run;
+  public partial class values
+  {
+    private const int LiteralExprTag = 0;
+    private const int ParensExprTag = 2;
+    private const int AppExprTag = 4;
+    private const int MaxExprTag = 12;
+    private const int IntTokTag = 2;
+    private const int BigIntTokTag = 3;
+    private const int FloatTokTag = 4;
+    private const int MinusTokTag = 100;
+    private const int MaxTokTag = 222;
+
+    public static object simplifyRealLit(object @as)
+    {
+      var tag = ((Tag)@as).m_tag;
+      if (tag == ParensExprTag)
+      {
+        var parens = (Parens)@as;
+        // Recurses, so nested parentheses such as ((-3)) reduce to -3.
+        return simplifyRealLit(parens.Field1);
+      }
+      if (tag != AppExprTag)
+      {
+        return @as;
+      }
+
+      var app = (App)@as;
+      if (!IsLiteralExpr(app.Field1))
+      {
+        return @as;
+      }
+      var operatorTag = ((Tag)((Literal)app.Field1).Field1).m_tag;
+      // Only a minus operator passes; a token tag outside 0..222 is also let through, as IsOutside
+      // treats it like a match.
+      if (operatorTag != MinusTokTag && !IsOutside(operatorTag, MaxTokTag))
+      {
+        return @as;
+      }
+
+      var arguments = app.Field2;
+      if (arguments == null)
+      {
+        return @as;
+      }
+      var argumentList = (Mpl.__ne7ac0786668e0ff0f02b62bd)arguments;
+      // A non-null tail means more than one argument, so only a one-argument application such as
+      // -3 is folded.
+      if ((object)argumentList.Field2 != null)
+      {
+        return @as;
+      }
+      if (!IsLiteralExpr(argumentList.Field1))
+      {
+        return @as;
+      }
+      var numberTag = ((Tag)((Literal)argumentList.Field1).Field1).m_tag;
+      // Int, big-int and float tokens, plus out-of-range tags, are negated.
+      if (numberTag == IntTokTag || numberTag == BigIntTokTag || numberTag == FloatTokTag || IsOutside(numberTag, MaxTokTag))
+      {
+        return negative((object)argumentList.Field1);
+      }
+      return @as;
+    }
+
+    private static bool IsLiteralExpr(object expr)
+    {
+      var tag = ((Tag)expr).m_tag;
+      // A tag outside 0..12 also counts as a literal expression.
+      return tag == LiteralExprTag || IsOutside(tag, MaxExprTag);
+    }
+
+    private static bool IsOutside(int tag, int maxTag)
+    {
+      return tag < 0 || tag > maxTag;
+    }
+  }
+}
