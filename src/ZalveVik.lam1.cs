@@ -1,25 +1,6 @@
 using Mpl.Run;
-using MplParse;
 using Mpl;
-using mplrun;
-using efigraphicsR;
-using efisolverR;
-using eficoreR;
-using efimatrixR;
-using efisymbolicsR;
-using eficalculusR;
-using efifittingR;
-using efidiffeqR;
-using efiplotR;
-using McdSolver;
-using McdCsv;
-using McdVal;
-using McdVec;
-using McdDmat;
-using McdSolverNRoot;
 using McdRun;
-using McdMatlab;
-using McdUnits;
 using Cons = Mpl.__ne7ac0786668e0ff0f02b62bd;
 namespace ZalveVik {
   public partial class values {

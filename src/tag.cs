@@ -753,4 +753,10 @@ namespace ZalveVik
     public T_CLR_VEC() : base(181) {}
     public override string ToString () { return "T_CLR_VEC"; }
   }
+  public class T_NOTIN : Mpl.Run.Tag
+  {
+    public static T_NOTIN singleton = new T_NOTIN();
+    public T_NOTIN() : base(223) {}
+    public override string ToString () { return "T_NOTIN"; }
+  }
 }

@@ -4,8 +4,6 @@ namespace ZalveVik {
 
     public partial class values
     {
-        private const int AppTag = 4;
-        private const int LiteralTag = 0;
         private const int RangeTokenTag = 16;
 
         public static object build_subscript(object array, object indices)

@@ -14,7 +14,7 @@ public partial class values
       {
         case 1:
         {
-          Mpl.Run.Id id = (Mpl.Run.Id)matched;
+          Id id = (Id)matched;
           return anonymous_procname(id.Field1);
         }
 

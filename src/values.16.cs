@@ -154,7 +154,7 @@ namespace ZalveVik
 
     public static object kz (object text, object writer)
     {
-      return Elveno.Symbolics._write ((System.IO.TextWriter) writer, (System.String) text);
+      return Efi.Symbolics._write ((System.IO.TextWriter) writer, (System.String) text);
     }
 
     public static object la (object ignored)

@@ -1,7 +1,6 @@
 using Mpl;
 using Mpl.Run;
 using McdRun;
-using Mathematics;
 using Cons = Mpl.__ne7ac0786668e0ff0f02b62bd;
 namespace ZalveVik {
 	public partial class values {

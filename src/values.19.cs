@@ -1,4 +1,3 @@
-using Mpl.Core;
 using Cons = Mpl.__ne7ac0786668e0ff0f02b62bd;
 
 namespace ZalveVik

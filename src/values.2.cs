@@ -1,17 +1,11 @@
 using System.Numerics;
 using Microsoft.FSharp.Core;
-using Symbolics;
 using Microsoft.FSharp.Collections;
-using Squiggle;
 using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
 using static Microsoft.FSharp.Core.LanguagePrimitives;
 using static Microsoft.FSharp.Core.Operators;
 using static Microsoft.FSharp.Collections.ListModule;
-using static Mpl.MplFuns;
 using static McdRun.values;
-using static Symbolics.SymFuns;
-using static Symbolics.SymVal;
-using static Squiggle.Intr;
 using Cons = Mpl.__ne7ac0786668e0ff0f02b62bd;
 namespace ZalveVik
 {

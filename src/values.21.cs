@@ -1,10 +1,8 @@
 namespace ZalveVik
 {
     using System;
-    using Math;
     using Mpl;
     using Mpl.Run;
-    using Type = Mpl.Type;
     
     
     public 

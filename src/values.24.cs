@@ -62,8 +62,8 @@ return new App( new Literal( T_MC_LTEQ.singleton ), new Cons( lower, (object)new
 	public static object isBasicSet( object expr ){
 Literal literal = expr as Literal;
 if ( literal != null &&
-	( literal.Field1 is T_REALS || literal.Field1 is T_INTEGERS ||
-	  literal.Field1 is T_COMPLEXES || literal.Field1 is T_RATIONALS ) )
+	( literal.Field1 is T_THE_REALS || literal.Field1 is T_THE_INTEGERS ||
+	  literal.Field1 is T_THE_COMPLEXES || literal.Field1 is T_THE_RATIONALS ) )
 	return Mpl.True.singleton;
 return null;
 			}
@@ -72,7 +72,7 @@ return null;
 	/// Only MuPAD has a procedure terminator. Any other format throws.
 	/// </summary>
 	public static object eEndProc( object format ){
-if ( format is Fmt_MuPAD )
+if ( format is MuPad )
 	return emitString( "end_proc" );
 throw new Mpl.Run.AppException( "pattern match exception" );
 			}
@@ -90,7 +90,7 @@ return parens != null ? parens.Field1 : expr;
 			}
 
 	public static object is_log_op( object format, object token ){
-if ( format is Fmt_MathML &&
+if ( format is XML &&
 	( token is T_AND || token is T_OR || token is T_NOT || token is T_XOR ||
 	  token is T_MC_EQ || token is T_MC_NEQ || token is T_MC_LT || token is T_MC_LTEQ ||
 	  token is T_MC_GT || token is T_MC_GTEQ || token is T_IN || token is T_NOTIN ) )
@@ -103,7 +103,7 @@ return find_first( expr, mlookup212, new Cons( mupad_nonfuncmap, (object)null ) 
 			}
 
 	public static object to_format( object format, object expr ){
-return format is Fmt_MuPAD ? to_mupad( expr ) : expr;
+return format is MuPad ? to_mupad( expr ) : expr;
 			}
 
 	public static object unicodeIffy( object name ){
@@ -114,7 +114,7 @@ return name;
 			}
 
 	public static object emitAsId( object format, object name ){
-if ( format is Fmt_MathML )
+if ( format is XML )
 	return emitTaggedInl( "ml:id", null, emitString( name ) );
 return emitString( name );
 			}

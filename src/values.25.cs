@@ -1,6 +1,5 @@
 using System.Numerics;
 using Mpl;
-using McdUnits;
 
 namespace ZalveVik {
 public partial class values {

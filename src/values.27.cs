@@ -2,10 +2,7 @@ namespace ZalveVik
 {
   using System.Numerics;
   using Mpl;
-  using ML = Mpl.StdML.ValuesM;
-  using IO = Mpl.StdIO.ValuesM;
   using Mpl.Run;
-  using Pattern;
   using ConsCell = Mpl.__ne7ac0786668e0ff0f02b62bd;
   public partial class values
   {

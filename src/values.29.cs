@@ -1,12 +1,7 @@
 using Mpl;
 using Mpl.Run;
 using Efi;
-using Efi.Graphics;
-using Efi.Plot;
-using Efi.Core;
-using Efi.Calculus;
 using McdRun;
-using McdUnits;
 using Cons = Mpl.__ne7ac0786668e0ff0f02b62bd;
 
 namespace ZalveVik

@@ -1,23 +1,10 @@
 namespace ZalveVik {
   using Mpl;
   using Mpl.Run;
-  using efisolverR;
-  using eficoreR;
-  using McdUnits;
-  using efidiffeqR;
-  using efimatrixR;
   using McdRun;
-  using efiplotR;
-  using efigraphicsR;
-  using efifittingR;
-  using efisymbolicsR;
-  using eficalculusR;
-  using McdRun.Units;
   using Pair = Mpl.__ne7ac0786668e0ff0f02b62bd;
 
 public partial class values {
-               private const int LiteralTag = 0;
-               private const int AppTag = 4;
                private const int SLamTag = 5;
                private const int RangeLiteralTag = 16;
                private const int RangeAltLiteralTag = 17;

@@ -2,8 +2,6 @@ namespace ZalveVik {
 using ListCell = Mpl.__ne7ac0786668e0ff0f02b62bd;
 
 public partial class values {
-  private const int LiteralTag = 0;
-  private const int AppTag = 4;
   private const int NLamTag = 9;
   private const int SNPairTag = 10;
   private const int SRawTag = 12;

@@ -1,9 +1,5 @@
 using System; 
-using Dev.Pervasives; 
 using Mpl; 
-using MPLReactiveCalculus; 
-using McdUnits; 
-using McdSymbolicsR; 
 namespace ZalveVik { 
 public partial class values 
 {
@@ -24,12 +20,12 @@ object product = McdRun.values.multiply(leftNumber.Field1,((ITok)((Literal)by).F
 // its absolute value, so -6 is shown as -(6) rather than as the literal -6.
 if(McdRun.values.lessThan(product,(Object)0) != null){
 return 
-new App(new Literal(T_UMINUS.singleton),new Mpl.Cons((Object)new Literal(new ITok((Object)McdRun.values.abs(product))),(Object)null));
+new App(new Literal(T_UMINUS.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd((Object)new Literal(new ITok((Object)McdRun.values.abs(product))),(Object)null));
 }
 return 
 new Literal(new ITok(product));
 }
-}else if((left.Field1 is T_IMAG)&&(by is Literal)&&(((Literal)by).Field1 is T_IMAG)){
+}else if((left.Field1 is TImagUnit)&&(by is Literal)&&(((Literal)by).Field1 is TImagUnit)){
 // i*i simplifies to -1.
 return 
 new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1)));
@@ -38,21 +34,21 @@ new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1)));
 App leftApp = (App)as0;
 if(leftApp.Field1 is Literal){
 object leftOp = ((Literal)leftApp.Field1).Field1;
-Mpl.Cons leftArgs = (Mpl.Cons)leftApp.Field2;
+Mpl.__ne7ac0786668e0ff0f02b62bd leftArgs = (Mpl.__ne7ac0786668e0ff0f02b62bd)leftApp.Field2;
 // This applies only to a division with exactly two arguments. Any other argument count falls
 // through to a plain product.
-if((leftOp is T_DIVIDE)&&(leftArgs != null)&&(leftArgs.Field2 != null)&&(((Mpl.Cons)leftArgs.Field2).Field2 == null)){
-Mpl.Cons leftDenominator = (Mpl.Cons)leftArgs.Field2;
+if((leftOp is T_DIVIDE)&&(leftArgs != null)&&(leftArgs.Field2 != null)&&(((Mpl.__ne7ac0786668e0ff0f02b62bd)leftArgs.Field2).Field2 == null)){
+Mpl.__ne7ac0786668e0ff0f02b62bd leftDenominator = (Mpl.__ne7ac0786668e0ff0f02b62bd)leftArgs.Field2;
 if((by is App)&&(((App)by).Field1 is Literal)&&(((Literal)((App)by).Field1).Field1 is T_DIVIDE)){
-Mpl.Cons byArgs = (Mpl.Cons)((App)by).Field2;
-if((byArgs != null)&&(byArgs.Field2 != null)&&(((Mpl.Cons)byArgs.Field2).Field2 == null)){
+Mpl.__ne7ac0786668e0ff0f02b62bd byArgs = (Mpl.__ne7ac0786668e0ff0f02b62bd)((App)by).Field2;
+if((byArgs != null)&&(byArgs.Field2 != null)&&(((Mpl.__ne7ac0786668e0ff0f02b62bd)byArgs.Field2).Field2 == null)){
 // (a/b)*(c/d) becomes (a*c)/(b*d).
 return 
-new App(new Literal(T_DIVIDE.singleton),new Mpl.Cons(multiply((Object)leftArgs.Field1,(Object)byArgs.Field1),(Object)new Mpl.Cons(multiply((Object)leftDenominator.Field1,(Object)((Mpl.Cons)byArgs.Field2).Field1),(Object)null)));
+new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftArgs.Field1,(Object)byArgs.Field1),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftDenominator.Field1,(Object)((Mpl.__ne7ac0786668e0ff0f02b62bd)byArgs.Field2).Field1),(Object)null)));
 }
 }
 return 
-new App(new Literal(T_DIVIDE.singleton),new Mpl.Cons(multiply((Object)leftArgs.Field1,by),(Object)new Mpl.Cons(leftDenominator.Field1,(Object)null)));
+new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftArgs.Field1,by),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(leftDenominator.Field1,(Object)null)));
 }
 if((leftOp is T_UMINUS)&&(leftArgs != null)&&(leftArgs.Field2 == null)){
 // A negation is rewritten as a multiplication by -1 so that the integer branch folds the sign. For
@@ -66,10 +62,10 @@ if(by is App){
 App rightApp = (App)by;
 if(rightApp.Field1 is Literal){
 object rightOp = ((Literal)rightApp.Field1).Field1;
-Mpl.Cons rightArgs = (Mpl.Cons)rightApp.Field2;
-if((rightOp is T_DIVIDE)&&(rightArgs != null)&&(rightArgs.Field2 != null)&&(((Mpl.Cons)rightArgs.Field2).Field2 == null)){
+Mpl.__ne7ac0786668e0ff0f02b62bd rightArgs = (Mpl.__ne7ac0786668e0ff0f02b62bd)rightApp.Field2;
+if((rightOp is T_DIVIDE)&&(rightArgs != null)&&(rightArgs.Field2 != null)&&(((Mpl.__ne7ac0786668e0ff0f02b62bd)rightArgs.Field2).Field2 == null)){
 return 
-new App(new Literal(T_DIVIDE.singleton),new Mpl.Cons(multiply(as0,(Object)rightArgs.Field1),(Object)new Mpl.Cons(((Mpl.Cons)rightArgs.Field2).Field1,(Object)null)));
+new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply(as0,(Object)rightArgs.Field1),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(((Mpl.__ne7ac0786668e0ff0f02b62bd)rightArgs.Field2).Field1,(Object)null)));
 }
 if((rightOp is T_UMINUS)&&(rightArgs != null)&&(rightArgs.Field2 == null)){
 return 
@@ -83,7 +79,7 @@ return
 multiply2(by,as0);
 }
 return 
-new App(new Literal(T_MULT.singleton),new Mpl.Cons(as0,(Object)new Mpl.Cons(by,(Object)null)));
+new App(new Literal(T_MULT.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(as0,(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(by,(Object)null)));
 }
 }
 }

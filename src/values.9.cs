@@ -1,19 +1,4 @@
-using Efi.Calculus;
-using Efi.Core;
-using Efi.Diffeq;
-using Efi.DimensionalAnalysis;
-using Efi.Fitting;
-using Efi.Graphics;
-using Efi.Matrix;
-using Efi.Plot;
-using Efi.Solver;
-using Efi.Symbolics;
-using MplTypes;
 using Mpl;
-using Primitives;
-using UrnGui;
-using Mpl.Graphics;
-using Mcd = McdRun.values;
 
 namespace ZalveVik {
   public partial class values {
@@ -29,12 +14,12 @@ namespace ZalveVik {
         if (head is Literal) {
           Literal op = (Literal)head;
           if (((Mpl.Run.Tag)op.Field1).m_tag == 100 && app.Field2 != null) {
-            Mpl.Cons args = (Mpl.Cons)app.Field2;
+            Mpl.__ne7ac0786668e0ff0f02b62bd args = (Mpl.__ne7ac0786668e0ff0f02b62bd)app.Field2;
             if (args.Field2 == null && args.Field1 is Literal) {
               Literal arg = (Literal)args.Field1;
               if (arg.Field1 is ITok) {
                 ITok token = (ITok)arg.Field1;
-                return new Literal(new ITok(Mcd.plus(0, token.Field1)));
+                return new Literal(new ITok(McdRun.values.plus(0, token.Field1)));
               }
             }
           }
@@ -53,12 +38,12 @@ namespace ZalveVik {
       } else {
         // Without a combination, builds a two-argument sum node from the already simplified
         // operands.
-        return new App(new Literal(T_PLUS.singleton), new Mpl.Cons(leftSimple, new Mpl.Cons(rightSimple, null)));
+        return new App(new Literal(T_PLUS.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(leftSimple, new Mpl.__ne7ac0786668e0ff0f02b62bd(rightSimple, null)));
       }
     }
     public static object predecessor(object expr) {
       // Despite the name, this adds one, so x becomes x + 1.
-      return values.add(expr, new Literal(new ITok(Mcd.plus(0, 1))));
+      return values.add(expr, new Literal(new ITok(McdRun.values.plus(0, 1))));
     }
   }
 }
