@@ -12,6 +12,7 @@ namespace ZalveVik {
       init_emitter();
       init_symbolic();
       init_builtins();
+      init_host();
     }
 
     // Function values of methods that capture nothing.
