@@ -36,6 +36,12 @@ namespace McdRun
         /// <summary>Applies a comparison, cell by cell where an operand is a matrix.</summary>
         public static object __n05d74926df38a9836ef89602(object compare, object left, object right) { return MatVal.vectorize((Function)compare, new[] { left, right }); }
 
+        /// <summary>The host comparisons of two numbers (real parts), 1 or 0.</summary>
+        public static object geq(object a, object b) { return NumVal.ibv(Num(a).Real >= Num(b).Real ? 1 : 0); }
+        public static object leq(object a, object b) { return NumVal.ibv(Num(a).Real <= Num(b).Real ? 1 : 0); }
+        public static object gt(object a, object b) { return NumVal.ibv(Num(a).Real > Num(b).Real ? 1 : 0); }
+        public static object lt(object a, object b) { return NumVal.ibv(Num(a).Real < Num(b).Real ? 1 : 0); }
+
         // ---- ranges ----
         public static object mkRange2(object first, object last) { return new Mpl.Range(first, Efi.Core.add(first, NumVal.One), last); }
         public static object mkRange3(object first, object second, object last) { return new Mpl.Range(first, second, last); }
