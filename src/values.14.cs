@@ -494,11 +494,11 @@ namespace ZalveVik
         
         public static object jv(object[] env, object digit)
         {
-            // Overflow guard. It continues only while value is at most 214748364 and the next
-            // digit is below 8. The largest result this allows is 10 * 214748364 + 7 = 2147483647,
-            // the int maximum.
-            if (((((object)(McdRun.values.__nb60080dc8b8982d2a2bff6f8(env[1], 214748364))) != null) 
-                        && ((object)(McdRun.values.__ndabd3aff769f07eb2965401e(digit, 8)) != null)))
+            // Overflow guard. It continues while value is below 214748364, or equal to it with a
+            // next digit below 8. The largest result this allows is 10 * 214748364 + 7 =
+            // 2147483647, the int maximum.
+            if (((((object)(McdRun.values.__ndabd3aff769f07eb2965401e(env[1], 214748364))) != null) 
+                        || (((object)(McdRun.values.__nf16474a9900a44186e87098f(env[1], 214748364))) != null && ((object)(McdRun.values.__ndabd3aff769f07eb2965401e(digit, 8)) != null))))
             {
                 return _lexSmallInt(env[0], McdRun.values.__na318c24216defe206feeb73e(McdRun.values.__n684888c0ebb17f374298b65e(10, env[1]), digit));
             }

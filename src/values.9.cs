@@ -42,8 +42,8 @@ namespace ZalveVik {
       }
     }
     public static object predecessor(object expr) {
-      // Despite the name, this adds one, so x becomes x + 1.
-      return values.add(expr, new Literal(new ITok(McdRun.values.plus(0, 1))));
+      // Subtracts one, so x becomes x - 1.
+      return values.add(expr, new Literal(new ITok(McdRun.values.subtract(0, 1))));
     }
   }
 }
