@@ -159,6 +159,12 @@ namespace ZalveVik {
       // Names written as words in either dialect, and the names the two dialects spell apart.
       tok_id_map = make_bijective_map(Pairs(
         "proc", TProc.singleton, "matrix", TMatrix.singleton, "hold", T_HOLD.singleton));
+      // The operators the emitters write by name (added by the emitter helper, issue 4).
+      add_entries(Pairs("+", T_PLUS.singleton, "-", T_MINUS.singleton, "*", T_MULT.singleton, "/", T_DIVIDE.singleton,
+        "^", T_POW.singleton, "<", T_LT.singleton, ">", T_GT.singleton, "=", T_EQ.singleton, "<=", T_LTEQ.singleton,
+        ">=", T_GTEQ.singleton, "<>", T_NEQ.singleton, "..", T_RANGE.singleton, "!", T_FACTORIAL.singleton,
+        "!!", T_FACTORIAL2.singleton, "|", T_EVAL_AT.singleton, "$", T_ZSEQ.singleton, "@@", T_FNEST.singleton,
+        "...", T_ZHULL.singleton, "==>", T_ZIMPLIES.singleton, "<=>", T_ZEQUIV.singleton), null, tok_id_map);
       mupad_funcmap = make_bijective_map(null);
       mupad_nonfuncmap = make_bijective_map(null);
 
