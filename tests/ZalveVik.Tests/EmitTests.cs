@@ -96,10 +96,13 @@ public class EmitTests
     }
 
     [Fact]
-    public void J5_the_derivative_emits_its_degree_and_the_range_sum_its_bounds()
+    public void J5_derivatives_emit_their_degree_and_the_range_sum_its_bounds()
     {
         var twice = Xml((string)values.emitToXML(Of(T_XDN.singleton, Ap(Sym("f"), Sym("x")), Sym("x"), Sym("x"))));
         Assert.Equal("2", twice.Element(Ml("degree")).Value.Trim());
+        object dd = Of(T_D.singleton, Of(T_D.singleton, Sym("f")));
+        var nested = Xml((string)values.emitToXML(Ap(dd, Sym("x"))));
+        Assert.Equal("2", nested.Element(Ml("degree")).Value.Trim());
         var sum = Xml((string)values.emitToXML(SpecialForm("summation")));
         Assert.Equal(new[] { "1", "n" }, sum.Element(Ml("bounds")).Elements().Select(e => e.Value));
         Assert.Equal("x", sum.Element(Ml("lambda")).Element(Ml("boundVars")).Value.Trim());
