@@ -73,7 +73,8 @@ public partial class values
 
         case 99:
         {
-          return 141;
+          // Equal to its lbp, as for tag 214, so a^b^c groups as a^(b^c).
+          return 140;
         }
 
         case 106:

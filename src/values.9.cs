@@ -3,8 +3,8 @@ using Mpl;
 namespace ZalveVik {
   public partial class values {
     /// <summary>
-    /// Rewrites an application of the operator tagged 100 to exactly one integer literal into a
-    /// plain integer literal. Any other shape, including a missing or longer argument list, comes
+    /// Rewrites an application of the operator tagged 100 to exactly one integer literal into the
+    /// negated integer literal. Any other shape, including a missing or longer argument list, comes
     /// back unchanged as the same object.
     /// </summary>
     public static object numsimp(object expr) {
@@ -19,7 +19,7 @@ namespace ZalveVik {
               Literal arg = (Literal)args.Field1;
               if (arg.Field1 is ITok) {
                 ITok token = (ITok)arg.Field1;
-                return new Literal(new ITok(McdRun.values.plus(0, token.Field1)));
+                return new Literal(new ITok(McdRun.values.subtract(0, token.Field1)));
               }
             }
           }

@@ -156,16 +156,40 @@ namespace ZalveVik {
       ex = fval(ng);
       ey = fval(nh);
 
-      // Names written as words in either dialect, and the names the two dialects spell apart.
+      // Names written as words in either dialect, keyed by their mangled form: the prefix forms
+      // of parse_nud, the word operators of the lbp/rbp tables, and the named constants and
+      // functions that the code builds and the emitters write by name.
       tok_id_map = make_bijective_map(Pairs(
-        "proc", TProc.singleton, "matrix", TMatrix.singleton, "hold", T_HOLD.singleton));
-      mupad_funcmap = make_bijective_map(null);
-      mupad_nonfuncmap = make_bijective_map(null);
+        "proc", TProc.singleton, "xproc1", TXProc1.singleton, "matrix", TMatrix.singleton,
+        "piecewise", TPiecewise.singleton, "mcfloat", TMcFloat.singleton, "hold", T_HOLD.singleton,
+        "not", T_NOT.singleton, "and", T_AND.singleton, "or", T_OR.singleton, "xor", T_XOR.singleton,
+        "in", T_IN.singleton, "union", T_UNION.singleton, "intersect", T_INTERSECT.singleton,
+        "minus", T_SETMINUS.singleton, "subset", T_SUBSET.singleton, "mod", T_MOD_REM.singleton,
+        "div", T_MOD_DIV.singleton, "assuming", T_ZASSUMING.singleton,
+        "I", TImagUnit.singleton, Efi.Symbolics._mangle_hex("\u221e"), T_INFINITY.singleton,
+        "undefined", T_UNDEFINED.singleton, "Otherwise", T_OTHERWISE.singleton,
+        "TRUE", T_TRUE.singleton, "FALSE", T_FALSE.singleton, "UNKNOWN", T_UNKNOWN.singleton,
+        "Z_", T_THE_INTEGERS.singleton, "Q_", T_THE_RATIONALS.singleton,
+        "R_", T_THE_REALS.singleton, "C_", T_THE_COMPLEXES.singleton,
+        "D", T_D.singleton, "sum", T_SUM.singleton, "product", T_PRODUCT.singleton,
+        "limit", T_MuLIMIT.singleton, "mc_sub1", T_SUB1.singleton, "mc_sub2", T_SUB2.singleton,
+        "mc_submatrix", T_MUSUBMATRIX.singleton, "mc_matcol", T_MATCOL.singleton));
+      // Mathcad name (mangled) to MuPad name, for the names the two dialects spell differently.
+      mupad_funcmap = make_bijective_map(Pairs(
+        "asin", "arcsin", "acos", "arccos", "atan", "arctan", "asec", "arcsec", "acsc", "arccsc",
+        "acot", "arccot", "asinh", "arcsinh", "acosh", "arccosh", "atanh", "arctanh",
+        "asech", "arcsech", "acsch", "arccsch", "acoth", "arccoth"));
+      mupad_nonfuncmap = make_bijective_map(Pairs(
+        Efi.Symbolics._mangle_hex("\u03c0"), "PI", "e", "E", Efi.Symbolics._mangle_hex("\u03b3"), "EULER",
+        Efi.Symbolics._mangle_hex("\u221e"), "infinity"));
 
       // Symbolic masks and held expressions.
       cy = fval(ko);
       id_hold = new Literal(new Id("hold"));
       hold168 = fval(hold);
+
+      // Joins texts for strcat_l, which checkParser's messages need (an emitter field too).
+      Concat172 = new Fn(new Func<object, object, object>(string.Concat), 2);
 
       // Entry points.
       parseMathcadNumber239 = fval(parseMathcadNumber);
