@@ -108,6 +108,19 @@ public class EmitTests
         Assert.Equal("x", sum.Element(Ml("lambda")).Element(Ml("boundVars")).Value.Trim());
     }
 
+    [Fact]
+    public void J5_XML_writes_membership_of_an_interval_or_a_set_difference_as_comparisons()
+    {
+        // x in Dom::Interval([0], 1): the bracketed bound is open.
+        object interval = Of(T_INTERVAL.singleton, new SList(List(Int(0))), Int(1));
+        var inInterval = Xml((string)values.emitToXML(Of(T_IN.singleton, Sym("x"), interval)));
+        Assert.Equal(new[] { "and", "mc_lt", "mc_lteq" }, inInterval.Descendants(Ml("apply")).Prepend(inInterval).Select(e => e.Elements().First().Value));
+        // x in R_ minus {0}
+        object difference = Of(T_SETMINUS.singleton, Tok(T_THE_REALS.singleton), Of(T_SET.singleton, Int(0)));
+        var inDifference = Xml((string)values.emitToXML(Of(T_IN.singleton, Sym("x"), difference)));
+        Assert.Equal(new[] { "and", "in", "mc_neq" }, inDifference.Descendants(Ml("apply")).Prepend(inDifference).Select(e => e.Elements().First().Value));
+    }
+
     public static object[][] Precedence = {
         new object[] { Of(T_MULT.singleton, Of(T_PLUS.singleton, Sym("a"), Sym("b")), Sym("c")), "(a+b)*c" },
         new object[] { Of(T_MINUS.singleton, Sym("a"), Of(T_MINUS.singleton, Sym("b"), Sym("c"))), "a-(b-c)" },
@@ -116,8 +129,8 @@ public class EmitTests
         new object[] { Of(T_PLUS.singleton, Sym("a"), Of(T_MULT.singleton, Sym("b"), Sym("c"))), "a+b*c" },
         new object[] { Of(T_UMINUS.singleton, Of(T_PLUS.singleton, Sym("a"), Sym("b"))), "-(a+b)" },
         new object[] { Of(T_FACTORIAL.singleton, Of(T_PLUS.singleton, Sym("a"), Sym("b"))), "(a+b)!" },
-        new object[] { Of(T_POW.singleton, Sym("x"), Of(T_POW.singleton, Sym("y"), Sym("z"))), "x^(y^z)" },
-        new object[] { Of(T_POW.singleton, Of(T_POW.singleton, Sym("x"), Sym("y")), Sym("z")), "x^y^z" },
+        new object[] { Of(T_POW.singleton, Sym("x"), Of(T_POW.singleton, Sym("y"), Sym("z"))), "x^y^z" },
+        new object[] { Of(T_POW.singleton, Of(T_POW.singleton, Sym("x"), Sym("y")), Sym("z")), "(x^y)^z" },
     };
 
     [Theory]
