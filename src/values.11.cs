@@ -248,7 +248,7 @@ namespace ZalveVik {
 
             // A nested "proc" recurses to its own end_proc before the scan resumes, so an end_proc
             // that belongs to an inner procedure does not end the outer one.
-            return pUntil(pAlt(pBind(pMatchTok(new Id("proc")), new Mpl.Run.Fn_clo<object[]>(o, captured, 2)), pMatchTok(new Id("end_proc"))));
+            return pUntil(pAlt(pBind(pMatchTok(TProc.singleton), new Mpl.Run.Fn_clo<object[]>(o, captured, 2)), pMatchTok(new Id("end_proc"))));
         }
 
         public static object gw(object[] captured, object arg) {

@@ -65,6 +65,7 @@ public class ParseTests
     [InlineData("a[i,j]", "(App (Literal T_SUB2) [(Literal (Id a)); (App (Literal T_PLUS) [(App (Literal T_PLUS) [(Literal (Id mc_ORIGIN)); (Literal (Id i))]); (Literal (ITok -1))]); (App (Literal T_PLUS) [(App (Literal T_PLUS) [(Literal (Id mc_ORIGIN)); (Literal (Id j))]); (Literal (ITok -1))]); (Literal (Id mc_ORIGIN))])")]
     [InlineData("a[2..3]", "(App (Literal T_MUSUBMATRIX) [(Literal (Id a)); (Literal (ITok 2)); (Literal (ITok 3)); (Literal (ITok 1)); (Literal (ITok 1))])")]
     [InlineData("proc(x, y) begin x; y end_proc", "(SLam [(Literal (Id x)); (Literal (Id y))] (Progn [(Literal (Id x)); (Literal (Id y))]))")]
+    [InlineData("proc(x) name f_1; begin proc(y) begin y end_proc; x end_proc", "(Literal (Id f_1))")]
     [InlineData("matrix([[1,2],[3,4]])", "(SMat [(Literal (ITok 1)), (Literal (ITok 2)); (Literal (ITok 3)), (Literal (ITok 4))])")]
     [InlineData("arcsin(PI)", "(App (Literal (Id asin)) [(Literal (Id π))])")]
     public void J1_calls_lists_sets_subscripts_procs_and_matrices(string text, string tree)
