@@ -26,7 +26,7 @@ namespace ZalveVik {
       p = new Func<object[], object, object>(gy);
       q = new Func<object[], object, object>(ha);
       r = new Func<object[], object, object>(gz);
-      s = fval(compose);
+      s = fval(s_compose);
       pempty55 = fval(pempty);
       t = new Func<object[], object, object>(hc);
       u = new Func<object[], object, object>(hb);
@@ -159,7 +159,7 @@ namespace ZalveVik {
       // Names written as words in either dialect, keyed by their mangled form: the prefix forms
       // of parse_nud, the word operators of the lbp/rbp tables, and the named constants and
       // functions that the code builds and the emitters write by name.
-      tok_id_map = make_bijective_map(Pairs(
+      tok_id_map = make_bijective_map(namePairs(
         "proc", TProc.singleton, "xproc1", TXProc1.singleton, "matrix", TMatrix.singleton,
         "piecewise", TPiecewise.singleton, "mcfloat", TMcFloat.singleton, "hold", T_HOLD.singleton,
         "not", T_NOT.singleton, "and", T_AND.singleton, "or", T_OR.singleton, "xor", T_XOR.singleton,
@@ -187,11 +187,11 @@ namespace ZalveVik {
         "limit", T_MuLIMIT.singleton, "mc_sub1", T_SUB1.singleton, "mc_sub2", T_SUB2.singleton,
         "mc_submatrix", T_MUSUBMATRIX.singleton, "mc_matcol", T_MATCOL.singleton));
       // Mathcad name (mangled) to MuPad name, for the names the two dialects spell differently.
-      mupad_funcmap = make_bijective_map(Pairs(
+      mupad_funcmap = make_bijective_map(namePairs(
         "asin", "arcsin", "acos", "arccos", "atan", "arctan", "asec", "arcsec", "acsc", "arccsc",
         "acot", "arccot", "asinh", "arcsinh", "acosh", "arccosh", "atanh", "arctanh",
         "asech", "arcsech", "acsch", "arccsch", "acoth", "arccoth"));
-      mupad_nonfuncmap = make_bijective_map(Pairs(
+      mupad_nonfuncmap = make_bijective_map(namePairs(
         Efi.Symbolics._mangle_hex("\u03c0"), "PI", "e", "E", Efi.Symbolics._mangle_hex("\u03b3"), "EULER",
         Efi.Symbolics._mangle_hex("\u221e"), "infinity"));
 
@@ -213,12 +213,12 @@ namespace ZalveVik {
     }
 
     // s: composition, s(f, g)(x) = f(g(x)); pbuild and lbuild hand the parsed value to a builder.
-    static object compose(object outer, object inner, object value) {
+    static object s_compose(object outer, object inner, object value) {
       return ((Function)outer).Call_1<object, object>(((Function)inner).Call_1<object, object>(value));
     }
 
     // Name/token pairs for make_bijective_map, given alternately.
-    static object Pairs(params object[] items) {
+    static object namePairs(params object[] items) {
       object list = null;
       for (int idx = items.Length - 2; idx >= 0; idx -= 2)
         list = new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] { items[idx], items[idx + 1] }, list);
