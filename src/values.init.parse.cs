@@ -26,7 +26,7 @@ namespace ZalveVik {
       p = new Func<object[], object, object>(gy);
       q = new Func<object[], object, object>(ha);
       r = new Func<object[], object, object>(gz);
-      s = fval(compose);
+      s = fval(s_compose);
       pempty55 = fval(pempty);
       t = new Func<object[], object, object>(hc);
       u = new Func<object[], object, object>(hb);
@@ -159,13 +159,25 @@ namespace ZalveVik {
       // Names written as words in either dialect, keyed by their mangled form: the prefix forms
       // of parse_nud, the word operators of the lbp/rbp tables, and the named constants and
       // functions that the code builds and the emitters write by name.
-      tok_id_map = make_bijective_map(Pairs(
+      tok_id_map = make_bijective_map(namePairs(
         "proc", TProc.singleton, "xproc1", TXProc1.singleton, "matrix", TMatrix.singleton,
         "piecewise", TPiecewise.singleton, "mcfloat", TMcFloat.singleton, "hold", T_HOLD.singleton,
         "not", T_NOT.singleton, "and", T_AND.singleton, "or", T_OR.singleton, "xor", T_XOR.singleton,
         "in", T_IN.singleton, "union", T_UNION.singleton, "intersect", T_INTERSECT.singleton,
         "minus", T_SETMINUS.singleton, "subset", T_SUBSET.singleton, "mod", T_MOD_REM.singleton,
         "div", T_MOD_DIV.singleton, "assuming", T_ZASSUMING.singleton,
+        // Mathcad's operators, spelt like the op_ built-ins that stand for them in a worksheet.
+        "op_add", T_OP_ADD.singleton, "op_sub", T_OP_SUB.singleton, "op_mult", T_OP_MULT.singleton,
+        "op_div", T_OP_DIV.singleton, "op_power", T_OP_POWER.singleton, "op_negate", T_OP_NEGATE.singleton,
+        "op_crossprod", T_CROSSPROD.singleton, "op_lt", T_MC_LT.singleton, "op_gt", T_MC_GT.singleton,
+        "op_eq", T_MC_EQ.singleton, "op_leq", T_MC_LTEQ.singleton, "op_geq", T_MC_GTEQ.singleton,
+        "op_neq", T_MC_NEQ.singleton, "op_and", T_OP_AND.singleton, "op_or", T_OP_OR.singleton,
+        "op_not", T_OP_NOT.singleton, "op_xor", T_OP_XOR.singleton,
+        "op_rangesum", T_RANGESUM.singleton, "op_rangeproduct", T_RANGEPRODUCT.singleton,
+        "op_deriv_1", T_D1.singleton, "op_deriv_2", T_D2.singleton, "op_deriv_3", T_D3.singleton,
+        "op_deriv_4", T_D4.singleton, "op_deriv_5", T_D5.singleton, "op_limit", T_LIMIT.singleton,
+        "op_limitleft", T_LIMITL.singleton, "op_limitright", T_LIMITR.singleton,
+        "op_indef_integral", T_MC_INDEF_INTEGRAL.singleton,
         "I", TImagUnit.singleton, Efi.Symbolics._mangle_hex("\u221e"), T_INFINITY.singleton,
         "undefined", T_UNDEFINED.singleton, "Otherwise", T_OTHERWISE.singleton,
         "TRUE", T_TRUE.singleton, "FALSE", T_FALSE.singleton, "UNKNOWN", T_UNKNOWN.singleton,
@@ -184,11 +196,11 @@ namespace ZalveVik {
         "mc_lt", T_MC_LT.singleton, "mc_gt", T_MC_GT.singleton, "mc_eq", T_MC_EQ.singleton, "mc_lteq", T_MC_LTEQ.singleton,
         "mc_gteq", T_MC_GTEQ.singleton, "mc_neq", T_MC_NEQ.singleton), DAllow.singleton, tok_id_map);
       // Mathcad name (mangled) to MuPad name, for the names the two dialects spell differently.
-      mupad_funcmap = make_bijective_map(Pairs(
+      mupad_funcmap = make_bijective_map(namePairs(
         "asin", "arcsin", "acos", "arccos", "atan", "arctan", "asec", "arcsec", "acsc", "arccsc",
         "acot", "arccot", "asinh", "arcsinh", "acosh", "arccosh", "atanh", "arctanh",
         "asech", "arcsech", "acsch", "arccsch", "acoth", "arccoth"));
-      mupad_nonfuncmap = make_bijective_map(Pairs(
+      mupad_nonfuncmap = make_bijective_map(namePairs(
         Efi.Symbolics._mangle_hex("\u03c0"), "PI", "e", "E", Efi.Symbolics._mangle_hex("\u03b3"), "EULER",
         Efi.Symbolics._mangle_hex("\u221e"), "infinity"));
 
@@ -210,12 +222,12 @@ namespace ZalveVik {
     }
 
     // s: composition, s(f, g)(x) = f(g(x)); pbuild and lbuild hand the parsed value to a builder.
-    static object compose(object outer, object inner, object value) {
+    static object s_compose(object outer, object inner, object value) {
       return ((Function)outer).Call_1<object, object>(((Function)inner).Call_1<object, object>(value));
     }
 
     // Name/token pairs for make_bijective_map, given alternately.
-    static object Pairs(params object[] items) {
+    static object namePairs(params object[] items) {
       object list = null;
       for (int idx = items.Length - 2; idx >= 0; idx -= 2)
         list = new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] { items[idx], items[idx + 1] }, list);
