@@ -185,16 +185,13 @@ namespace ZalveVik {
         "R_", T_THE_REALS.singleton, "C_", T_THE_COMPLEXES.singleton,
         "D", T_D.singleton, "sum", T_SUM.singleton, "product", T_PRODUCT.singleton,
         "limit", T_MuLIMIT.singleton, "mc_sub1", T_SUB1.singleton, "mc_sub2", T_SUB2.singleton,
-        "mc_submatrix", T_MUSUBMATRIX.singleton, "mc_matcol", T_MATCOL.singleton));
-      // The operators the emitters write by name, and the Mathcad comparisons the XML rewrites of
-      // set membership build (added by the emitter helper, issue 4); a name already given stays.
-      add_entries(Pairs("+", T_PLUS.singleton, "-", T_MINUS.singleton, "*", T_MULT.singleton, "/", T_DIVIDE.singleton,
+        "mc_submatrix", T_MUSUBMATRIX.singleton, "mc_matcol", T_MATCOL.singleton,
+        // The operators the emitters write by their symbol.
+        "+", T_PLUS.singleton, "-", T_MINUS.singleton, "*", T_MULT.singleton, "/", T_DIVIDE.singleton,
         "^", T_POW.singleton, "<", T_LT.singleton, ">", T_GT.singleton, "=", T_EQ.singleton, "<=", T_LTEQ.singleton,
         ">=", T_GTEQ.singleton, "<>", T_NEQ.singleton, "..", T_RANGE.singleton, "!", T_FACTORIAL.singleton,
         "!!", T_FACTORIAL2.singleton, "|", T_EVAL_AT.singleton, "$", T_ZSEQ.singleton, "@@", T_FNEST.singleton,
-        "...", T_ZHULL.singleton, "==>", T_ZIMPLIES.singleton, "<=>", T_ZEQUIV.singleton,
-        "mc_lt", T_MC_LT.singleton, "mc_gt", T_MC_GT.singleton, "mc_eq", T_MC_EQ.singleton, "mc_lteq", T_MC_LTEQ.singleton,
-        "mc_gteq", T_MC_GTEQ.singleton, "mc_neq", T_MC_NEQ.singleton), DAllow.singleton, tok_id_map);
+        "...", T_ZHULL.singleton, "==>", T_ZIMPLIES.singleton, "<=>", T_ZEQUIV.singleton));
       // Mathcad name (mangled) to MuPad name, for the names the two dialects spell differently.
       mupad_funcmap = make_bijective_map(namePairs(
         "asin", "arcsin", "acos", "arccos", "atan", "arctan", "asec", "arcsec", "acsc", "arccsc",
@@ -208,9 +205,6 @@ namespace ZalveVik {
       cy = fval(ko);
       id_hold = new Literal(new Id("hold"));
       hold168 = fval(hold);
-
-      // Joins texts for strcat_l, which checkParser's messages need (an emitter field too).
-      Concat172 = new Fn(new Func<object, object, object>(string.Concat), 2);
 
       // Entry points.
       parseMathcadNumber239 = fval(parseMathcadNumber);

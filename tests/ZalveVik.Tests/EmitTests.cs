@@ -114,11 +114,11 @@ public class EmitTests
         // x in Dom::Interval([0], 1): the bracketed bound is open.
         object interval = Of(T_INTERVAL.singleton, new SList(List(Int(0))), Int(1));
         var inInterval = Xml((string)values.emitToXML(Of(T_IN.singleton, Sym("x"), interval)));
-        Assert.Equal(new[] { "and", "mc_lt", "mc_lteq" }, inInterval.Descendants(Ml("apply")).Prepend(inInterval).Select(e => e.Elements().First().Value));
+        Assert.Equal(new[] { "and", "op_lt", "op_leq" }, inInterval.Descendants(Ml("apply")).Prepend(inInterval).Select(e => e.Elements().First().Value));
         // x in R_ minus {0}
         object difference = Of(T_SETMINUS.singleton, Tok(T_THE_REALS.singleton), Of(T_SET.singleton, Int(0)));
         var inDifference = Xml((string)values.emitToXML(Of(T_IN.singleton, Sym("x"), difference)));
-        Assert.Equal(new[] { "and", "in", "mc_neq" }, inDifference.Descendants(Ml("apply")).Prepend(inDifference).Select(e => e.Elements().First().Value));
+        Assert.Equal(new[] { "and", "in", "op_neq" }, inDifference.Descendants(Ml("apply")).Prepend(inDifference).Select(e => e.Elements().First().Value));
     }
 
     public static object[][] Precedence = {
