@@ -183,7 +183,7 @@ namespace ZalveVik {
         "TRUE", T_TRUE.singleton, "FALSE", T_FALSE.singleton, "UNKNOWN", T_UNKNOWN.singleton,
         "Z_", T_THE_INTEGERS.singleton, "Q_", T_THE_RATIONALS.singleton,
         "R_", T_THE_REALS.singleton, "C_", T_THE_COMPLEXES.singleton,
-        "D", T_D.singleton, "sum", T_SUM.singleton, "product", T_PRODUCT.singleton,
+        "D", T_D.singleton, "diff", T_XDN.singleton, "set", T_SET.singleton, "sum", T_SUM.singleton, "product", T_PRODUCT.singleton,
         "limit", T_MuLIMIT.singleton, "mc_sub1", T_SUB1.singleton, "mc_sub2", T_SUB2.singleton,
         "mc_submatrix", T_MUSUBMATRIX.singleton, "mc_matcol", T_MATCOL.singleton,
         // The operators the emitters write by their symbol.
