@@ -32,11 +32,12 @@ namespace Mpl.Run
             return ((Function)env[0]).Apply(((object[])env[1]).Append(arg).ToArray());
         }
 
-        public R Call_1<A, R>(A a) { return (R)Apply(a); }
-        public R Call_2<A, B, R>(A a, B b) { return (R)Apply(a, b); }
-        public R Call_3<A, B, C, R>(A a, B b, C c) { return (R)Apply(a, b, c); }
-        public R Call_4<A, B, C, D, R>(A a, B b, C c, D d) { return (R)Apply(a, b, c, d); }
-        public R Call_5<A, B, C, D, E, R>(A a, B b, C c, D d, E e) { return (R)Apply(a, b, c, d, e); }
+        // The result's type comes first, then the arguments' types.
+        public R Call_1<R, A>(A a) { return (R)Apply(a); }
+        public R Call_2<R, A, B>(A a, B b) { return (R)Apply(a, b); }
+        public R Call_3<R, A, B, C>(A a, B b, C c) { return (R)Apply(a, b, c); }
+        public R Call_4<R, A, B, C, D>(A a, B b, C c, D d) { return (R)Apply(a, b, c, d); }
+        public R Call_5<R, A, B, C, D, E>(A a, B b, C c, D d, E e) { return (R)Apply(a, b, c, d, e); }
     }
 
     /// <summary>A closure: the delegate is called with env first, then the arguments; arity counts env.</summary>
