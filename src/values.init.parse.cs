@@ -188,7 +188,7 @@ namespace ZalveVik {
         "mc_submatrix", T_MUSUBMATRIX.singleton, "mc_matcol", T_MATCOL.singleton));
       // The operators the emitters write by name, and the Mathcad comparisons the XML rewrites of
       // set membership build (added by the emitter helper, issue 4); a name already given stays.
-      add_entries(Pairs("+", T_PLUS.singleton, "-", T_MINUS.singleton, "*", T_MULT.singleton, "/", T_DIVIDE.singleton,
+      add_entries(namePairs("+", T_PLUS.singleton, "-", T_MINUS.singleton, "*", T_MULT.singleton, "/", T_DIVIDE.singleton,
         "^", T_POW.singleton, "<", T_LT.singleton, ">", T_GT.singleton, "=", T_EQ.singleton, "<=", T_LTEQ.singleton,
         ">=", T_GTEQ.singleton, "<>", T_NEQ.singleton, "..", T_RANGE.singleton, "!", T_FACTORIAL.singleton,
         "!!", T_FACTORIAL2.singleton, "|", T_EVAL_AT.singleton, "$", T_ZSEQ.singleton, "@@", T_FNEST.singleton,
