@@ -41,7 +41,7 @@ return null;
 // At the end of a row, the walk moves to column 0 of the next row.
 if(McdRun.values.ib(col == (int)state[2] ? 1 : 0) != null)
 return fillCells(state, row + 1, 0);
-((MatVal)state[0]).mcd_upd_2(row, col, ((Function)state[1]).Call_2<object,int,int>(row, col));
+((MatVal)state[0]).mcd_upd_2(row, col, ((Function)state[1]).Call_2<int,int,object>(row, col));
 return fillCells(state, row, col + 1);
 }
 

@@ -4,6 +4,9 @@ using Mpl.Run;
 namespace ZalveVik {
   public partial class values {
     static void init_symbolic() {
+      // The names the engine knows the square root and the void value by, so that the heads below
+      // can be written to it and read back.
+      add_entries(namePairs("sqrt", T_SQR.singleton, "null", T_NULL.singleton), DAllow.singleton, tok_id_map);
       // The operator heads the sym_op_* builders put over their operands.
       sym_sqr = new Literal(T_SQR.singleton);
       sym_power = new Literal(T_POW.singleton);
@@ -39,7 +42,8 @@ namespace ZalveVik {
       make_sym_real = fval(text => ((Function)parseMathcadNumber239).Call_1<object, object>(text));
       // The worksheet's percent, one hundredth.
       sym_mc__25_ = sym_op_div(i4_to_symbolic(1), i4_to_symbolic(100));
-      sym_no_value_ = new Literal(T_NULL.singleton);
+      // The engine's void value, null().
+      sym_no_value_ = new App(new Literal(T_NULL.singleton), null);
     }
   }
 }

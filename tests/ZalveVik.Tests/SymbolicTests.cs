@@ -17,6 +17,7 @@ public class SymbolicTests
     static object Arg(object app, int i) { return McdRun.values.Items(((App)app).Field2).ElementAt(i); }
     static double Num(object x) { return ((NumVal)values.to_numeric(x)).Real; }
     static Function F(object field) { return (Function)field; }
+    static string MuPadText(object x) { return (string)values.emitToString(values.emitExpression(MuPad.singleton, x)); }
 
     // ---- J6: symbolic values built for a worksheet ----
 
@@ -25,10 +26,8 @@ public class SymbolicTests
     {
         object sum = values.sym_op_add(values.make_sym("x"), I4(2));
         Assert.Same(T_PLUS.singleton, Head(sum));
-        Assert.Equal("x+2", values.emitToString(values.emitExpression(MuPad.singleton, sum)));
-        string rl = (string)values.emitToRL(sum);
-        Assert.Contains("x", rl);
-        Assert.Contains("2", rl);
+        Assert.Equal("(+ x 2)", values.emitToRL(sum));
+        Assert.Equal("x+2", MuPadText(sum));
     }
 
     [Fact]
@@ -39,8 +38,17 @@ public class SymbolicTests
         Assert.Same(T_MULT.singleton, Head(values.sym_op_mult(x, I4(1))));
         Assert.Same(T_DIVIDE.singleton, Head(values.sym_op_div(x, I4(1))));
         Assert.Same(T_POW.singleton, Head(values.sym_op_power(x, I4(2))));
-        Assert.Same(T_SQR.singleton, Head(values.sym_op_sqr(x)));
+        Assert.Equal("sqrt(x)", MuPadText(values.sym_op_sqr(x)));
+        Assert.Same(T_SQR.singleton, Head(values.parseMuPadString("sqrt(x)")));
         Assert.Same(T_RANGE2.singleton, Head(F(values.sym_op_range2_i).Call_2<object, object, object>(I4(1), I4(5))));
+    }
+
+    [Fact]
+    public void J6_engine_text_of_strings_percent_and_no_value()
+    {
+        Assert.Equal("\"say \\\"hi\\\"\"", MuPadText(values.make_sym_string("say \"hi\"")));
+        Assert.Equal("1/100", MuPadText(values.sym_mc__25_));
+        Assert.Equal("null()", MuPadText(values.sym_no_value_));
     }
 
     [Fact]
@@ -97,6 +105,7 @@ public class SymbolicTests
         var m = McdRun.values.init_array(2, 2, List(new NumVal(1), new NumVal(-2), new NumVal(3.5), new NumVal(4)));
         var sm = Cells(values.to_symbolic(m));
         Assert.Equal(new[] { 1, -2, 3.5, 4 }, sm.PackObjects().Select(Num));
+        Assert.Equal("1-2*I", MuPadText(values.to_symbolic(new NumVal(1, -2))));
     }
 
     [Fact]
@@ -105,6 +114,7 @@ public class SymbolicTests
         object cast = values.make_sym_cast(new NumVal(3), "m");
         Assert.Same(T_MULT.singleton, Head(cast));
         Assert.Equal("m", ((Id)((Literal)Arg(cast, 1)).Field1).Field1);
+        Assert.Equal("(1+2*I)*m", MuPadText(values.make_sym_cast(new NumVal(1, 2), "m")));
         object imag = F(values.make_sym_imag).Call_1<object, object>("2");
         Assert.Equal(2, Int(Arg(imag, 0)));
         Assert.IsType<TImagUnit>(((Literal)Arg(imag, 1)).Field1);
