@@ -214,6 +214,17 @@ public class SymbolicTests
         Assert.Equal(2, Num(Arg(range, 0)));
         var numeric = (Mpl.Range)values.to_numeric(range);
         Assert.Equal(5, ((NumVal)numeric.Field3).Real);
+        var loop = (Mpl.Range)values.sym_forRange2(Arg(range, 0), I4(5));
+        Assert.Equal(new[] { 2.0, 3, 5 }, new[] { loop.Field1, loop.Field2, loop.Field3 }.Select(n => ((NumVal)n).Real));
+    }
+
+    [Fact]
+    public void J8_symeval_of_a_matrix_evaluates_cell_by_cell()
+    {
+        var m = new SMat(McdRun.values.init_array(2, 1, List(values.sym_op_mult(I4(2), I4(4)), values.make_sym("x"))));
+        var cells = Cells(values.symeval(m));
+        Assert.Equal(8, Num(cells.Cells[0, 0]));
+        Assert.Equal("x", ((SRaw)cells.Cells[1, 0]).Field1);
     }
 
     [Fact]
