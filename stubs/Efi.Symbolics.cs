@@ -1,5 +1,5 @@
 // Stand-in for the host engine's symbolic helpers (Efi.Symbolics): the text writer the emitters
-// write to, identifier mangling, symbolic matrices and the text form of host values.
+// write to, symbolic matrices and the text form of host values.
 using System;
 using System.Globalization;
 using Mcd;
