@@ -1,5 +1,5 @@
 // Stand-in for the host engine's numeric library (Efi): core arithmetic on host numbers, matrices,
-// calculus and the symbolic helpers. Small working versions written from the callers in src/.
+// calculus. Small working versions written from the callers in src/.
 using System;
 using System.Globalization;
 using System.Linq;
