@@ -296,7 +296,7 @@ public partial class values {
   public static object leq265;
   public static object gt266;
   public static object lt267;
-  public static Mcd.NumVal fb = new Mcd.NumVal(new Mcd.Decfloat("-9765625e-22"), new Mcd.Units.Unit(new Mcd.Length(),0,-1,new Mcd.Units.Unit[0], new UInt32[0]));
+  public static Mcd.NumVal fb = new Mcd.NumVal(new Mcd.Decfloat("5"));
   public static Mcd.NumVal fc;
   public static Mcd.NumVal fd;
   public static Mcd.NumVal fe;
@@ -334,7 +334,7 @@ public partial class values {
   public static object mc_π;
   public static Mcd.NumVal gf = new Mcd.NumVal(new Mcd.Decfloat("27182818284590452353602875e-25"), new Mcd.Units.Unit(new Mcd.Dimensionless(),0));
   public static object mc_e;
-  public static Mcd.NumVal gg = new Mcd.NumVal(new Mcd.Decfloat("1"));
+  public static Mcd.NumVal gg = new Mcd.NumVal(new Mcd.Decfloat("10"));
 
   /// <summary>
   /// Wraps a value as a parser that always succeeds without consuming input. The captured value

@@ -15,7 +15,6 @@ namespace Mcd
     }
 
     public class Dimension { }
-    public class Length : Dimension { }
     public class Dimensionless : Dimension { }
 
     public static class RuntimeOptions
@@ -113,16 +112,10 @@ namespace Mcd
 
 namespace Mcd.Units
 {
-    /// <summary>A unit: its dimension and power; only as far as the constructors go.</summary>
+    /// <summary>A unit: its dimension; only as far as the constructor goes.</summary>
     public class Unit
     {
         public readonly Dimension Dimension;
-        public readonly int Power;
-        public Unit(Dimension dimension, int offset) : this(dimension, offset, 1, new Unit[0], new uint[0]) { }
-        public Unit(Dimension dimension, int offset, int power, Unit[] parts, uint[] powers)
-        {
-            Dimension = dimension;
-            Power = power;
-        }
+        public Unit(Dimension dimension, int offset) { Dimension = dimension; }
     }
 }

@@ -101,6 +101,7 @@ public class BuiltinTests
         Assert.Equal(2.57, R(values.mc_round(N(2.567), N(2))), 12);
         Assert.Equal(3.0, R(values.mc_round(N(2.5), null)));
         Assert.Equal(3.0, R(values.mc_log(N(8), N(2))), 12);
+        Assert.Equal(2.0, R(values.mc_log(N(100), null)), 12);
         Assert.Equal(-1.0, R(values.mc_signum(N(-3), null)));
         Assert.Equal(new NumVal(0.6, 0.8), values.mc_signum(new NumVal(3, 4), null));
         // Zero takes the mode, One when it is left out.
@@ -117,6 +118,7 @@ public class BuiltinTests
         Assert.Equal(10.0, R(values.op_deriv_1(cubic, N(2))), 6);
         Assert.Equal(12.0, R(values.op_deriv_2(cubic, N(2))), 4);
         Assert.Equal(6.0, R(values.op_deriv_3(cubic, N(2))), 2);
+        Assert.Equal(120.0, R(values.op_deriv_5(F1(x => Math.Pow(x, 5)), N(1))), 1);
         Raises("must be range", 2, () => values.op_rangesum(cubic, N(3)));
         Assert.Equal("symbolic operator only", Assert.Throws<AppException>(() => values.op_limit(cubic, N(0))).Message);
         Assert.Equal("symbolic operator only", Assert.Throws<AppException>(() => values.op_indef_integral(cubic)).Message);
