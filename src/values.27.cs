@@ -91,8 +91,8 @@ namespace ZalveVik
                 }
               }
             }
-            // Shapes with no special form are written as a plain list of body and point.
-            return emitParenthesized(emitExprsDelimited(RL.singleton, new ConsCell(body, new ConsCell(at, null)), " "));
+            // Shapes with no special form take the generic form below.
+            break;
           }
         }
       }

@@ -87,10 +87,9 @@ public partial class values {
             if (operand == null || (object)operand.Field2 != null)
               return null;
             object r = maybe_to_numeric((object)operand.Field1);
-            // An operand with no numeric form throws instead of returning null, so a caller asking
-            // about a negated symbol gets an exception.
+            // An operand with no numeric form gives null, like any other term without one.
             if (r == null)
-              throw new Mpl.Run.AppException("pattern match exception");
+              return null;
             return new McdRun.Just((object)Efi.Core.neg((object)((McdRun.Just)r).Field1));
           }
           default:

@@ -89,7 +89,7 @@ namespace ZalveVik
                                     {
                                         object result = expr_eq(withFirst[1], Zero()) == null
                                             ? new App(new Literal(minus ? (object)T_MINUS.singleton : T_PLUS.singleton), new Cons(withFirst[1], (object)new Cons((object)second.Field1, (object)null)))
-                                            : (object)second.Field1;
+                                            : minus ? negative(second.Field1) : (object)second.Field1;
                                         return new object[] { Mpl.True.singleton, result };
                                     }
                                     // Folding into the right side of a difference subtracts, so

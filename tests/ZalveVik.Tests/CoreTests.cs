@@ -15,6 +15,9 @@ public class CoreTests
         Assert.Equal(5, ((ITok)sum.Field1).Field1);
         var zero = (Literal)values.add(Sym("x"), values.negative(Sym("x")));
         Assert.Equal(0, ((ITok)zero.Field1).Field1);
+        // x - y + (-x) is -y.
+        var difference = new App(new Literal(T_MINUS.singleton), new Cons(Sym("x"), new Cons(Sym("y"), null)));
+        Assert.Equal("(App (Literal T_UMINUS) [(Literal (Id y))])", values.add(difference, values.negative(Sym("x"))).ToString());
     }
 
     [Fact]

@@ -49,6 +49,13 @@ public class EmitTests
     }
 
     [Fact]
+    public void J3_showRL_writes_evaluate_at_a_plain_point_with_its_operator()
+    {
+        Assert.Equal("(| (f x) x)", Show(values.showRL, "f(x)|x"));
+        Assert.Equal("(let ((x 1)) (f x))", Show(values.showRL, "f(x)|x=1"));
+    }
+
+    [Fact]
     public void J4_mcshowMuPad_writes_Mathcad_text_the_MuPad_dialect_cannot_read()
     {
         Assert.Equal("1.+x", Show(values.mcshowMuPad, "1.+x"));

@@ -204,6 +204,7 @@ public class SymbolicTests
         var e = Assert.Throws<AppException>(() => values.to_numeric(values.make_sym("x")));
         Assert.Equal("must be scalar", e.Message);
         Assert.Null(values.maybe_to_numeric_with_eval(values.parseMuPadString("x+1")));
+        Assert.Null(values.maybe_to_numeric(values.parseMuPadString("-x")));
     }
 
     [Fact]
