@@ -24,7 +24,7 @@ public class BuiltinTests
     }
 
     [Fact]
-    public void J9_coordinate_conversions_round_trip()
+    public void coordinate_conversions_round_trip()
     {
         var pol = values.mc_xy2pol(N(3), N(4));
         Assert.Equal(5, R(((MatVal)pol).mcd_get_1(0)), 12);
@@ -40,7 +40,7 @@ public class BuiltinTests
     }
 
     [Fact]
-    public void J10_string_functions()
+    public void string_functions()
     {
         Assert.Equal("ell", values.mc_substr(0, "hello", N(1), N(3)));
         Assert.Equal("llo", values.mc_substr(0, "hello", N(2), N(10)));
@@ -53,7 +53,7 @@ public class BuiltinTests
     }
 
     [Fact]
-    public void J10_bad_arguments_raise_against_their_position()
+    public void bad_arguments_raise_against_their_position()
     {
         Raises("must be non-negative", 3, () => values.mc_substr(0, "hello", N(1), N(-1)));
         Raises("index out of bounds", 2, () => values.mc_substr(0, "hello", N(6), N(1)));
@@ -62,7 +62,7 @@ public class BuiltinTests
     }
 
     [Fact]
-    public void J11_type_tests()
+    public void type_tests()
     {
         var nan = new NumVal(1, double.NaN);
         var results = new[] {
@@ -81,14 +81,14 @@ public class BuiltinTests
     [InlineData(0, 3, 0, 1, 1)]
     [InlineData(2, 0, 0, 1, 1)]
     [InlineData(2, 3, 1, 1, 0)]
-    public void J12_logic_operators(double a, double b, double and, double or, double xor)
+    public void logic_operators(double a, double b, double and, double or, double xor)
     {
         Assert.Equal((and, or, xor, a == 0 ? 1.0 : 0.0),
             (R(values.op_and(N(a), N(b))), R(values.op_or(N(a), N(b))), R(values.op_xor(N(a), N(b))), R(values.op_not(N(a)))));
     }
 
     [Fact]
-    public void J12_comparisons_go_cell_by_cell_over_a_matrix()
+    public void comparisons_go_cell_by_cell_over_a_matrix()
     {
         Assert.Equal((1.0, 1.0, 0.0, 1.0), (R(values.op_lt(N(1), N(2))), R(values.op_leq(N(2), N(2))), R(values.op_gt(N(1), N(2))), R(values.op_geq(N(2), N(2)))));
         Near(new[] { 1.0, 0, 0 }, values.op_lt(V(1, 2, 3), N(2)));
@@ -96,7 +96,7 @@ public class BuiltinTests
     }
 
     [Fact]
-    public void J13_rounding_logarithm_sign()
+    public void rounding_logarithm_sign()
     {
         Assert.Equal(2.57, R(values.mc_round(N(2.567), N(2))), 12);
         Assert.Equal(3.0, R(values.mc_round(N(2.5), null)));
@@ -109,7 +109,7 @@ public class BuiltinTests
     }
 
     [Fact]
-    public void J14_range_sum_product_and_derivatives()
+    public void range_sum_product_and_derivatives()
     {
         Assert.Equal(30.0, R(values.op_rangesum(F1(k => k * k), new Mpl.Range(N(1), N(2), N(4)))));
         Assert.Equal(16.0, R(values.op_rangesum(F1(k => k), new Mpl.Range(N(1), N(3), N(7)))));
@@ -125,7 +125,7 @@ public class BuiltinTests
     }
 
     [Fact]
-    public void J19_scaled_unit_pairs_are_inverse()
+    public void scaled_unit_pairs_are_inverse()
     {
         Assert.Equal(7.0, R(values.nl(values.nm(N(7)))));
         Assert.Equal(7.0, R(values.nn(values.no(N(7)))));
@@ -133,7 +133,7 @@ public class BuiltinTests
     }
 
     [Fact]
-    public void J20_constants_read_as_their_numbers()
+    public void constants_read_as_their_numbers()
     {
         Assert.Equal(Math.PI, R(values.mc_π), 15);
         Assert.Equal(Math.E, R(values.mc_e), 15);

@@ -34,13 +34,13 @@ public class EmitTests
     [InlineData("f(x,y)")]
     [InlineData("[1,2,3]")]
     [InlineData("a<=b")]
-    public void J3_checkRoundtrip_gives_the_MuPad_text_back(string text)
+    public void checkRoundtrip_gives_the_MuPad_text_back(string text)
     {
         Assert.Null(values.checkRoundtrip(MuPad.singleton, text));
     }
 
     [Fact]
-    public void J3_showXML_and_showRL_write_x_plus_1()
+    public void showXML_and_showRL_write_x_plus_1()
     {
         var root = Xml(Show(values.showXML, "x+1"));
         Assert.Equal(Ml("apply"), root.Name);
@@ -49,14 +49,14 @@ public class EmitTests
     }
 
     [Fact]
-    public void J3_showRL_writes_evaluate_at_a_plain_point_with_its_operator()
+    public void showRL_writes_evaluate_at_a_plain_point_with_its_operator()
     {
         Assert.Equal("(| (f x) x)", Show(values.showRL, "f(x)|x"));
         Assert.Equal("(let ((x 1)) (f x))", Show(values.showRL, "f(x)|x=1"));
     }
 
     [Fact]
-    public void J4_mcshowMuPad_writes_Mathcad_text_the_MuPad_dialect_cannot_read()
+    public void mcshowMuPad_writes_Mathcad_text_the_MuPad_dialect_cannot_read()
     {
         Assert.Equal("1.+x", Show(values.mcshowMuPad, "1.+x"));
         var e = Assert.Throws<AppException>(() => Show(values.showMuPad, "1.+x"));
@@ -86,7 +86,7 @@ public class EmitTests
     [InlineData("ifThen", "program")]
     [InlineData("matrix", "matrix")]
     [InlineData("lambda", "apply")]
-    public void J5_emitToXML_writes_each_special_form_as_its_element(string form, string root)
+    public void emitToXML_writes_each_special_form_as_its_element(string form, string root)
     {
         var xml = Xml((string)values.emitToXML(SpecialForm(form)));
         Assert.Equal(Ml(root), xml.Name);
@@ -94,7 +94,7 @@ public class EmitTests
     }
 
     [Fact]
-    public void J5_exprSize_counts_the_literals_and_showOutput_names_bad_text()
+    public void exprSize_counts_the_literals_and_showOutput_names_bad_text()
     {
         // x^2+3 emits the literals +, ^, x, 2 and 3.
         Assert.Equal(5, values.exprSize(Of(T_PLUS.singleton, Of(T_POW.singleton, Sym("x"), Int(2)), Int(3))));
@@ -103,7 +103,7 @@ public class EmitTests
     }
 
     [Fact]
-    public void J5_derivatives_emit_their_degree_and_the_range_sum_its_bounds()
+    public void derivatives_emit_their_degree_and_the_range_sum_its_bounds()
     {
         var twice = Xml((string)values.emitToXML(Of(T_XDN.singleton, Ap(Sym("f"), Sym("x")), Sym("x"), Sym("x"))));
         Assert.Equal("2", twice.Element(Ml("degree")).Value.Trim());
@@ -116,7 +116,7 @@ public class EmitTests
     }
 
     [Fact]
-    public void J5_XML_writes_membership_of_an_interval_or_a_set_difference_as_comparisons()
+    public void XML_writes_membership_of_an_interval_or_a_set_difference_as_comparisons()
     {
         // x in Dom::Interval([0], 1): the bracketed bound is open.
         object interval = Of(T_INTERVAL.singleton, new SList(List(Int(0))), Int(1));

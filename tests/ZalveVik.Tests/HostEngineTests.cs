@@ -17,7 +17,7 @@ public class HostEngineTests
     [Theory]
     [InlineData(0)]
     [InlineData(1)]
-    public void J15_genfit_moves_the_guess_to_the_model(int form)
+    public void genfit_moves_the_guess_to_the_model(int form)
     {
         // y = 2 exp(x / 2); form 0 gives the value, form 1 the value and its partial derivatives.
         var xs = V(0.0, 1.0, 2.0, 3.0, 4.0);
@@ -33,7 +33,7 @@ public class HostEngineTests
     }
 
     [Fact]
-    public void J16_numol_joins_the_columns_computed_from_the_closures()
+    public void numol_joins_the_columns_computed_from_the_closures()
     {
         // u_t = u_xx on [0, 1], u = sin(pi x) at t = 0, u = t / 100 at the left end, 0 at
         // the right: about exp(-pi^2 t) sin(pi x).
@@ -49,7 +49,7 @@ public class HostEngineTests
     }
 
     [Fact]
-    public void J17_solve_block_finds_the_values_meeting_the_constraints()
+    public void solve_block_finds_the_values_meeting_the_constraints()
     {
         // x + y = 3 and x * y = 2 from the guess (3, 0.5): x = 2, y = 1.
         var constraints = F(v => { var p = Reals(v); return V(p[0] + p[1] - 3, p[0] * p[1] - 2); });
@@ -58,7 +58,7 @@ public class HostEngineTests
     }
 
     [Fact]
-    public void J18_space_mesh_and_plot_are_computed_from_the_functions()
+    public void space_mesh_and_plot_are_computed_from_the_functions()
     {
         // A helix in cylindrical coordinates (r = 1, theta = t, z = t), mapped by cyl2xyz.
         var space = (MatVal)((Function)values.createSpace3).Apply(F(t => N(1)), F(t => t), F(t => t), values.cyl2xyz, new object[] { N(0), N(2), N(3) });

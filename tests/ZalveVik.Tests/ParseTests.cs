@@ -3,7 +3,7 @@ using Xunit;
 using ZalveVik;
 using Cons = Mpl.__ne7ac0786668e0ff0f02b62bd;
 
-// J1 and J2: text to tree through the entry fields the host reads.
+// Text to tree through the entry fields the host reads.
 public class ParseTests
 {
     static object MuPad(string text) { return ((Function)values.parseMuPad).Call_1<object, object>(text); }
@@ -17,7 +17,7 @@ public class ParseTests
     }
 
     [Fact]
-    public void J1_parseMuPad_builds_the_operator_tree()
+    public void parseMuPad_builds_the_operator_tree()
     {
         var sum = Operands(MuPad("x^2+3*sin(y)"), T_PLUS.singleton);
         var pow = Operands(sum[0], T_POW.singleton);
@@ -31,7 +31,7 @@ public class ParseTests
     }
 
     [Fact]
-    public void J2_parseMathcad_reads_a_trailing_dot_float_that_MuPad_refuses()
+    public void parseMathcad_reads_a_trailing_dot_float_that_MuPad_refuses()
     {
         Assert.Equal("1.", ((Float)Assert.IsType<Literal>(Mathcad("1.")).Field1).Field1);
         Assert.Equal("bad_syntax", Assert.Throws<AppException>(() => MuPad("1.")).Message);
@@ -53,7 +53,7 @@ public class ParseTests
     [InlineData("a<=>b", "(App (Literal T_ZEQUIV) [(Literal (Id a)); (Literal (Id b))])")]
     [InlineData("1..n", "(App (Literal T_RANGE) [(Literal (ITok 1)); (Literal (Id n))])")]
     [InlineData("x mod 2", "(App (Literal T_MOD_REM) [(Literal (Id x)); (Literal (ITok 2))])")]
-    public void J1_operators_bind_and_associate_as_the_tables_say(string text, string tree)
+    public void operators_bind_and_associate_as_the_tables_say(string text, string tree)
     {
         Assert.Equal(tree, MuPad(text).ToString());
     }
@@ -68,13 +68,13 @@ public class ParseTests
     [InlineData("proc(x) name f_1; begin proc(y) begin y end_proc; x end_proc", "(Literal (Id f_1))")]
     [InlineData("matrix([[1,2],[3,4]])", "(SMat [(Literal (ITok 1)), (Literal (ITok 2)); (Literal (ITok 3)), (Literal (ITok 4))])")]
     [InlineData("arcsin(PI)", "(App (Literal (Id asin)) [(Literal (Id π))])")]
-    public void J1_calls_lists_sets_subscripts_procs_and_matrices(string text, string tree)
+    public void calls_lists_sets_subscripts_procs_and_matrices(string text, string tree)
     {
         Assert.Equal(tree, MuPad(text).ToString());
     }
 
     [Fact]
-    public void J1_subscript_one_is_the_origin()
+    public void subscript_one_is_the_origin()
     {
         // predecessor: MuPad's first element a[1] is a[mc_ORIGIN].
         Assert.Equal("(App (Literal T_SUB1) [(Literal (Id a)); (Literal (Id mc_ORIGIN)); (Literal (Id mc_ORIGIN))])", MuPad("a[1]").ToString());
@@ -88,7 +88,7 @@ public class ParseTests
     [InlineData("1.5e-3", "(Literal (Float 1.5e-3))")]
     [InlineData("\"a b\"", "(Literal (STok a b))")]
     [InlineData("x__002ey", "(Literal (Id x.y))")]
-    public void J1_numbers_strings_and_names(string text, string tree)
+    public void numbers_strings_and_names(string text, string tree)
     {
         Assert.Equal(tree, MuPad(text).ToString());
     }
@@ -100,13 +100,13 @@ public class ParseTests
     [InlineData("proc(x) x end_proc", "bad_syntax")]
     [InlineData("hold(a,b)", "efisymbolicsparser: ill-formed hold")]
     [InlineData("xproc1(x)", "efisymbolicsparser: ill-formed xproc1")]
-    public void J1_bad_text_raises_an_application_error(string text, string message)
+    public void bad_text_raises_an_application_error(string text, string message)
     {
         Assert.Equal(message, Assert.Throws<AppException>(() => MuPad(text)).Message);
     }
 
     [Fact]
-    public void J1_checkParser_passes_a_match_and_reports_a_mismatch()
+    public void checkParser_passes_a_match_and_reports_a_mismatch()
     {
         Assert.Null(values.checkParser("x+1", MuPad("x + 1")));
         var e = Assert.Throws<AppException>(() => values.checkParser("x-1", MuPad("x+1")));
@@ -116,7 +116,7 @@ public class ParseTests
     }
 
     [Fact]
-    public void J1_add_keeps_the_minus_of_a_negated_integer()
+    public void add_keeps_the_minus_of_a_negated_integer()
     {
         // numsimp: -(3) + 1 is -2.
         var negated = new App(new Literal(T_UMINUS.singleton), new Cons(new Literal(new ITok(3)), null));

@@ -19,10 +19,10 @@ public class SymbolicTests
     static Function F(object field) { return (Function)field; }
     static string MuPadText(object x) { return (string)values.emitToString(values.emitExpression(MuPad.singleton, x)); }
 
-    // ---- J6: symbolic values built for a worksheet ----
+    // ---- symbolic values built for a worksheet ----
 
     [Fact]
-    public void J6_sym_op_add_names_x_and_2_under_plus()
+    public void sym_op_add_names_x_and_2_under_plus()
     {
         object sum = values.sym_op_add(values.make_sym("x"), I4(2));
         Assert.Same(T_PLUS.singleton, Head(sum));
@@ -31,7 +31,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J6_sym_operators_put_their_own_heads()
+    public void sym_operators_put_their_own_heads()
     {
         object x = values.make_sym("x");
         Assert.Same(T_MINUS.singleton, Head(values.sym_op_sub(x, I4(1))));
@@ -44,7 +44,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J6_engine_text_of_strings_percent_and_no_value()
+    public void engine_text_of_strings_percent_and_no_value()
     {
         Assert.Equal("\"say \\\"hi\\\"\"", MuPadText(values.make_sym_string("say \"hi\"")));
         Assert.Equal("1/100", MuPadText(values.sym_mc__25_));
@@ -52,7 +52,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J6_make_mask_with_mc_ALL_inverts_is_masked()
+    public void make_mask_with_mc_ALL_inverts_is_masked()
     {
         object mask = values.make_mask(List("a"));
         object inverted = values.make_mask(List("mc_ALL", "a"));
@@ -64,7 +64,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J6_make_sym_apply_key_nests_keys_innermost_first()
+    public void make_sym_apply_key_nests_keys_innermost_first()
     {
         object x = values.make_sym("x");
         object keyed = values.make_sym_apply_key(x, List(new KeyExpr("float", List(I4(5))), new KeyExpr("simplify", null)));
@@ -78,13 +78,13 @@ public class SymbolicTests
     [Theory]
     [InlineData(3, 2, true)]
     [InlineData(2, 2, false)]
-    public void J6_symbolic_as_bool_works_out_the_value(int a, int b, bool expected)
+    public void symbolic_as_bool_works_out_the_value(int a, int b, bool expected)
     {
         Assert.Equal(expected, values.symbolic_as_bool(values.sym_op_sub(I4(a), I4(b))) != null);
     }
 
     [Fact]
-    public void J6_symbolic_as_bool_of_a_symbol_must_be_scalar()
+    public void symbolic_as_bool_of_a_symbol_must_be_scalar()
     {
         var e = Assert.Throws<AppException>(() => values.symbolic_as_bool(values.make_sym("x")));
         Assert.Equal("must be scalar", e.Message);
@@ -94,13 +94,13 @@ public class SymbolicTests
     [InlineData(3.0)]
     [InlineData(-2.5)]
     [InlineData(1.25e-7)]
-    public void J6_to_symbolic_reads_back_a_number(double x)
+    public void to_symbolic_reads_back_a_number(double x)
     {
         Assert.Equal(x, Num(F(values.sym).Call_1<object, object>(new NumVal(x))));
     }
 
     [Fact]
-    public void J6_to_symbolic_reads_back_a_matrix()
+    public void to_symbolic_reads_back_a_matrix()
     {
         var m = McdRun.values.init_array(2, 2, List(new NumVal(1), new NumVal(-2), new NumVal(3.5), new NumVal(4)));
         var sm = Cells(values.to_symbolic(m));
@@ -109,7 +109,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J6_make_sym_cast_and_make_sym_imag_build_products()
+    public void make_sym_cast_and_make_sym_imag_build_products()
     {
         object cast = values.make_sym_cast(new NumVal(3), "m");
         Assert.Same(T_MULT.singleton, Head(cast));
@@ -121,10 +121,10 @@ public class SymbolicTests
         Assert.Equal(2.5, Num(F(values.make_sym_real).Call_1<object, object>("2.5")));
     }
 
-    // ---- J7: symbolic matrices and subscripts ----
+    // ---- symbolic matrices and subscripts ----
 
     [Fact]
-    public void J7_mz_grows_a_2x2_matrix_to_4x3_with_zero_cells()
+    public void mz_grows_a_2x2_matrix_to_4x3_with_zero_cells()
     {
         var m = Cells(values.mz(Mat(2, 2, 1, 2, 3, 4), I4(3), I4(2), I4(9)));
         Assert.Equal(4, m.Rows);
@@ -133,7 +133,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J7_sym_upd_matcol_sets_a_column_and_pads_with_zero()
+    public void sym_upd_matcol_sets_a_column_and_pads_with_zero()
     {
         var m = Cells(values.sym_upd_matcol(Mat(2, 2, 1, 2, 3, 4), I4(2), Mat(3, 1, 7, 8, 9)));
         Assert.Equal(new object[] { 1, 2, 0, 3, 4, 0, 7, 8, 9 }, m.PackObjects().Select(Int));
@@ -142,7 +142,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J7_na_on_a_non_matrix_starts_from_an_empty_column()
+    public void na_on_a_non_matrix_starts_from_an_empty_column()
     {
         var m = Cells(values.na(values.make_sym("v"), I4(2), I4(9)));
         Assert.Equal(1, m.Cols);
@@ -152,13 +152,13 @@ public class SymbolicTests
     [Theory]
     [InlineData(3, 1, 1)]
     [InlineData(1, 3, 0)]
-    public void J7_sym_is_vector_wants_one_column(int rows, int cols, int expected)
+    public void sym_is_vector_wants_one_column(int rows, int cols, int expected)
     {
         Assert.Equal(expected, Int(values.sym_is_vector(Mat(rows, cols, 1, 2, 3))));
     }
 
     [Fact]
-    public void J7_make_sym_matrix_fills_a_list_column_by_column()
+    public void make_sym_matrix_fills_a_list_column_by_column()
     {
         var m = Cells(values.make_sym_matrix(I4(2), I4(3), new SList(List(I4(1), I4(2), I4(3), I4(4), I4(5), I4(6)))));
         Assert.Equal(2, m.Rows);
@@ -168,7 +168,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J7_sym_realloc_cuts_or_grows_to_the_last_indices()
+    public void sym_realloc_cuts_or_grows_to_the_last_indices()
     {
         var cut = Cells(values.sym_realloc(Mat(3, 3, 1, 2, 3, 4, 5, 6, 7, 8, 9), 1, 0));
         Assert.Equal(new object[] { 1, 2 }, cut.PackObjects().Select(Int));
@@ -177,7 +177,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J7_sym_vec_maps_cells_and_refuses_unequal_sizes()
+    public void sym_vec_maps_cells_and_refuses_unequal_sizes()
     {
         var negate = new Fn(new System.Func<object, object>(args => values.sym_op_sub(I4(0), McdRun.values.head(args))), 1);
         var m = Cells(values.sym_vec(negate, List(Mat(2, 1, 1, 2))));
@@ -186,20 +186,20 @@ public class SymbolicTests
         Assert.Equal("unequal vector dimensions", e.Message);
     }
 
-    // ---- J8: evaluation through the engine, numbers from symbols ----
+    // ---- evaluation through the engine, numbers from symbols ----
 
     [Theory]
     [InlineData("2*3+1", 7)]
     [InlineData("-(2^3)/4+0.5", -1.5)]
     [InlineData("2^3^2-(1-4)*2", 518)]
-    public void J8_maybe_to_numeric_with_eval_works_out_arithmetic(string text, double expected)
+    public void maybe_to_numeric_with_eval_works_out_arithmetic(string text, double expected)
     {
         var r = (McdRun.Just)values.maybe_to_numeric_with_eval(values.parseMuPadString(text));
         Assert.Equal(expected, ((NumVal)r.Field1).Real);
     }
 
     [Fact]
-    public void J8_to_numeric_of_a_symbol_must_be_scalar()
+    public void to_numeric_of_a_symbol_must_be_scalar()
     {
         var e = Assert.Throws<AppException>(() => values.to_numeric(values.make_sym("x")));
         Assert.Equal("must be scalar", e.Message);
@@ -208,7 +208,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J8_symeval_of_a_range_keeps_its_head()
+    public void symeval_of_a_range_keeps_its_head()
     {
         object range = values.symeval(values.sym_op_range2(values.sym_op_add(I4(1), I4(1)), I4(5)));
         Assert.Same(T_RANGE2.singleton, Head(range));
@@ -220,7 +220,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J8_symeval_of_a_matrix_evaluates_cell_by_cell()
+    public void symeval_of_a_matrix_evaluates_cell_by_cell()
     {
         var m = new SMat(McdRun.values.init_array(2, 1, List(values.sym_op_mult(I4(2), I4(4)), values.make_sym("x"))));
         var cells = Cells(values.symeval(m));
@@ -229,7 +229,7 @@ public class SymbolicTests
     }
 
     [Fact]
-    public void J8_pse_reads_rows_cols_and_indexes_through_get_subs()
+    public void pse_reads_rows_cols_and_indexes_through_get_subs()
     {
         var m = Mat(2, 3, 1, 2, 3, 4, 5, 6);
         Assert.Equal(2, Int(values.pse(App(T_ROWS.singleton, m))));
