@@ -11,12 +11,12 @@ namespace ZalveVik {
 /// </summary>
 public static object hk (object expr) {
    switch(((Mpl.Run.Tag)expr).m_tag) {
-   case 0:
+   case LiteralTag:
     // A tag-0 node is a bare literal, so it takes a plain "not" with no parentheses.
     return new App(new Literal(T_NOT.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd (expr, (object)null));
-   case 4: {
+   case AppTag: {
     App app = (App)expr;
-    if (((Mpl.Run.Tag)app.Field1).m_tag == 0) {
+    if (((Mpl.Run.Tag)app.Field1).m_tag == LiteralTag) {
      Literal head = (Literal)app.Field1;
      object negated = null;
      switch(((Mpl.Run.Tag)head.Field1).m_tag) {
@@ -168,8 +168,7 @@ public static object parseWith (object parser, object input) {
 }// parseWith
 
 public static object lexWith (object lexer, object state) {
-    object function = lexer;
-    return ((Mpl.Run.Function)function).Call_1<object, object>(state);
+    return ((Mpl.Run.Function)lexer).Call_1<object, object>(state);
 }// lexWith
 
 public static object lexFromString (object lexer, object text) {
@@ -201,9 +200,7 @@ public static object lDoState (object function) {
 
 public static object hz (object function, object state) {
     LexState lexState = (LexState)state;
-    object current = state;
-    object callee = function;
-    return new LexResult (current, ((Mpl.Run.Function)callee).Call_3<object, object, object, object>(lexState.Field1, lexState.Field2, lexState.Field3));
+    return new LexResult (state, ((Mpl.Run.Function)function).Call_3<object, object, object, object>(lexState.Field1, lexState.Field2, lexState.Field3));
 }// hz
 
 public static object ia (object value, object position, object text) {
@@ -241,17 +238,14 @@ public static object lexIf (object predicate) {
 }// lexIf
 
 public static object ie (object predicate, object ch) {
-    object function = predicate;
-    if (((Mpl.Run.Function)function).Call_1<object, object>(ch)!=null)
+    if (((Mpl.Run.Function)predicate).Call_1<object, object>(ch)!=null)
         return getPos;
     else
         return lFail;
 }// ie
 
 public static object lAlt (object first, object second) {
-    object firstLexer = first;
-    object secondLexer = second;
-    object[] env = new object[] {(object)secondLexer, (object)firstLexer};
+    object[] env = new object[] {(object)second, (object)first};
     return new Mpl.Run.Fn_clo<object[]>(av, env, 2);
 }// lAlt
 
@@ -337,11 +331,10 @@ return table;
 }// add_with_check
 
 public static object add_entries (object entries, object allowDuplicates, object map) {
-    object list = entries;
     if (entries!=null) {
      {
-    Mpl.__ne7ac0786668e0ff0f02b62bd node = (Mpl.__ne7ac0786668e0ff0f02b62bd)list;
-    object[] pair = (object[])(object)node.Field1;
+    Mpl.__ne7ac0786668e0ff0f02b62bd node = (Mpl.__ne7ac0786668e0ff0f02b62bd)entries;
+    object[] pair = (object[])node.Field1;
     Map bijection = (Map)map;
     // Both directions are filled. This means a repeated key or a repeated value each count as
     // duplicates.
@@ -356,7 +349,7 @@ public static object add_entries (object entries, object allowDuplicates, object
 
 public static object make_map (object entries, object allowDuplicates) {
     // Both tables are presized to the entry count.
-    int size = (int)(object)McdRun.values.length ((object)entries);
+    int size = (int)McdRun.values.length ((object)entries);
     object allow = ((object)allowDuplicates==null) ? ((object)null) : ((object)DAllow.singleton);
     return add_entries (entries, (object)allow, (object)new Map (new Hashtable (size), new Hashtable (size)));
 }// make_map

@@ -39,7 +39,7 @@ namespace ZalveVik {
                 if (rest != null)
                 {
                     var second = (Cons)rest;
-                    if ((object)second.Field2 == null)
+                    if (second.Field2 == null)
                         return emitAnyApply(context, new Literal(new Id("op_element_of")), new Cons(first.Field1, (object)new Cons(second.Field1, (object)null)));
                 }
             }
@@ -68,7 +68,7 @@ namespace ZalveVik {
                 var list = (Cons)args;
                 // Only the first argument goes through mm; the remaining arguments are each mapped
                 // through ep.
-                arg = new Cons(mm(context, fn, (object)list.Field1), (object)McdRun.values.map(((Mpl.Run.Function)ep).Call_2<object, object, object>(context, fn), (object)list.Field2));
+                arg = new Cons(mm(context, fn, list.Field1), McdRun.values.map(((Mpl.Run.Function)ep).Call_2<object, object, object>(context, fn), list.Field2));
             }
             else
             {

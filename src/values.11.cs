@@ -78,16 +78,16 @@ namespace ZalveVik {
         public static object make_complex(object real, object imag) {
             // Only a Literal (tag 0) holding an integer 0 (tag 2) or the float text "0.0" (tag 4)
             // collapses to the real part; any other imaginary expression is kept as real + imag*I.
-            if (((Mpl.Run.Tag)imag).m_tag == 0) {
+            if (((Mpl.Run.Tag)imag).m_tag == LiteralTag) {
                 object value = ((Literal)imag).Field1;
 
                 switch (((Mpl.Run.Tag)value).m_tag) {
-                    case 2:
+                    case ITokTag:
                         if ((int)((ITok)value).Field1 == 0) {
                             return real;
                         }
                         break;
-                    case 4:
+                    case FloatTag:
                         // The Float's text is compared to the literal "0.0", so only that exact
                         // spelling of zero drops the imaginary part; "0.00" or "0e0" still builds
                         // a full complex value.
@@ -292,7 +292,7 @@ namespace ZalveVik {
                 // Returns null (false) as soon as any character compares equal to 95 under that
                 // helper; only a name with no such character yields True. An empty name has no
                 // characters and so yields True.
-                if ((object)McdRun.values.__nf16474a9900a44186e87098f(cell.Field1, 95) != null) {
+                if (McdRun.values.__nf16474a9900a44186e87098f(cell.Field1, 95) != null) {
                     return null;
                 }
 

@@ -9,12 +9,11 @@ public partial class values
     /// </summary>
     static public object anonymous_procname_tok(object context, object token)
     {
-      object matched = token;
       switch (((Mpl.Run.Tag)token).m_tag)
       {
         case 1:
         {
-          Id id = (Id)matched;
+          Id id = (Id)token;
           return anonymous_procname(id.Field1);
         }
 

@@ -57,7 +57,7 @@ namespace ZalveVik {
                 // Any token without a dedicated case is treated as a binary operator only if its
                 // right binding power passes the comparison with zero; a token with no positive
                 // right power fails so the caller can stop or backtrack.
-                return (((object)McdRun.values.__n62b67e1f685b7fef51102005(rbp(grammar, token), 0) != null) ? parse_binary(grammar, new Mpl.__ne7ac0786668e0ff0f02b62bd(left, null), token) : pFail);
+                return ((McdRun.values.__n62b67e1f685b7fef51102005(rbp(grammar, token), 0) != null) ? parse_binary(grammar, new Mpl.__ne7ac0786668e0ff0f02b62bd(left, null), token) : pFail);
             }
         }
         public static object parse_delimited(object grammar, object initial, object sepToken) {
@@ -99,21 +99,18 @@ namespace ZalveVik {
             return pbuild(pKeep1(parse(grammar, McdRun.values.__na318c24216defe206feeb73e(lbp(grammar, match(grammar, open)), 1)), pMatchTok(match(grammar, open))), anonymous69);
         }
         public static object parse_unary(object grammar, object op) {
-            object env = op;
-            return pBind(parse(grammar, rbp(grammar, op)), new Fn_clo<object>(aa, env, 2));
+            return pBind(parse(grammar, rbp(grammar, op)), new Fn_clo<object>(aa, op, 2));
         }
         public static object parse_not(object grammar, object unused) {
             return pBind(parse(grammar, rbp(grammar, T_NOT.singleton)), ab);
         }
         public static object parse_proc(object grammar, object unused) {
-            object env = grammar;
-            return pBind(pMatchTok(T_LPAREN.singleton), new Fn_clo<object>(ai, env, 2));
+            return pBind(pMatchTok(T_LPAREN.singleton), new Fn_clo<object>(ai, grammar, 2));
         }
         public static object parse_proc_body(object grammar, object parameters) {
-            object env = parameters;
             // The body is parsed with a limit built from 0 and 1 rather than a separator's power,
             // so it is not cut short at the separators used for parameters.
-            return pBind(parse(grammar, McdRun.values.__n3973e022e93220f9212c18d0(0, 1)), new Fn_clo<object>(ak, env, 2));
+            return pBind(parse(grammar, McdRun.values.__n3973e022e93220f9212c18d0(0, 1)), new Fn_clo<object>(ak, parameters, 2));
         }
         public static object parse_xproc1(object grammar, object unused) {
             return pbuild(parse_bracketed(grammar, T_LPAREN.singleton, parse_delimited(grammar, null, T_COMMA.singleton)), build_xproc181);
@@ -130,10 +127,9 @@ namespace ZalveVik {
             return pbuild(parse_bracketed(grammar, T_LPAREN.singleton, parse_bracketed(grammar, T_LBRACKET.singleton, pDelimited(parse_bracketed(grammar, T_LBRACKET.singleton, parse_delimited(grammar, null, T_COMMA.singleton)), null, pMatchTok(T_COMMA.singleton)))), build_matrix84);
         }
         public static object parse_piecewise(object grammar, object unused) {
-            object env = grammar;
             // Each bracketed case is parsed up to the comma, and the rest of the case is handled
             // by the continuation holding the grammar.
-            return pbuild(parse_bracketed(grammar, T_LPAREN.singleton, pDelimited(parse_bracketed(grammar, T_LBRACKET.singleton, pBind(parse(grammar, McdRun.values.__na318c24216defe206feeb73e(lbp(grammar, T_COMMA.singleton), 1)), new Fn_clo<object>(an, env, 2))), null, pMatchTok(T_COMMA.singleton))), anonymous88);
+            return pbuild(parse_bracketed(grammar, T_LPAREN.singleton, pDelimited(parse_bracketed(grammar, T_LBRACKET.singleton, pBind(parse(grammar, McdRun.values.__na318c24216defe206feeb73e(lbp(grammar, T_COMMA.singleton), 1)), new Fn_clo<object>(an, grammar, 2))), null, pMatchTok(T_COMMA.singleton))), anonymous88);
         }
         public static object parse_braces(object grammar, object open, object build) {
             return pbuild(pKeep1(parse_delimited(grammar, null, separator(grammar, open)), pMatchTok(match(grammar, open))), build);
@@ -151,7 +147,7 @@ namespace ZalveVik {
             // tighter than the current limit, so it is consumed as an infix/postfix step and the
             // loop continues with the new left. Otherwise the token is pushed back unread and the
             // left expression is returned to the enclosing call.
-            if ((object)McdRun.values.__ndabd3aff769f07eb2965401e(lbp(env[0], token), env[1]) == null)
+            if (McdRun.values.__ndabd3aff769f07eb2965401e(lbp(env[0], token), env[1]) == null)
             return pBind(parse_led(env[0], env[2], token), new Fn_clo<object[]>(w, new object[]{env[0], env[1]}, 2));
             else {
                 object left = env[2];

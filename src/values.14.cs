@@ -82,14 +82,14 @@ namespace ZalveVik
                 {
                     // A one-element list ends the chain, so the value of the whole match is the
                     // value of the last lexChar.
-                    return lexChar(((object)(cell.Field1)));
+                    return lexChar(cell.Field1);
                 }
                 else
                 {
                     object rest = cell.Field2;
                     // Binds the first character and then, through the az closure, goes on with the
                     // rest of the list.
-                    return lBind(lexChar(((object)(cell.Field1))), new Mpl.Run.Fn_clo<object>(az, rest, 2));
+                    return lBind(lexChar(cell.Field1), new Mpl.Run.Fn_clo<object>(az, rest, 2));
                 }
             }
             else
@@ -182,8 +182,8 @@ namespace ZalveVik
         
         public static object is_sign(object dialect, object ch)
         {
-            if (((((object)(McdRun.values.__nf16474a9900a44186e87098f(ch, 43))) != null) 
-                        || (((object)(McdRun.values.__nf16474a9900a44186e87098f(ch, 45))) != null)))
+            if (((McdRun.values.__nf16474a9900a44186e87098f(ch, 43) != null) 
+                        || (McdRun.values.__nf16474a9900a44186e87098f(ch, 45) != null)))
             {
                 return Mpl.True.singleton;
             }
@@ -195,8 +195,8 @@ namespace ZalveVik
         /// </summary>
         public static object is_float_marker(object dialect, object ch)
         {
-            if (((((object)(McdRun.values.__nf16474a9900a44186e87098f(ch, 69))) != null) 
-                        || (((object)(McdRun.values.__nf16474a9900a44186e87098f(ch, 101))) != null)))
+            if (((McdRun.values.__nf16474a9900a44186e87098f(ch, 69) != null) 
+                        || (McdRun.values.__nf16474a9900a44186e87098f(ch, 101) != null)))
             {
                 return Mpl.True.singleton;
             }
@@ -342,8 +342,7 @@ namespace ZalveVik
         
         public static object jk(object dialect, object dot)
         {
-            object oneOrMoreWhile = lexOneOrMoreWhile;
-            return lBind(lAlt(lBind(((Mpl.Run.Function)(oneOrMoreWhile)).Call_1<object, object>(((Mpl.Run.Function)(is_digit113)).Call_1<object, object>(dialect)), new Mpl.Run.Fn_clo<object>(bv, dialect, 2)), lexEFloat(dialect)), bw);
+            return lBind(lAlt(lBind(((Mpl.Run.Function)(lexOneOrMoreWhile)).Call_1<object, object>(((Mpl.Run.Function)(is_digit113)).Call_1<object, object>(dialect)), new Mpl.Run.Fn_clo<object>(bv, dialect, 2)), lexEFloat(dialect)), bw);
         }
         
         public static object jl(object dialect, object digits)
@@ -371,8 +370,7 @@ namespace ZalveVik
         /// </summary>
         public static object lexFloatAlternatives(object dialect)
         {
-            object oneOrMoreWhile = lexOneOrMoreWhile;
-            return lAlt(lBind(((Mpl.Run.Function)(oneOrMoreWhile)).Call_1<object, object>(((Mpl.Run.Function)(is_digit113)).Call_1<object, object>(dialect)), new Mpl.Run.Fn_clo<object>(bz, dialect, 2)), lexFloatTailAfterNoDigits(dialect));
+            return lAlt(lBind(((Mpl.Run.Function)(lexOneOrMoreWhile)).Call_1<object, object>(((Mpl.Run.Function)(is_digit113)).Call_1<object, object>(dialect)), new Mpl.Run.Fn_clo<object>(bz, dialect, 2)), lexFloatTailAfterNoDigits(dialect));
         }
         
         public static object jn(object dialect, object digits)
@@ -420,8 +418,7 @@ namespace ZalveVik
 
         public static object lexWhileToString(object predicate)
         {
-            object oneOrMoreWhile = lexOneOrMoreWhile;
-            return lBind(((Mpl.Run.Function)(oneOrMoreWhile)).Call_1<object, object>(predicate), lexPairToString137);
+            return lBind(((Mpl.Run.Function)(lexOneOrMoreWhile)).Call_1<object, object>(predicate), lexPairToString137);
         }
         
         /// <summary>
@@ -497,8 +494,8 @@ namespace ZalveVik
             // Overflow guard. It continues while value is below 214748364, or equal to it with a
             // next digit below 8. The largest result this allows is 10 * 214748364 + 7 =
             // 2147483647, the int maximum.
-            if (((((object)(McdRun.values.__ndabd3aff769f07eb2965401e(env[1], 214748364))) != null) 
-                        || (((object)(McdRun.values.__nf16474a9900a44186e87098f(env[1], 214748364))) != null && ((object)(McdRun.values.__ndabd3aff769f07eb2965401e(digit, 8)) != null))))
+            if (((McdRun.values.__ndabd3aff769f07eb2965401e(env[1], 214748364) != null) 
+                        || (McdRun.values.__nf16474a9900a44186e87098f(env[1], 214748364) != null && (McdRun.values.__ndabd3aff769f07eb2965401e(digit, 8) != null))))
             {
                 return _lexSmallInt(env[0], McdRun.values.__na318c24216defe206feeb73e(McdRun.values.__n684888c0ebb17f374298b65e(10, env[1]), digit));
             }
@@ -540,13 +537,13 @@ namespace ZalveVik
         /// </summary>
         public static object is_id_start(object dialect, object ch)
         {
-            if (((((object)(McdRun.values.__n92a00d7d91da9f0f06c3f218(ch, 65))) != null) 
-                        && ((object)(McdRun.values.__nb60080dc8b8982d2a2bff6f8(ch, 90)) != null)))
+            if (((McdRun.values.__n92a00d7d91da9f0f06c3f218(ch, 65) != null) 
+                        && (McdRun.values.__nb60080dc8b8982d2a2bff6f8(ch, 90) != null)))
             {
                 return Mpl.True.singleton;
             }
-            if (((((object)(McdRun.values.__n92a00d7d91da9f0f06c3f218(ch, 97))) != null) 
-                        && ((object)(McdRun.values.__nb60080dc8b8982d2a2bff6f8(ch, 122)) != null)))
+            if (((McdRun.values.__n92a00d7d91da9f0f06c3f218(ch, 97) != null) 
+                        && (McdRun.values.__nb60080dc8b8982d2a2bff6f8(ch, 122) != null)))
             {
                 return Mpl.True.singleton;
             }
@@ -607,7 +604,7 @@ namespace ZalveVik
             {
                 Mpl.__ne7ac0786668e0ff0f02b62bd cell = ((Mpl.__ne7ac0786668e0ff0f02b62bd)(chars));
                 object rest = cell.Field2;
-                return lBind(lexChar(((object)(cell.Field1))), new Mpl.Run.Fn_clo<object>(cm, rest, 2));
+                return lBind(lexChar(cell.Field1), new Mpl.Run.Fn_clo<object>(cm, rest, 2));
             }
         }
         
@@ -693,8 +690,7 @@ namespace ZalveVik
         /// </summary>
         public static object kc(object dialect, object range)
         {
-            object matchString = lexMatchString;
-            return lAlt(lBind(((Mpl.Run.Function)(matchString)).Call_1<object, object>("::"), new Mpl.Run.Fn_clo<object>(cp, dialect, 2)), lBind(lexPairToString(range), cq));
+            return lAlt(lBind(((Mpl.Run.Function)(lexMatchString)).Call_1<object, object>("::"), new Mpl.Run.Fn_clo<object>(cp, dialect, 2)), lBind(lexPairToString(range), cq));
         }
         
         public static object kd(object dialect, object separator)
@@ -734,8 +730,7 @@ namespace ZalveVik
         
         public static object kh(object quoteLexer, object opening)
         {
-            object zeroOrMoreWhile = lexZeroOrMoreWhile;
-            return lBind(((Mpl.Run.Function)(zeroOrMoreWhile)).Call_1<object, object>(((Mpl.Run.Function)(negate162)).Call_1<object, object>(((Mpl.Run.Function)(is_char99)).Call_1<object, object>(quote))), new Mpl.Run.Fn_clo<object>(cu, quoteLexer, 2));
+            return lBind(((Mpl.Run.Function)(lexZeroOrMoreWhile)).Call_1<object, object>(((Mpl.Run.Function)(negate162)).Call_1<object, object>(((Mpl.Run.Function)(is_char99)).Call_1<object, object>(quote))), new Mpl.Run.Fn_clo<object>(cu, quoteLexer, 2));
         }
         
         public static object ki(object quoteLexer, object range)
@@ -816,7 +811,7 @@ namespace ZalveVik
         {
             object[] collected = ((object[])(((Mpl.Run.Function)(loop)).Call_2<object, object, object>(null, state)));
             // Reverses the tokens back into input order.
-            return new LexResult(collected[1], ((Mpl.Run.Function)(((object)(McdRun.values.reverse)))).Call_1<object, object>(collected[0]));
+            return new LexResult(collected[1], ((Mpl.Run.Function)(McdRun.values.reverse)).Call_1<object, object>(collected[0]));
         }
         
         public static object standardLexer(object dialect)
@@ -930,7 +925,7 @@ namespace ZalveVik
         /// </summary>
         public static object make_hash_map(object pairs)
         {
-            int count = ((int)(((object)(McdRun.values.length(pairs)))));
+            int count = ((int)(McdRun.values.length(pairs)));
             System.Collections.Hashtable table = new System.Collections.Hashtable(count);
             object rest = pairs;
             while ((rest != null))

@@ -11,12 +11,12 @@ namespace ZalveVik
       int tag = ((Mpl.Run.Tag) expression).m_tag;
       // Tags 1 to 12 always count as true without looking at a literal; any other expression is
       // read as a Literal.
-      if (tag >= 1 && tag <= 12)
+      if (tag >= 1 && tag <= MaxExprTag)
         return Mpl.True.singleton;
       Literal literal = (Literal) expression;
       int literalTag = ((Mpl.Run.Tag) literal.Field1).m_tag;
       // Literal tags 0 to 222 count as true, except 219; any tag outside that range returns null.
-      if (literalTag >= 0 && literalTag <= 222 && literalTag != 219)
+      if (literalTag >= 0 && literalTag <= MaxTokTag && literalTag != 219)
         return Mpl.True.singleton;
       return null;
     }
@@ -32,18 +32,18 @@ namespace ZalveVik
         }
       // Tags 0 to 12, apart from 4, are returned unwrapped; tag 4 goes on to the application check
       // below.
-      if (tag >= 0 && tag <= 12 && tag != 4)
+      if (tag >= 0 && tag <= MaxExprTag && tag != AppExprTag)
         return expression;
       App application = (App) expression;
       object head = application.Field1;
       int headTag = ((Mpl.Run.Tag) head).m_tag;
-      if (headTag >= 1 && headTag <= 12)
+      if (headTag >= 1 && headTag <= MaxExprTag)
         return expression;
       Literal literal = (Literal) head;
       int literalTag = ((Mpl.Run.Tag) literal.Field1).m_tag;
       // Applications whose literal head has a tag from 0 to 222, other than 176, are left as they
       // are; a head tag of 176 or one outside that range is wrapped.
-      if (literalTag >= 0 && literalTag <= 222 && literalTag != 176)
+      if (literalTag >= 0 && literalTag <= MaxTokTag && literalTag != 176)
         return expression;
       return new Parens (expression);
     }
@@ -77,10 +77,9 @@ namespace ZalveVik
 
     public static object eBind (object emitter, object continuation)
     {
-      object first = emitter;
       object[] closure = new object[2];
       closure[0] = continuation;
-      closure[1] = first;
+      closure[1] = emitter;
       // The closure stores the continuation at index 0 and the first emitter at index 1; ku reads
       // them back in that order.
       return new Fn_clo<object[]> (values.dd, closure, 2);
@@ -92,10 +91,9 @@ namespace ZalveVik
       // Run the first emitter on the incoming state; a null outcome means it failed, and the
       // continuation is then skipped so the failure propagates as null.
       object firstResult = ((Function) emitter).Call_1<object,object> (state);
-      object outcome = firstResult;
-      if (outcome != null)
+      if (firstResult != null)
         {
-          EmitterResult result = (EmitterResult) outcome;
+          EmitterResult result = (EmitterResult) firstResult;
           // The continuation receives the first emitter's value (Field2) and yields the next
           // emitter, which then runs on the state the first one produced (Field1).
           object next = ((Function) closure.GetValue (0)).Call_1<object,object> (result.Field2);
@@ -140,10 +138,9 @@ namespace ZalveVik
     {
       EmitterState current = (EmitterState) state;
       EmitterState copy = new EmitterState (current.Field1, current.Field2, current.Field3);
-      object writerAction = action;
       // The writer action runs against the writer held in Field1, and its return value becomes the
       // emitter's value; the state fields are carried over unchanged into a new state object.
-      return new EmitterResult (copy, ((Function) writerAction).Call_1<object,object> (current.Field1));
+      return new EmitterResult (copy, ((Function) action).Call_1<object,object> (current.Field1));
     }
 
     public static object emitString (object text)
@@ -184,10 +181,9 @@ namespace ZalveVik
     public static object ePrefixed (object items, object separator)
     {
       {
-        object list = items;
         if (items != null)
         {
-          Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd) list;
+          Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd) items;
           // Each remaining item is preceded by the separator, so for items a, b and separator s
           // this emits s a s b; an empty list emits nothing.
           return eTwo (eTwo (separator, cell.Field1), ePrefixed (cell.Field2, separator));
@@ -200,10 +196,9 @@ namespace ZalveVik
     public static object eDelimited (object items, object separator)
     {
       {
-        object list = items;
         if (items != null)
         {
-          Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd) list;
+          Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd) items;
           // The first item is emitted bare and the rest through ePrefixed, giving a s b s c with
           // no leading or trailing separator; an empty list emits nothing.
           return eTwo (cell.Field1, ePrefixed (cell.Field2, separator));
@@ -222,10 +217,9 @@ namespace ZalveVik
     public static object lc (object update, object state)
     {
       EmitterState current = (EmitterState) state;
-      object function = update;
       // The update function maps the current indent (Field2) to the new one; the new indent is
       // both stored in the state and returned as the value, so it can be chained with eBind.
-      object indent = ((Function) function).Call_1<object,object> (current.Field2);
+      object indent = ((Function) update).Call_1<object,object> (current.Field2);
       return new EmitterResult (new EmitterState (current.Field1, indent, current.Field3), indent);
     }
 
@@ -251,9 +245,9 @@ namespace ZalveVik
     {
       switch (((Mpl.Run.Tag) format).m_tag)
       {
-        case 1:
+        case TagXml:
           return eDelimited (items, values.emitNewline);
-        case 2:
+        case TagRl:
           return eDelimited (items, emitString (" "));
         case 3:
           throw new Mpl.Run.AppException ("pattern match exception");
@@ -358,10 +352,9 @@ namespace ZalveVik
     public static object eList (object emitters)
     {
       {
-        object list = emitters;
         if (emitters != null)
         {
-          Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd) list;
+          Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd) emitters;
           // The emitters run in list order and the combined emitter's value is the first one's; an
           // empty list emits nothing.
           return eTwo (cell.Field1, eList (cell.Field2));
@@ -432,11 +425,11 @@ namespace ZalveVik
     {
       switch (((Mpl.Run.Tag) format).m_tag)
       {
-        case 1:
+        case TagXml:
           // The element gets no attributes here, so the attribute list is null and lr maps over an
           // empty list.
           return emitTagged ("ml:sequence", null, emitSequence (XML.singleton, items));
-        case 2:
+        case TagRl:
           return emitWrapped ("list", emitSequence (RL.singleton, items));
         case 3:
           throw new Mpl.Run.AppException ("pattern match exception");

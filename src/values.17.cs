@@ -4,27 +4,27 @@ using McdRun;
 using Cons = Mpl.__ne7ac0786668e0ff0f02b62bd;
 namespace ZalveVik {
 	public partial class values {
-		public static object simplifyImagLit(object @as){
-			if (((Tag)@as).m_tag != 4) {
-				return @as;
+		public static object simplifyImagLit(object expr){
+			if (((Tag)expr).m_tag != 4) {
+				return expr;
 			}
-			App app = (App)@as;
+			App app = (App)expr;
 			if (((Tag)app.Field1).m_tag != 0) {
-				return @as;
+				return expr;
 			}
 			Literal op = (Literal)app.Field1;
 			if (((Tag)op.Field1).m_tag != 97) {
-				return @as;
+				return expr;
 			}
 			Cons first = (Cons)app.Field2;
 			if (first == null) {
-				return @as;
+				return expr;
 			}
 			Cons second = (Cons)first.Field2;
 			// Only a product of exactly two factors is rewritten; a longer or shorter argument
 			// list is returned unchanged.
-			if (second == null || (object)second.Field2 != null) {
-				return @as;
+			if (second == null || second.Field2 != null) {
+				return expr;
 			}
 			if (isImagUnitLiteral(second.Field1)) {
 				return timesImagUnit(first.Field1);
@@ -34,7 +34,7 @@ namespace ZalveVik {
 			if (isImagUnitLiteral(first.Field1)) {
 				return timesImagUnit(second.Field1);
 			}
-			return @as;
+			return expr;
 		}
 
 		private static bool isImagUnitLiteral(object term){

@@ -9,15 +9,14 @@ namespace ZalveVik
         /// tagged 97 to exactly two arguments, the first being the imaginary part and the second a
         /// literal of kind 8. Anything else throws a pattern match exception.
         /// </summary>
-        static public object emitFullComplex(object @as)
+        static public object emitFullComplex(object parts)
         {
-            object value = @as;
-            if (@as == null)
+            if (parts == null)
             {
                 throw new global::Mpl.Run.AppException("pattern match exception");
             }
 
-            Cons patternValue = (Cons)value;
+            Cons patternValue = (Cons)parts;
             int tag = ((Mpl.Run.Tag)patternValue.Field1).m_tag;
 
             if (tag == 0)
@@ -122,13 +121,13 @@ namespace ZalveVik
 
             // A parenthesised head with exactly one following element is unwrapped and the match
             // retried. Nested parentheses unwrap one level per recursive call.
-            Parens patternField1 = (Parens)patternValue.Field1;
+            Parens parens = (Parens)patternValue.Field1;
             if (patternValue.Field2 != null)
             {
-                Cons patternValue2 = (Cons)patternValue.Field2;
-                if (patternValue2.Field2 == null)
+                Cons rest = (Cons)patternValue.Field2;
+                if (rest.Field2 == null)
                 {
-                    return emitFullComplex(new Cons(patternField1.Field1, new Cons(patternValue2.Field1, null)));
+                    return emitFullComplex(new Cons(parens.Field1, new Cons(rest.Field1, null)));
                 }
             }
             throw new global::Mpl.Run.AppException("pattern match exception");

@@ -13,13 +13,12 @@ namespace ZalveVik
         /// Returns isRealLit of one argument when this is an application with exactly two arguments
         /// and the other is a literal with tag 8; any other shape gives null.
         /// </summary>
-        public static object isImagLit(object @as)
+        public static object isImagLit(object expr)
         {
-            object lt = @as;
-            if (((Mpl.Run.Tag) lt).m_tag != 4)
+            if (((Mpl.Run.Tag) expr).m_tag != 4)
                 return null;
             
-            App app = (App) (lt);
+            App app = (App) (expr);
             object head = app.Field1;
             if (((Mpl.Run.Tag) head).m_tag != 0)
                 return null;
@@ -40,7 +39,7 @@ namespace ZalveVik
             
             Mpl.__ne7ac0786668e0ff0f02b62bd secondCell = (Mpl.__ne7ac0786668e0ff0f02b62bd) (rest);
             // A non-null tail here means three or more arguments, which is rejected.
-            if ((object) secondCell.Field2 != null)
+            if (secondCell.Field2 != null)
                 return null;
             
             object secondArg = secondCell.Field1;
@@ -48,12 +47,12 @@ namespace ZalveVik
             // goes to isRealLit.
             if (((Mpl.Run.Tag) secondArg).m_tag == 0
                 && ((Mpl.Run.Tag) ((Literal) secondArg).Field1).m_tag == 8)
-                return isRealLit((object) firstCell.Field1);
+                return isRealLit(firstCell.Field1);
             
             object firstArg = firstCell.Field1;
             if (((Mpl.Run.Tag) firstArg).m_tag == 0
                 && ((Mpl.Run.Tag) ((Literal) firstArg).Field1).m_tag == 8)
-                return isRealLit((object) secondCell.Field1);
+                return isRealLit(secondCell.Field1);
             
             return null;
         }

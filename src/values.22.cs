@@ -49,7 +49,7 @@ public partial class values
             return null;
         }
         Mpl.__ne7ac0786668e0ff0f02b62bd second = (Mpl.__ne7ac0786668e0ff0f02b62bd)rest;
-        if ((object)second.Field2 != null)
+        if (second.Field2 != null)
         {
             return null;
         }
@@ -84,7 +84,7 @@ public partial class values
                 if (rest != null)
                 {
                     Mpl.__ne7ac0786668e0ff0f02b62bd second = (Mpl.__ne7ac0786668e0ff0f02b62bd)rest;
-                    if ((object)second.Field2 == null)
+                    if (second.Field2 == null)
                     {
                         object inner = second.Field1;
                         if (((Mpl.Run.Tag)inner).m_tag == 4)
@@ -106,7 +106,7 @@ public partial class values
                                         if (highRest != null)
                                         {
                                             Mpl.__ne7ac0786668e0ff0f02b62bd high = (Mpl.__ne7ac0786668e0ff0f02b62bd)highRest;
-                                            if ((object)high.Field2 == null)
+                                            if (high.Field2 == null)
                                             {
                                                 return new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, new Mpl.__ne7ac0786668e0ff0f02b62bd(new App(new Literal(T_RANGE.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(low.Field1, new Mpl.__ne7ac0786668e0ff0f02b62bd(high.Field1, null))), null));
                                             }

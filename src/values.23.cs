@@ -24,10 +24,10 @@ namespace ZalveVik {
                 object rest = first.Field2;
                 if (rest != null) {
                     Mpl.__ne7ac0786668e0ff0f02b62bd second = (Mpl.__ne7ac0786668e0ff0f02b62bd)rest;
-                    if ((object)second.Field2 == null) {
+                    if (second.Field2 == null) {
                         // Returns a fresh two-element list of the same two arguments, not the
                         // original cells.
-                        return new Mpl.__ne7ac0786668e0ff0f02b62bd((object)first.Field1, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd((object)second.Field1, (object)null));
+                        return new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(second.Field1, (object)null));
                     }
                 }
             }
@@ -37,10 +37,10 @@ namespace ZalveVik {
             if (list != null) {
                 Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)list;
                 // Membership uses expr_eq, not reference identity; the result is True or null.
-                if (expr_eq(expr, (object)cell.Field1) != null) {
+                if (expr_eq(expr, cell.Field1) != null) {
                     return Mpl.True.singleton;
                 }
-                return expr_in(expr, (object)cell.Field2);
+                return expr_in(expr, cell.Field2);
             }
             return null;
         }
@@ -63,7 +63,7 @@ namespace ZalveVik {
                     continue;
                 }
                 // The first element whose predicate returns null stops the scan with null.
-                if (((Mpl.Run.Function)predicate).Call_1<object, object>((object)((Mcd.MatVal)matrix).mcd_get_2((uint)row, (uint)col)) != null) {
+                if (((Mpl.Run.Function)predicate).Call_1<object, object>(((Mcd.MatVal)matrix).mcd_get_2((uint)row, (uint)col)) != null) {
                     col = col + 1;
                 }
                 else {
@@ -74,8 +74,8 @@ namespace ZalveVik {
         public static object allTrue(object predicate, object list) {
             if (list != null) {
                 Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)list;
-                if (((Mpl.Run.Function)predicate).Call_1<object, object>((object)cell.Field1) != null) {
-                    return allTrue(predicate, (object)cell.Field2);
+                if (((Mpl.Run.Function)predicate).Call_1<object, object>(cell.Field1) != null) {
+                    return allTrue(predicate, cell.Field2);
                 }
                 return null;
             }
@@ -161,10 +161,9 @@ namespace ZalveVik {
             object counter = (object)0;
             // The loop has no bound; it ends only when freeOf accepts a candidate.
             for (; ; ) {
-                object intToStr = int_to_str;
                 // Each candidate is baseName followed by the counter's text, starting at 0, e.g.
                 // base "x" gives "x0", "x1", ... until one does not occur free in expr.
-                object candidate = new Literal(new Id(strcat_l(new Mpl.__ne7ac0786668e0ff0f02b62bd(baseName, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(((Mpl.Run.Function)intToStr).Call_1<object, object>(counter), (object)null)))));
+                object candidate = new Literal(new Id(strcat_l(new Mpl.__ne7ac0786668e0ff0f02b62bd(baseName, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(((Mpl.Run.Function)int_to_str).Call_1<object, object>(counter), (object)null)))));
                 if (freeOf(candidate, expr) != null) {
                     return candidate;
                 }
@@ -264,11 +263,11 @@ namespace ZalveVik {
                 object parameters = lam.Field1;
                 if (parameters != null) {
                     Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)parameters;
-                    if ((object)cell.Field2 == null) {
+                    if (cell.Field2 == null) {
                         // The single parameter is replaced by name and every free use of the old
                         // parameter in the body is rewritten to name through betaReduce.
                         return new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(name, (object)null),
-                                        betaReduce((object)cell.Field1, name, lam.Field2));
+                                        betaReduce(cell.Field1, name, lam.Field2));
                     }
                 }
                 break;
@@ -278,7 +277,7 @@ namespace ZalveVik {
                 object items = nLam.Field2;
                 if (items != null) {
                     Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)items;
-                    if ((object)cell.Field2 == null) {
+                    if (cell.Field2 == null) {
                         // For this lambda form the single item is replaced by name and no body
                         // rewrite takes place.
                         return new NLam(nLam.Field1,

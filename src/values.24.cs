@@ -24,8 +24,8 @@ if ( head != null && head.Field1 is T_SET )
 	// AND (element ≠ b)), nesting right.
 	return new App( new Literal( T_AND.singleton ), new Cons( condition, (object)new Cons(
 		build_setMinus( element,
-			new App( new Literal( T_MC_NEQ.singleton ), new Cons( element, (object)new Cons( (object)first.Field1, (object)null ) ) ),
-			new App( new Literal( T_SET.singleton ), (object)first.Field2 ) ),
+			new App( new Literal( T_MC_NEQ.singleton ), new Cons( element, (object)new Cons( first.Field1, (object)null ) ) ),
+			new App( new Literal( T_SET.singleton ), first.Field2 ) ),
 		(object)null ) ) );
 }
 return new App( new Literal( T_AND.singleton ), new Cons( condition, (object)new Cons(
@@ -46,15 +46,15 @@ if ( lowerList != null && lowerList.Field1 != null )
 {
 	Cons only = (Cons)lowerList.Field1;
 	// A list with more than one element does not count as the exclusive marker and falls through.
-	if ( (object)only.Field2 == null )
-		return new App( new Literal( T_MC_LT.singleton ), new Cons( (object)only.Field1, (object)new Cons( upper, (object)null ) ) );
+	if ( only.Field2 == null )
+		return new App( new Literal( T_MC_LT.singleton ), new Cons( only.Field1, (object)new Cons( upper, (object)null ) ) );
 }
 SList upperList = upper as SList;
 if ( upperList != null && upperList.Field1 != null )
 {
 	Cons only = (Cons)upperList.Field1;
-	if ( (object)only.Field2 == null )
-		return new App( new Literal( T_MC_LT.singleton ), new Cons( lower, (object)new Cons( (object)only.Field1, (object)null ) ) );
+	if ( only.Field2 == null )
+		return new App( new Literal( T_MC_LT.singleton ), new Cons( lower, (object)new Cons( only.Field1, (object)null ) ) );
 }
 return new App( new Literal( T_MC_LTEQ.singleton ), new Cons( lower, (object)new Cons( upper, (object)null ) ) );
 			}
@@ -132,7 +132,7 @@ return eBind( emitString( env[0] ), new Mpl.Run.Fn_clo<object>( el, attributes, 
 			}
 
 	public static object mb( object attributes, object unused ){
-return eBind( eList( (object)McdRun.values.map( emitAttr201, attributes ) ), ek );
+return eBind( eList( McdRun.values.map( emitAttr201, attributes ) ), ek );
 			}
 
 	public static object mc( object unused ){
@@ -144,9 +144,8 @@ return eempty( null );
 			}
 
 	public static object blookupInv( object map, object key ){
-object look = map;
 return
-hlookup( ( ((Map)look).Field2  ), key );
+hlookup( ( ((Map)map).Field2  ), key );
 			}
 }
 }

@@ -111,7 +111,7 @@ public partial class values {
             // cols elements, so each output list is one row.
             object rowLists = partition(
               McdRun.values.cols(McdRun.values.as_matrix(mat.Field1)),
-              McdRun.values.vfrom(((Mcd.MatVal) (object) Efi.Matrix.transpose(mat.Field1)).PackObjects()));
+              McdRun.values.vfrom(((Mcd.MatVal) Efi.Matrix.transpose(mat.Field1)).PackObjects()));
             object emitRow = ((Mpl.Run.Function) s).Call_2<object, object, object>(
               ((Mpl.Run.Function) emitList222).Call_1<object, object>(MuPad.singleton),
               ((Mpl.Run.Function) map223).Call_1<object, object>(((Mpl.Run.Function) emitExpr221).Call_1<object, object>(MuPad.singleton)));
@@ -130,8 +130,8 @@ public partial class values {
           case 3:
             throw new Mpl.Run.AppException("pattern match exception");
           default: {
-            object rowsAttr = new object[] { "rows", ((object) McdRun.values.rows(McdRun.values.as_matrix(mat.Field1))).ToString() };
-            object colsAttr = new object[] { "cols", ((object) McdRun.values.cols(McdRun.values.as_matrix(mat.Field1))).ToString() };
+            object rowsAttr = new object[] { "rows", McdRun.values.rows(McdRun.values.as_matrix(mat.Field1)).ToString() };
+            object colsAttr = new object[] { "cols", McdRun.values.cols(McdRun.values.as_matrix(mat.Field1)).ToString() };
             object attrs = new Mpl.__ne7ac0786668e0ff0f02b62bd(rowsAttr, new Mpl.__ne7ac0786668e0ff0f02b62bd(colsAttr, null));
             object body = emitExprSeq(XML.singleton, McdRun.values.vfrom(((Mcd.MatVal) mat.Field1).PackObjects()));
             return emitTagged("ml:matrix", attrs, body);

@@ -11,12 +11,12 @@ namespace ZalveVik
     /// match a special form is rewritten and emitted again; anything else falls through to the
     /// generic parenthesized form.
     /// </summary>
-    public static object emitRLApply(object @as, object by)
+    public static object emitRLApply(object head, object args)
     {
-      Literal literal = @as as Literal;
+      Literal literal = head as Literal;
       if (literal != null)
       {
-        ConsCell first = by as ConsCell;
+        ConsCell first = args as ConsCell;
         ConsCell second = first != null ? first.Field2 as ConsCell : null;
         switch (((Mpl.Run.Tag)literal.Field1).m_tag)
         {
@@ -96,7 +96,7 @@ namespace ZalveVik
           }
         }
       }
-      return emitParenthesized(emitExprsDelimited(RL.singleton, new ConsCell(@as, by), " "));
+      return emitParenthesized(emitExprsDelimited(RL.singleton, new ConsCell(head, args), " "));
     }
   }
 }

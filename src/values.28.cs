@@ -75,14 +75,14 @@ if (rest == null) return emitTagged("ml:range", null, emitExprSeq(XML.singleton,
 Mpl.__ne7ac0786668e0ff0f02b62bd third = (Mpl.__ne7ac0786668e0ff0f02b62bd)rest;
 // A three-part range wraps its first two parts in ml:sequence and appends the third, so [a,b,c]
 // becomes range(sequence(a,b), c).
-if (third.Field2 == null) return emitTagged("ml:range", null, emitSequence(XML.singleton, new Mpl.__ne7ac0786668e0ff0f02b62bd(emitTagged("ml:sequence", null, emitExprSeq(XML.singleton, new Mpl.__ne7ac0786668e0ff0f02b62bd((object)first.Field1, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd((object)second.Field1, (object)null)))), (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(emitExpr(XML.singleton, third.Field1), (object)null))));
+if (third.Field2 == null) return emitTagged("ml:range", null, emitSequence(XML.singleton, new Mpl.__ne7ac0786668e0ff0f02b62bd(emitTagged("ml:sequence", null, emitExprSeq(XML.singleton, new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(second.Field1, (object)null)))), (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(emitExpr(XML.singleton, third.Field1), (object)null))));
 }
 }
 return Mpl.Run.AppException.Raise("illegal range");
 }
 public static object emitExprSeq(object target, object exprs)
 {
-return emitSequence(target, (object)McdRun.values.map(((Function)emitExpr221).Call_1<object, object>(target), exprs));
+return emitSequence(target, McdRun.values.map(((Function)emitExpr221).Call_1<object, object>(target), exprs));
 }
 }
 }

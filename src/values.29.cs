@@ -16,7 +16,7 @@ namespace ZalveVik
 		{
 			if (bindings == null)
 			{
-				return emitEvalAt(format, body, ((Mpl.Run.Function) (object) McdRun.values.reverse).Call_1<object, object>(collected));
+				return emitEvalAt(format, body, ((Mpl.Run.Function) McdRun.values.reverse).Call_1<object, object>(collected));
 			}
 			Cons cell = (Cons) bindings;
 			object[] pair = matchBindingPair(cell.Field1);
@@ -80,7 +80,7 @@ namespace ZalveVik
 					throw new Mpl.Run.AppException("pattern match exception");
 				case 2:
 					// Text form ignores nested evaluate-at and emits all bindings inside one let.
-					return emitWrapped("let", eThree(emitParenthesized(emitSequence(RL.singleton, (object) McdRun.values.map(er, bindings))), emitString(" "), emitExpr(RL.singleton, expr)));
+					return emitWrapped("let", eThree(emitParenthesized(emitSequence(RL.singleton, McdRun.values.map(er, bindings))), emitString(" "), emitExpr(RL.singleton, expr)));
 			}
 			int exprTag = ((Mpl.Run.Tag) expr).m_tag;
 			if (exprTag == 2)
@@ -104,13 +104,13 @@ namespace ZalveVik
 							object[] pair = matchBindingPair(bindingCell.Field1);
 							if (pair != null)
 							{
-								return emitEvalAt(XML.singleton, (object) bodyCell.Field1, new Cons((object) new object[] {pair[0], pair[1]}, bindings));
+								return emitEvalAt(XML.singleton, bodyCell.Field1, new Cons((object) new object[] {pair[0], pair[1]}, bindings));
 							}
 						}
 					}
 				}
 			}
-			return emitTagged("ml:program", null, eTwo(emitSequence(XML.singleton, (object) McdRun.values.map(eq, bindings)), emitExpr(XML.singleton, expr)));
+			return emitTagged("ml:program", null, eTwo(emitSequence(XML.singleton, McdRun.values.map(eq, bindings)), emitExpr(XML.singleton, expr)));
 		}
 
 		public static object emitXMLDefaultApply(object function, object arguments)

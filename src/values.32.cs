@@ -10,9 +10,9 @@ public partial class values
 /// Takes exactly a two-element list: a coefficient and a factor; any other shape throws the pattern
 /// match exception at the end.
 /// </summary>
-public static object emitHalfImag (object i)
+public static object emitHalfImag (object factors)
   {
-    if (i is MplCons first && first.Field2 is MplCons second && second.Field2 == null)
+    if (factors is MplCons first && first.Field2 is MplCons second && second.Field2 == null)
       {
         // Only when the second element is the imaginary unit literal is the coefficient written as
         // a tagged complex number; otherwise the pair is emitted as a multiplication.
@@ -39,19 +39,19 @@ public static object emitHalfImag (object i)
       }
     throw new Mpl.Run.AppException ("pattern match exception");
   }
-public static object eBeginProc (object e, object pe1)
+public static object eBeginProc (object format, object boundVars)
   {
     return eBracketed (emitString ("proc"),emitParenthesized 
-        (emitExprsDelimited (e,pe1,",")),eWhen (MuPad.singleton,e,emitString 
+        (emitExprsDelimited (format,boundVars,",")),eWhen (MuPad.singleton,format,emitString 
         (" begin")));
   }
-public static object emitIfThen (object eas, object pas)
+public static object emitIfThen (object target, object branch)
   {
-    // For each format, pas must be a two-element object array holding the condition or otherwise
+    // For each format, branch must be a two-element object array holding the condition or otherwise
     // marker, then the body.
-    if (eas is XML)
+    if (target is XML)
       {
-        object[] parts = (object[])pas;
+        object[] parts = (object[])branch;
         if (parts[0] is Literal lit && lit.Field1 is T_OTHERWISE)
           return emitTagged ("ml:otherwise",null,emitExpr (XML.singleton,
               separateProgramBar (parts[1])));
@@ -59,24 +59,24 @@ public static object emitIfThen (object eas, object pas)
             new MplCons (parts[0],new MplCons 
             (separateProgramBar (parts[1]),null))));
       }
-    if (eas is RL)
+    if (target is RL)
       {
-        object[] parts = (object[])pas;
+        object[] parts = (object[])branch;
         if (parts[0] is Literal lit && lit.Field1 is T_OTHERWISE)
           return emitWrapped ("otherwise",emitExpr (RL.singleton,parts[1]));
         return emitWrapped ("ifthen",emitExprSeq (RL.singleton,new MplCons 
             (parts[0],new MplCons (parts[1],null))));
       }
-    object[] pair = (object[])pas;
-    return emitList (eas,new MplCons 
-        (emitExpr (eas,pair[0]),new MplCons 
-        (emitExpr (eas,pair[1]),null)));
+    object[] pair = (object[])branch;
+    return emitList (target,new MplCons 
+        (emitExpr (target,pair[0]),new MplCons 
+        (emitExpr (target,pair[1]),null)));
   }
-public static object mf (object args) { return (McdRun.values.__na318c24216defe206feeb73e 
-    (args,(object)1)); }
+public static object mf (object count) { return (McdRun.values.__na318c24216defe206feeb73e 
+    (count,(object)1)); }
 public static object mg (object x) { return (new App (new Literal (new Id 
     ("unboxed")),new MplCons (new Literal (x),
     (null)))); }
-public static object mh (object st, object e22, object tp)
-  { return (tp); }
+public static object mh (object env, object op, object arg)
+  { return (arg); }
 }}

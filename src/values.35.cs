@@ -7,18 +7,17 @@ namespace ZalveVik
   {
     public static object mo(object body, object bindings)
     {
-      object list = bindings;
       if (bindings != null)
       {
-        Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)list;
+        Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)bindings;
         object[] binding = ((object[])cell.Field1);
         object[] args = new object[]{binding[0], binding[1], body};
         object name = binding[0];
-        object nwl;
+        object wrapped;
         int nameTag = ((Mpl.Run.Tag)name).m_tag;
         if (nameTag >= 1 && nameTag <= 12)
         {
-          nwl = mp(args, null);
+          wrapped = mp(args, null);
         }
         else
         {
@@ -27,19 +26,18 @@ namespace ZalveVik
           int valueTag = ((Mpl.Run.Tag)value).m_tag;
           if (valueTag >= 0 && valueTag <= 222 && valueTag != 1)
           {
-            nwl = mp(args, null);
+            wrapped = mp(args, null);
           }
           else
           {
             Id id = (Id)value;
             // This branch binds the name directly without a fresh symbol or beta reduction.
-            nwl = new App(new Literal(T_DN.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null), body), new Mpl.__ne7ac0786668e0ff0f02b62bd(iExpr(binding[1]), new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null))));
+            wrapped = new App(new Literal(T_DN.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null), body), new Mpl.__ne7ac0786668e0ff0f02b62bd(iExpr(binding[1]), new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null))));
           }
         }
-        object wrapped = nwl;
         // Bindings are applied in list order, each wrapping the result so far, so the last binding
         // ends up outermost.
-        return mo(wrapped, (object)cell.Field2);
+        return mo(wrapped, cell.Field2);
       }
       return body;
     }
@@ -53,23 +51,22 @@ namespace ZalveVik
 
     public static object mq(object current, object count, object runs, object rest)
     {
-      object list = rest;
       if (rest != null)
       {
-        Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)list;
-        if (expr_eq(current, (object)cell.Field1) != null)
+        Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)rest;
+        if (expr_eq(current, cell.Field1) != null)
         {
           // An item equal to the current one only bumps the count, so equal neighbours collapse
           // into one run; e.g. a, a, b gives (a, 2), (b, 1).
-          return mq(current, (object)McdRun.values.__na318c24216defe206feeb73e(count, (object)1), runs, (object)cell.Field2);
+          return mq(current, McdRun.values.__na318c24216defe206feeb73e(count, (object)1), runs, cell.Field2);
         }
         // A different item closes the current run by pushing it onto runs and starts a new run
         // with count 1.
-        return mq((object)cell.Field1, (object)1, new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new object[]{current, count}, runs), (object)cell.Field2);
+        return mq(cell.Field1, (object)1, new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new object[]{current, count}, runs), cell.Field2);
       }
       // Runs are pushed onto the front as they close, so the list is reversed to restore input
       // order; the last open run is always included.
-      return ((Mpl.Run.Function)(object)McdRun.values.reverse).Call_1<object, object>(new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new object[]{current, count}, runs));
+      return ((Mpl.Run.Function)McdRun.values.reverse).Call_1<object, object>(new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new object[]{current, count}, runs));
     }
 
     public static object mr(object[] pair, object unused)
@@ -116,9 +113,7 @@ namespace ZalveVik
 
     public static object emit(object emitter, object state)
     {
-      object function = emitter;
-      object callable = function;
-      return ((Mpl.Run.Function)callable).Call_1<object, object>(state);
+      return ((Mpl.Run.Function)emitter).Call_1<object, object>(state);
     }
 
     public static object emitAndGetState(object mode, object emitter)
@@ -146,17 +141,15 @@ namespace ZalveVik
 
     public static object svectorize(object function, object value)
     {
-      object target = value;
       int tag = ((Mpl.Run.Tag)value).m_tag;
       // Tags outside 0 to 12, and tag 3, are treated as matrices and the function is mapped over
       // their entries; every other tag gets the function applied directly.
       if (tag < 0 || tag > 12 || tag == 3)
       {
-        SMat matrix = (SMat)target;
+        SMat matrix = (SMat)value;
         return new SMat(smap_1(((Mpl.Run.Function)svectorize232).Call_1<object, object>(function), matrix.Field1));
       }
-      object callable = function;
-      return ((Mpl.Run.Function)callable).Call_1<object, object>(value);
+      return ((Mpl.Run.Function)function).Call_1<object, object>(value);
     }
 
     public static object to_numeric_e(object value)

@@ -25,16 +25,16 @@ public partial class values {
   /// Returns null when the term has no numeric form; otherwise the value comes wrapped in
   /// McdRun.Just.
   /// </summary>
-  public static object maybe_to_numeric(object as_) {
-    switch (tag_of(as_)) {
+  public static object maybe_to_numeric(object term) {
+    switch (tag_of(term)) {
       // The raw string is parsed and the result is run through this method again.
       case SRawTag:
-        return maybe_to_numeric(parseMuPadString(((SRaw)as_).Field1));
+        return maybe_to_numeric(parseMuPadString(((SRaw)term).Field1));
       case SNPairTag:
         // The pair already carries its value in Field2, so nothing is evaluated.
-        return new McdRun.Just(((SNPair)as_).Field2);
+        return new McdRun.Just(((SNPair)term).Field2);
       case LiteralTag: {
-        object token = ((Literal)as_).Field1;
+        object token = ((Literal)term).Field1;
         switch (tag_of(token)) {
           case ITokTag:
             return new McdRun.Just((object)McdRun.values.iv(((ITok)token).Field1));
@@ -54,7 +54,7 @@ public partial class values {
         }
       }
       case AppTag: {
-        App app = (App)as_;
+        App app = (App)term;
         if (tag_of(app.Field1) != LiteralTag)
           return null;
         switch (tag_of(((Literal)app.Field1).Field1)) {
@@ -105,18 +105,18 @@ public partial class values {
   /// Range applications keep their head and only their arguments are evaluated, so range forms
   /// reach the engine intact.
   /// </summary>
-  public static object symeval(object as_) {
-    switch (tag_of(as_)) {
+  public static object symeval(object term) {
+    switch (tag_of(term)) {
       // Terms with this tag are returned unchanged.
       case NLamTag:
-        return as_;
+        return term;
       case SNPairTag: {
-        SNPair pair = (SNPair)as_;
+        SNPair pair = (SNPair)term;
         // Only the first part is evaluated; the second field is carried over as it stands.
         return new SNPair(symeval(pair.Field1), pair.Field2);
       }
       case AppTag: {
-        App app = (App)as_;
+        App app = (App)term;
         if (tag_of(app.Field1) == LiteralTag) {
           switch (tag_of(((Literal)app.Field1).Field1)) {
             case RangeTag:
@@ -137,12 +137,12 @@ public partial class values {
         break;
       }
     }
-    return svectorize(mupad_eval, pse(as_));
+    return svectorize(mupad_eval, pse(term));
   }
 
-  public static object mpsym(object as_)
+  public static object mpsym(object term)
   {
-    return McdRun.values.map(symeval233, as_);
+    return McdRun.values.map(symeval233, term);
   }
 }
 }

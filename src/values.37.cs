@@ -7,16 +7,16 @@ public partial class values {
     case 11: {
       SVec m2 = (SVec)x;
       object m3 = m2.Field1;
-      if (((Tag)m3).m_tag == 9) {
+      if (((Tag)m3).m_tag == NLamTag) {
         NLam m5 = (NLam)m3;
         return sym_vec(m5.Field1, McdRun.values.map(psymeval235, m2.Field2));
       }
       return sym_vec(((Mpl.Run.Function)anonymous64).Call_1<object,object>(m2.Field1), McdRun.values.map(psymeval235, m2.Field2));
     }
-    case 4: {
+    case AppTag: {
       App m6 = (App)x;
       object m7 = m6.Field1;
-      if (((Tag)m7).m_tag != 0) {
+      if (((Tag)m7).m_tag != LiteralTag) {
         break;
       }
       Literal m8 = (Literal)m7;
@@ -237,13 +237,13 @@ public partial class values {
         y = null;
       }
       else {
-        McdRun.Just m1 = (McdRun.Just)z;
-        y = new McdRun.Just(m1.Field1);
+        McdRun.Just just = (McdRun.Just)z;
+        y = new McdRun.Just(just.Field1);
       }
     }
     else {
-      McdRun.Just m2 = (McdRun.Just)y;
-      y = new McdRun.Just(m2.Field1);
+      McdRun.Just just = (McdRun.Just)y;
+      y = new McdRun.Just(just.Field1);
     }
     return y;
   }
@@ -253,8 +253,8 @@ public partial class values {
   public static object get_subs(object x, object ys) {
     object y;
     if ((y = maybe_to_numeric(x)) != null) {
-      McdRun.Just m1 = (McdRun.Just)y;
-      return get_subs1(m1.Field1, ys);
+      McdRun.Just offset = (McdRun.Just)y;
+      return get_subs1(offset.Field1, ys);
     }
     else {
       return null;
@@ -266,16 +266,16 @@ public partial class values {
       // recursion builds on.
       return new McdRun.Just(null);
     }
-    Mpl.__ne7ac0786668e0ff0f02b62bd m2 = (Mpl.__ne7ac0786668e0ff0f02b62bd)ys;
+    Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)ys;
     // The tail is processed first, so a failure anywhere in the list yields null for the whole
     // list; only when every index is numeric is a Just of the shifted indices built, in the
     // original order.
-    object m3 = get_subs1(x, m2.Field2);
-    object y = maybe_to_numeric(m2.Field1);
-    if (y != null && m3 != null) {
-      McdRun.Just m4 = (McdRun.Just)y;
-      McdRun.Just m6 = (McdRun.Just)m3;
-      return new McdRun.Just(new Mpl.__ne7ac0786668e0ff0f02b62bd(Efi.Core.sub(m4.Field1, x), m6.Field1));
+    object rest = get_subs1(x, cell.Field2);
+    object y = maybe_to_numeric(cell.Field1);
+    if (y != null && rest != null) {
+      McdRun.Just index = (McdRun.Just)y;
+      McdRun.Just shifted = (McdRun.Just)rest;
+      return new McdRun.Just(new Mpl.__ne7ac0786668e0ff0f02b62bd(Efi.Core.sub(index.Field1, x), shifted.Field1));
     }
     return null;
   }
@@ -297,7 +297,7 @@ public partial class values {
       // to p rows first, so the column being set always matches the target's height.
       return new SMat(Mcd.MatVal.mcd_setcolumn(Efi.Symbolics._sym_ensure_size((Mcd.MatVal)m2.Field1, p, q + 1, sym_zero_), q, Efi.Symbolics._sym_ensure_size((Mcd.MatVal)y, p, 1, sym_zero_)));
     }
-    case 12: {
+    case SRawTag: {
       SRaw m3 = (SRaw)a;
       return sym_upd_matcol(parseMuPadString(m3.Field1), i, m);
     }
@@ -311,7 +311,7 @@ public partial class values {
       SMat m2 = (SMat)x;
       return m2.Field1;
     }
-    case 12: {
+    case SRawTag: {
       SRaw m3 = (SRaw)x;
       return my(parseMuPadString(m3.Field1));
     }
@@ -338,7 +338,7 @@ public partial class values {
       // 2) of a 2 x 2 matrix yields a 4 x 3 matrix with the new cells set to sym_zero_.
       return new SMat(Mcd.MatVal.mcd_setm_2(Efi.Symbolics._sym_ensure_size((Mcd.MatVal)m2.Field1, n + 1, y + 1, sym_zero_), n, y, z));
     }
-    case 12: {
+    case SRawTag: {
       SRaw m3 = (SRaw)a;
       return mz(parseMuPadString(m3.Field1), i, j, z);
     }
@@ -355,7 +355,7 @@ public partial class values {
       // a column vector.
       return new SMat(Mcd.MatVal.mcd_setm_1(Efi.Symbolics._sym_ensure_size((Mcd.MatVal)m2.Field1, n + 1, 1, sym_zero_), n, x));
     }
-    case 12: {
+    case SRawTag: {
       SRaw m3 = (SRaw)a;
       return na(parseMuPadString(m3.Field1), i, x);
     }
@@ -388,8 +388,8 @@ public partial class values {
       // maybe_to_numeric instead.
       return AppException.Raise("must be scalar");
     }
-    McdRun.Just m1 = (McdRun.Just)y;
-    return m1.Field1;
+    McdRun.Just just = (McdRun.Just)y;
+    return just.Field1;
   }
   public static object sym_forRange3(object a, object i, object b) {
     // Start, step-or-second and end are each converted to numbers before the range is built, so a

@@ -24,7 +24,7 @@ public partial class values {
 	        return new App(new Literal(T_RANGE2.singleton), args);
 	      Cons third = (Cons)tail;
 	      // Exactly three elements; a fourth element falls through to the error below.
-	      if ((Object)third.Field2 == null)
+	      if (third.Field2 == null)
 	        return new App(new Literal(T_RANGE3.singleton), args);
 	    }
 	  }
@@ -99,7 +99,7 @@ public partial class values {
 	  }
 	  // The emitted text must equal the input exactly; any difference in spacing or form counts as
 	  // a roundtrip error.
-	  if ((Object)Tags.ib(text.Equals(output) ? 1 : 0) != null)
+	  if (Tags.ib(text.Equals(output) ? 1 : 0) != null)
 	    return null;
 	  return AppException.Raise((String)strcat_l(new Cons("roundtrip error: ", new Cons(text, new Cons(" roundtripped to ", new Cons(output, null))))));
 	}
@@ -111,7 +111,7 @@ public partial class values {
 	  catch (Exception) {
 	    output = AppException.Raise((String)strcat_l(new Cons("error emitting ", new Cons(expr.ToString(), new Cons("; expected ", new Cons(expected, null))))));
 	  }
-	  if ((Object)Tags.ib(output.Equals(expected) ? 1 : 0) != null)
+	  if (Tags.ib(output.Equals(expected) ? 1 : 0) != null)
 	    return null;
 	  return AppException.Raise((String)strcat_l(new Cons("output error: expected ", new Cons(expected, new Cons(", got ", new Cons(output, null))))));
 	}
@@ -182,7 +182,7 @@ public partial class values {
 	    parsed = AppException.Raise((String)strcat_l(new Cons("error parsing ", new Cons(text, new Cons("; expected ", new Cons(expected, null))))));
 	  }
 	  Object actual = parsed.ToString();
-	  if ((Object)Tags.ib(expected.Equals(actual) ? 1 : 0) != null)
+	  if (Tags.ib(expected.Equals(actual) ? 1 : 0) != null)
 	    return null;
 	  return AppException.Raise((String)strcat_l(new Cons("parse error parsing ", new Cons(text, new Cons("; expected: ", new Cons(expected, new Cons("; got: ", new Cons(actual, null))))))));
 	}
@@ -195,12 +195,10 @@ public partial class values {
 	  return pbuild(pDelimited(parse(grammar, rbp(grammar, op)), separator, pMatchTok(op)), ((Function)anonymous64).Call_1<Object, Object>(new Literal(op)));
 	}
 	public static Object pOneOrMore(Object parser){
-	  Object captured = parser;
-	  return pBind(parser, new Fn_clo<Object>(et, captured, 2));
+	  return pBind(parser, new Fn_clo<Object>(et, parser, 2));
 	}
 	public static Object nb(Object parser, Object first){
-	  Object captured = first;
-	  return pBind(pZeroOrMore(parser), new Fn_clo<Object>(es, captured, 2));
+	  return pBind(pZeroOrMore(parser), new Fn_clo<Object>(es, first, 2));
 	}
 	public static Object nc(Object first, Object rest){
 	  return pempty(new Cons(first, rest));
@@ -212,12 +210,10 @@ public partial class values {
 	  return pempty(new McdRun.Just(value));
 	}
 	public static Object pMatchIfNot(Object predicate){
-	  Object captured = predicate;
-	  return pBind(getToken, new Fn_clo<Object>(ev, captured, 2));
+	  return pBind(getToken, new Fn_clo<Object>(ev, predicate, 2));
 	}
 	public static Object ne(Object predicate, Object token){
-	  Object fn = predicate;
-	  if ((Object)Tags.@not(((Function)fn).Call_1<Object, Object>(token)) != null)
+	  if (Tags.@not(((Function)predicate).Call_1<Object, Object>(token)) != null)
 	    return pempty(token);
 	  return pFail;
 	}
@@ -230,20 +226,20 @@ public partial class values {
 	/// </summary>
 	public static Object anyMatrixElemTrue(Object predicate, Object value){
 	  Object matrix = Tags.as_matrix(value);
-	  int cols = (int)(Object)Tags.cols(matrix);
-	  int rows = (int)(Object)Tags.rows(matrix);
+	  int cols = (int)Tags.cols(matrix);
+	  int rows = (int)Tags.rows(matrix);
 	  int row = 0;
 	  int col = 0;
 	  for (;;) {
-	    if ((Object)Tags.ib(row == rows ? 1 : 0) != null)
+	    if (Tags.ib(row == rows ? 1 : 0) != null)
 	      return null;
 	    // End of a row: move to the next row and restart at column 0.
-	    if ((Object)Tags.ib(col == cols ? 1 : 0) != null) {
+	    if (Tags.ib(col == cols ? 1 : 0) != null) {
 	      row++;
 	      col = 0;
 	      continue;
 	    }
-	    if (((Function)predicate).Call_1<Object, Object>((Object)((Mcd.MatVal)matrix).mcd_get_2((uint)row, (uint)col)) != null)
+	    if (((Function)predicate).Call_1<Object, Object>(((Mcd.MatVal)matrix).mcd_get_2((uint)row, (uint)col)) != null)
 	      return Mpl.True.singleton;
 	    col++;
 	  }
@@ -254,9 +250,9 @@ public partial class values {
 	public static Object anyTrue(Object predicate, Object list){
 	  if (list != null) {
 	    Cons cell = (Cons)list;
-	    if (((Function)predicate).Call_1<Object, Object>((Object)cell.Field1) != null)
+	    if (((Function)predicate).Call_1<Object, Object>(cell.Field1) != null)
 	      return Mpl.True.singleton;
-	    return anyTrue(predicate, (Object)cell.Field2);
+	    return anyTrue(predicate, cell.Field2);
 	  }
 	  return null;
 	}
@@ -264,9 +260,9 @@ public partial class values {
 	  if (list == null)
 	    return null;
 	  Cons cell = (Cons)list;
-	  if (stringEqual(text, (Object)cell.Field1) != null)
+	  if (stringEqual(text, cell.Field1) != null)
 	    return Mpl.True.singleton;
-	  return containsString(text, (Object)cell.Field2);
+	  return containsString(text, cell.Field2);
 	}
 	public static Object lexMaybe(Object lexer){
 	  return lAlt(lBind(lexer, ew), lempty(null));
@@ -306,7 +302,7 @@ public partial class values {
 	  return Efi.Solver.Solve(arg1, arg2, arg3, arg4, (Function)arg5, arg6, arg9, arg8, arg7, (Object [])arg10, (String)arg11, (Function)arg12, (Function)arg13, arg14, arg15);
 	}
 	public static Object cplot(Object fn, int arg1, int arg2, int arg3, int arg4, Object ints1, Object ints2, Object values1, Object values2, Object values3, Object values4, Object values5){
-	  return Efi.Plot.cplot((Function)fn, arg1, arg2, arg3, arg4, (int [])(Object)Tags.vector_i4(ints1), (int [])(Object)Tags.vector_i4(ints2), (Object [])(Object)Tags.vector(values1), (Object [])(Object)Tags.vector(values2), (Object [])(Object)Tags.vector(values3), (Object [])(Object)Tags.vector(values4), (Object [])(Object)Tags.vector(values5));
+	  return Efi.Plot.cplot((Function)fn, arg1, arg2, arg3, arg4, (int [])Tags.vector_i4(ints1), (int [])Tags.vector_i4(ints2), (Object [])Tags.vector(values1), (Object [])Tags.vector(values2), (Object [])Tags.vector(values3), (Object [])Tags.vector(values4), (Object [])Tags.vector(values5));
 	}
 	public static Object mc_CreateSpace3(Object fx, Object fy, Object fz, Object map, Object options){
 	  Object[] fns = new Object[] { fx, fy, fz };
@@ -353,7 +349,7 @@ public partial class values {
 	  if (y == null) {
 	    if (z == null) {
 	      Object vector = Tags.as_real_vector_a(1, x);
-	      if ((Object)Tags.__nf16474a9900a44186e87098f((Object)Tags.rows(vector), (Object)3) != null)
+	      if (Tags.__nf16474a9900a44186e87098f(Tags.rows(vector), (Object)3) != null)
 	        return new Object[] { nk(vector, 0), nk(vector, 1), nk(vector, 2) };
 	      return AppException.Raise("must be a 3 element vector", (uint)1);
 	    }
@@ -368,7 +364,7 @@ public partial class values {
 	/// </summary>
 	public static Object mc_cyl2xyz(Object x, Object y, Object z){
 	  Object[] v = (Object [])vxyz(x, y, z);
-	  return Tags.rvec(new Cons((Object)Tags.__n9530b34502ce6a508eaf4f8f(v[0], (Object)Tags.cos(v[1])), new Cons((Object)Tags.__n9530b34502ce6a508eaf4f8f(v[0], (Object)Tags.sin(v[1])), new Cons(v[2], null))));
+	  return Tags.rvec(new Cons(Tags.__n9530b34502ce6a508eaf4f8f(v[0], Tags.cos(v[1])), new Cons(Tags.__n9530b34502ce6a508eaf4f8f(v[0], Tags.sin(v[1])), new Cons(v[2], null))));
 	}
 	/// <summary>
 	/// Input is (r, theta, phi) with phi measured from the z axis; the planar radius r sin phi is
@@ -376,14 +372,14 @@ public partial class values {
 	/// </summary>
 	public static Object mc_sph2xyz(Object x, Object y, Object z){
 	  Object[] v = (Object [])vxyz(x, y, z);
-	  Object planar = Tags.__n9530b34502ce6a508eaf4f8f(v[0], (Object)Tags.sin(v[2]));
-	  return Tags.rvec(new Cons((Object)Tags.__n9530b34502ce6a508eaf4f8f(planar, (Object)Tags.cos(v[1])), new Cons((Object)Tags.__n9530b34502ce6a508eaf4f8f(planar, (Object)Tags.sin(v[1])), new Cons((Object)Tags.__n9530b34502ce6a508eaf4f8f(v[0], (Object)Tags.cos(v[2])), null))));
+	  Object planar = Tags.__n9530b34502ce6a508eaf4f8f(v[0], Tags.sin(v[2]));
+	  return Tags.rvec(new Cons(Tags.__n9530b34502ce6a508eaf4f8f(planar, Tags.cos(v[1])), new Cons(Tags.__n9530b34502ce6a508eaf4f8f(planar, Tags.sin(v[1])), new Cons(Tags.__n9530b34502ce6a508eaf4f8f(v[0], Tags.cos(v[2])), null))));
 	}
 	public static Object mc_Polyhedron(Object name){
 	  return Tags.as_string_a(1, name);
 	}
 	public static Object norm(Object x, Object y, Object z){
-	  return Tags.sqrt((Object)Tags.__n5fa6534d1d4dd879ff7924a8((Object)Tags.__n5fa6534d1d4dd879ff7924a8((Object)Tags.__n9530b34502ce6a508eaf4f8f(x, x), (Object)Tags.__n9530b34502ce6a508eaf4f8f(y, y)), (Object)Tags.__n9530b34502ce6a508eaf4f8f(z, z)));
+	  return Tags.sqrt(Tags.__n5fa6534d1d4dd879ff7924a8(Tags.__n5fa6534d1d4dd879ff7924a8(Tags.__n9530b34502ce6a508eaf4f8f(x, x), Tags.__n9530b34502ce6a508eaf4f8f(y, y)), Tags.__n9530b34502ce6a508eaf4f8f(z, z)));
 	}
 	/// <summary>
 	/// Returns (r, theta, phi) with theta from atan2(y, x) and phi from acos(z / r). For example
@@ -392,19 +388,19 @@ public partial class values {
 	public static Object mc_xyz2sph(Object x, Object y, Object z){
 	  Object[] v = (Object [])vxyz(x, y, z);
 	  Object radius = norm(v[0], v[1], v[2]);
-	  return Tags.rvec(new Cons(radius, new Cons((Object)Tags.atan2(v[1], v[0]), new Cons((Object)Tags.acos((Object)Tags.__na5e260e5a708e9bc7beceb83(v[2], radius)), null))));
+	  return Tags.rvec(new Cons(radius, new Cons(Tags.atan2(v[1], v[0]), new Cons(Tags.acos(Tags.__na5e260e5a708e9bc7beceb83(v[2], radius)), null))));
 	}
 	public static Object mc_xyz2cyl(Object x, Object y, Object z){
 	  Object[] v = (Object [])vxyz(x, y, z);
 	  // The planar radius uses a zero z so that only x and y count; (3, 4, 7) gives (5, atan2(4,
 	  // 3), 7).
-	  return Tags.rvec(new Cons(norm(v[0], v[1], (Object)0.0), new Cons((Object)Tags.atan2(v[1], v[0]), new Cons(v[2], null))));
+	  return Tags.rvec(new Cons(norm(v[0], v[1], (Object)0.0), new Cons(Tags.atan2(v[1], v[0]), new Cons(v[2], null))));
 	}
 	public static Object mc_signum(Object value, Object mode){
-	  return Efi.Core.signum(value, (Object)Tags.__n94a8804762ab692bbd8aef70(mode, (Object)NumVal.One));
+	  return Efi.Core.signum(value, Tags.__n94a8804762ab692bbd8aef70(mode, (Object)NumVal.One));
 	}
 	public static Object op_xor(Object left, Object right){
-	  return NumVal.McdBool((Object)Tags.xor((Object)P.with_bool(left), (Object)P.with_bool(right)));
+	  return NumVal.McdBool(Tags.xor(P.with_bool(left), P.with_bool(right)));
 	}
 	public static Object op_geq(Object left, Object right){
 	  return Tags.__n05d74926df38a9836ef89602(geq264, left, right);
@@ -421,16 +417,16 @@ public partial class values {
 	public static Object op_and(Object left, Object right){
 	  // Both operands are converted to booleans before combining; the right one is converted only
 	  // when the left is true.
-	  int result = (Object)P.with_bool(left) == null ? 0 : (Object)P.with_bool(right) == null ? 0 : 1;
+	  int result = P.with_bool(left) == null ? 0 : P.with_bool(right) == null ? 0 : 1;
 	  return NumVal.ibv(result);
 	}
 	public static Object op_or(Object left, Object right){
 	  // The right operand is converted only when the left is false.
-	  int result = (Object)P.with_bool(left) == null ? ((Object)P.with_bool(right) == null ? 0 : 1) : 1;
+	  int result = P.with_bool(left) == null ? (P.with_bool(right) == null ? 0 : 1) : 1;
 	  return NumVal.ibv(result);
 	}
 	public static Object op_not(Object value){
-	  return NumVal.McdBool((Object)Tags.@not((Object)P.with_bool(value)));
+	  return NumVal.McdBool(Tags.@not(P.with_bool(value)));
 	}
 	public static Object op_deriv_5(Object fn, Object at){
 	  return Efi.Calculus.NthDerivative((Function)fn, (Object)fb, at);

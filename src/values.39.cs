@@ -54,7 +54,7 @@ namespace ZalveVik
         /// </summary>
         public static object vxy(object o1, object o2)
         {
-            object mcg_co1, mcg_t0;
+            object mcg_t0;
             // A null second argument means the first carries both coordinates as a vector.
             if (o2 == null)
             {
@@ -64,8 +64,7 @@ namespace ZalveVik
                 if (McdRun.values.__nf16474a9900a44186e87098f(McdRun.values.rows(mcg_t0), 2) != null) return new object [] { ZalveVik.values.nk(mcg_t0, 0), ZalveVik.values.nk(mcg_t0, 1) };
                 return AppException.Raise("must be a 2 element vector", 1u);
             }
-            mcg_co1 = o2;
-            return new object [] { McdRun.values.as_real_a(1, o1), McdRun.values.as_real_a(2, mcg_co1) };
+            return new object [] { McdRun.values.as_real_a(1, o1), McdRun.values.as_real_a(2, o2) };
         }
         /// <summary>
         /// Converts rectangular input to a row vector of magnitude then angle.
@@ -219,14 +218,14 @@ namespace ZalveVik
         /// </summary>
         public static int nu(int o1, object o2)
         {
-            Mpl.__ne7ac0786668e0ff0f02b62bd mcg_co1;
-            object mcg_co2;
-            object mcg_t0;
+            Mpl.__ne7ac0786668e0ff0f02b62bd cell;
+            object head;
+            object rest;
             if (o2 == null) return o1;
-            mcg_co1 = (Mpl.__ne7ac0786668e0ff0f02b62bd)o2;
-            mcg_co2 = mcg_co1.Field1;
-            mcg_t0 = (object)mcg_co1.Field2;
-            if (McdRun.values.is_string((object)mcg_co2) != null) return ZalveVik.values.nu(o1 + 1, (object)mcg_t0);
+            cell = (Mpl.__ne7ac0786668e0ff0f02b62bd)o2;
+            head = cell.Field1;
+            rest = cell.Field2;
+            if (McdRun.values.is_string(head) != null) return ZalveVik.values.nu(o1 + 1, rest);
             return o1;
         }
         public static object mc_strlen(object o1) { return new NumVal(((string)McdRun.values.as_string_a(1, o1)).Length); }

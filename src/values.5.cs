@@ -3,14 +3,14 @@ namespace ZalveVik
   public partial class values
   {
     /// <summary>
-    /// Takes the characters from index by up to, but not including, index do; the length passed to
-    /// Substring is do minus by, so substr(s, 1, s.Length) drops only the first character.
+    /// Takes the characters from index begin up to, but not including, index end; the length passed
+    /// to Substring is end minus begin, so substr(s, 1, s.Length) drops only the first character.
     /// </summary>
-    public static object substr(object @as, object by, object @do)
+    public static object substr(object text, object begin, object end)
     {
-      int start = (int) by;
-      int length = (int) McdRun.values.__n3973e022e93220f9212c18d0(@do, by);
-      return ((string) @as).Substring(start, length);
+      int start = (int) begin;
+      int length = (int) McdRun.values.__n3973e022e93220f9212c18d0(end, begin);
+      return ((string) text).Substring(start, length);
     }
 
     /// <summary>
@@ -32,21 +32,21 @@ namespace ZalveVik
       return null;
     }
 
-    public static object stringToCharList(object @as)
+    public static object stringToCharList(object text)
     {
-      object length = ((string) @as).Length;
-      return values.gm(length, @as, (object) 0);
+      object length = ((string) text).Length;
+      return values.gm(length, text, (object) 0);
     }
 
     /// <summary>
-    /// Builds a list of character codes from index do up to the length held in as; the recursion
-    /// stops once do equals that length, so an empty string gives null.
+    /// Builds a list of character codes of text from index position up to length; the recursion
+    /// stops once position equals length, so an empty string gives null.
     /// </summary>
-    public static object gm(object @as, object by, object @do)
+    public static object gm(object length, object text, object position)
     {
-      int index = (int) @do;
-      if (McdRun.values.__nf16474a9900a44186e87098f(@do, @as) != null) return null;
-      return new Mpl.__ne7ac0786668e0ff0f02b62bd((object) (int) ((string) by)[index], values.gm(@as, by, (object) McdRun.values.__na318c24216defe206feeb73e(@do, (object) 1)));
+      int index = (int) position;
+      if (McdRun.values.__nf16474a9900a44186e87098f(position, length) != null) return null;
+      return new Mpl.__ne7ac0786668e0ff0f02b62bd((object) (int) ((string) text)[index], values.gm(length, text, (object) McdRun.values.__na318c24216defe206feeb73e(position, (object) 1)));
     }
 
     public static object stringEqual(object @as, object by)

@@ -9,17 +9,16 @@ namespace ZalveVik {
     /// general Equals at the end.
     /// </summary>
     public static object tok_eq(object v1, object v2) {
-      object f = v1;
-      if (f is Op) {
-        var op = (Op) f;
+      if (v1 is Op) {
+        var op = (Op) v1;
         var v = v2;
         if (v is Op) {
           var _op = (Op) v;
           return McdRun.values.__nf16474a9900a44186e87098f(op.Field1, _op.Field1);
         }
       } else {
-        if (f is Id) {
-          var id = (Id) f;
+        if (v1 is Id) {
+          var id = (Id) v1;
           var v = v2;
           if (v is Id) {
             var _id = (Id) v;
@@ -27,32 +26,32 @@ namespace ZalveVik {
             return McdRun.values.ib(id.Field1.Equals(_id.Field1) ? 1 : 0);
           }
         } else {
-          if (f is ITok) {
-            var itok = (ITok) f;
+          if (v1 is ITok) {
+            var itok = (ITok) v1;
             var v = v2;
             if (v is ITok) {
               var _itok = (ITok) v;
               return McdRun.values.__nf16474a9900a44186e87098f(itok.Field1, _itok.Field1);
             }
           } else {
-            if (f is Float) {
-              var flt = (Float) f;
+            if (v1 is Float) {
+              var flt = (Float) v1;
               var v = v2;
               if (v is Float) {
                 var _flt = (Float) v;
                 return stringEqual(flt.Field1, _flt.Field1);
               }
             } else {
-              if (f is BigITok) {
-                var bigitok = (BigITok) f;
+              if (v1 is BigITok) {
+                var bigitok = (BigITok) v1;
                 var v = v2;
                 if (v is BigITok) {
                   var _bigitok = (BigITok) v;
                   return stringEqual(bigitok.Field1, _bigitok.Field1);
                 }
               } else {
-                if (f is STok) {
-                  var stok = (STok) f;
+                if (v1 is STok) {
+                  var stok = (STok) v1;
                   var v = v2;
                   if (v is STok) {
                     var _stok = (STok) v;

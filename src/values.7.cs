@@ -130,8 +130,8 @@ namespace ZalveVik {
 							var rightCell = (Mpl.__ne7ac0786668e0ff0f02b62bd)right;
 							// Each piece is an array whose slots 0 and 1 are compared in order;
 							// slot 1 is only checked when slot 0 matches.
-							var rightPiece = (object[])(object)rightCell.Field1;
-							var leftPiece = (object[])(object)leftCell.Field1;
+							var rightPiece = (object[])rightCell.Field1;
+							var leftPiece = (object[])leftCell.Field1;
 							if ((expr_eq(leftPiece[0], rightPiece[0]) != null ? expr_eq(leftPiece[1], rightPiece[1]) : null) != null) {
 								@as = new SPiecewise(leftCell.Field2);
 								by = new SPiecewise(rightCell.Field2);

@@ -13,7 +13,7 @@ namespace ZalveVik {
         object head = app.Field1;
         if (head is Literal) {
           Literal op = (Literal)head;
-          if (((Mpl.Run.Tag)op.Field1).m_tag == 100 && app.Field2 != null) {
+          if (((Mpl.Run.Tag)op.Field1).m_tag == NegateTag && app.Field2 != null) {
             Mpl.__ne7ac0786668e0ff0f02b62bd args = (Mpl.__ne7ac0786668e0ff0f02b62bd)app.Field2;
             if (args.Field2 == null && args.Field1 is Literal) {
               Literal arg = (Literal)args.Field1;

@@ -31,7 +31,7 @@ namespace ZalveVik {
         Literal lit = head as Literal;
         if (lit != null) {
           switch (((Tag)lit.Field1).m_tag) {
-            case 16: case 17: case 18:
+            case RangeTag: case Range2Tag: case Range3Tag:
               return emitXMLRange(args);
             case 95:
               // Only a real part written as a literal fits ml:complex.
@@ -130,7 +130,7 @@ namespace ZalveVik {
           object name = unicodeIffy(to_format(target, Efi.Symbolics._mangle_hex((string)((Id)token).Field1)));
           return emitAsId(target, target is XML ? xmlText(name) : name);
         }
-        case 2: case 3: case 4:
+        case ITokTag: case BigITokTag: case FloatTag:
           if (target is XML)
             return emitXMLNumToken("ml:real", token);
           if (token is ITok)
@@ -157,8 +157,7 @@ namespace ZalveVik {
     }
 
     public static object eDoCount(object update) {
-      object captured = update;
-      return new Fn_clo<object>(values.en, captured, 2);
+      return new Fn_clo<object>(values.en, update, 2);
     }
 
     /// <summary>

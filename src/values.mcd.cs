@@ -13,48 +13,48 @@ namespace ZalveVik
     private const int MinusTokTag = 100;
     private const int MaxTokTag = 222;
 
-    public static object simplifyRealLit(object @as)
+    public static object simplifyRealLit(object expr)
     {
-      var tag = ((Tag)@as).m_tag;
+      var tag = ((Tag)expr).m_tag;
       if (tag == ParensExprTag)
       {
-        var parens = (Parens)@as;
+        var parens = (Parens)expr;
         // Recurses, so nested parentheses such as ((-3)) reduce to -3.
         return simplifyRealLit(parens.Field1);
       }
       if (tag != AppExprTag)
       {
-        return @as;
+        return expr;
       }
 
-      var app = (App)@as;
+      var app = (App)expr;
       if (!IsLiteralExpr(app.Field1))
       {
-        return @as;
+        return expr;
       }
       var operatorTag = ((Tag)((Literal)app.Field1).Field1).m_tag;
       // Only a minus operator passes; a token tag outside 0..222 is also let through, as IsOutside
       // treats it like a match.
       if (operatorTag != MinusTokTag && !IsOutside(operatorTag, MaxTokTag))
       {
-        return @as;
+        return expr;
       }
 
       var arguments = app.Field2;
       if (arguments == null)
       {
-        return @as;
+        return expr;
       }
       var argumentList = (Mpl.__ne7ac0786668e0ff0f02b62bd)arguments;
       // A non-null tail means more than one argument, so only a one-argument application such as
       // -3 is folded.
       if ((object)argumentList.Field2 != null)
       {
-        return @as;
+        return expr;
       }
       if (!IsLiteralExpr(argumentList.Field1))
       {
-        return @as;
+        return expr;
       }
       var numberTag = ((Tag)((Literal)argumentList.Field1).Field1).m_tag;
       // Int, big-int and float tokens, plus out-of-range tags, are negated.
@@ -62,7 +62,7 @@ namespace ZalveVik
       {
         return negative((object)argumentList.Field1);
       }
-      return @as;
+      return expr;
     }
 
     private static bool IsLiteralExpr(object expr)
