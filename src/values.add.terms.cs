@@ -6,7 +6,6 @@ namespace ZalveVik
     {
         private const int LiteralTag = 0;
         private const int AppTag = 4;
-        private const int IntegerTag = 2;
         private const int PlusTag = 95;
         private const int MinusTag = 96;
         private const int NegateTag = 100;
@@ -24,7 +23,7 @@ namespace ZalveVik
             if (tag == LiteralTag)
             {
                 Literal literal = (Literal)@as;
-                if (TagOf(literal.Field1) == IntegerTag)
+                if (TagOf(literal.Field1) == ITokTag)
                 {
                     ITok left = (ITok)literal.Field1;
                     // Adding to zero counts as a simplification even when "by" itself is
@@ -34,7 +33,7 @@ namespace ZalveVik
                     if (TagOf(by) == LiteralTag)
                     {
                         Literal other = (Literal)by;
-                        if (TagOf(other.Field1) == IntegerTag)
+                        if (TagOf(other.Field1) == ITokTag)
                         {
                             ITok right = (ITok)other.Field1;
                             return new object[] { Mpl.True.singleton, new Literal(new ITok((object)McdRun.values.__na318c24216defe206feeb73e(left.Field1, right.Field1))) };

@@ -6,8 +6,6 @@ namespace ZalveVik {
 
 public partial class values {
                private const int SLamTag = 5;
-               private const int RangeLiteralTag = 16;
-               private const int RangeAltLiteralTag = 17;
                private const int DerivLiteralTag = 147;
 
                public static object emitXMLNestedDeriv(object order, object function, object point) {
@@ -48,7 +46,7 @@ public static object emitRangeAccumInternal(object tag, object body, object rang
     App app = (App)range;
     if (((Mpl.Run.Tag)app.Field1).m_tag == LiteralTag) {
       int literalKind = ((Mpl.Run.Tag)((Literal)app.Field1).Field1).m_tag;
-      if (literalKind == RangeLiteralTag || literalKind == RangeAltLiteralTag) {
+      if (literalKind == RangeTag || literalKind == Range2Tag) {
         Pair args = (Pair)app.Field2;
         if (args != null) {
           Pair rest = (Pair)args.Field2;

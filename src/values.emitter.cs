@@ -32,7 +32,7 @@ namespace ZalveVik
         }
       // Tags 0 to 12, apart from 4, are returned unwrapped; tag 4 goes on to the application check
       // below.
-      if (tag >= 0 && tag <= MaxExprTag && tag != AppExprTag)
+      if (tag >= 0 && tag <= MaxExprTag && tag != AppTag)
         return expression;
       App application = (App) expression;
       object head = application.Field1;

@@ -3,14 +3,8 @@ namespace ZalveVik
   using Mpl.Run;
   public partial class values
   {
-    private const int LiteralExprTag = 0;
     private const int ParensExprTag = 2;
-    private const int AppExprTag = 4;
     private const int MaxExprTag = 12;
-    private const int IntTokTag = 2;
-    private const int BigIntTokTag = 3;
-    private const int FloatTokTag = 4;
-    private const int MinusTokTag = 100;
     private const int MaxTokTag = 222;
 
     public static object simplifyRealLit(object expr)
@@ -22,7 +16,7 @@ namespace ZalveVik
         // Recurses, so nested parentheses such as ((-3)) reduce to -3.
         return simplifyRealLit(parens.Field1);
       }
-      if (tag != AppExprTag)
+      if (tag != AppTag)
       {
         return expr;
       }
@@ -35,7 +29,7 @@ namespace ZalveVik
       var operatorTag = ((Tag)((Literal)app.Field1).Field1).m_tag;
       // Only a minus operator passes; a token tag outside 0..222 is also let through, as IsOutside
       // treats it like a match.
-      if (operatorTag != MinusTokTag && !IsOutside(operatorTag, MaxTokTag))
+      if (operatorTag != NegateTag && !IsOutside(operatorTag, MaxTokTag))
       {
         return expr;
       }
@@ -58,7 +52,7 @@ namespace ZalveVik
       }
       var numberTag = ((Tag)((Literal)argumentList.Field1).Field1).m_tag;
       // Int, big-int and float tokens, plus out-of-range tags, are negated.
-      if (numberTag == IntTokTag || numberTag == BigIntTokTag || numberTag == FloatTokTag || IsOutside(numberTag, MaxTokTag))
+      if (numberTag == ITokTag || numberTag == BigITokTag || numberTag == FloatTag || IsOutside(numberTag, MaxTokTag))
       {
         return negative((object)argumentList.Field1);
       }
@@ -69,7 +63,7 @@ namespace ZalveVik
     {
       var tag = ((Tag)expr).m_tag;
       // A tag outside 0..12 also counts as a literal expression.
-      return tag == LiteralExprTag || IsOutside(tag, MaxExprTag);
+      return tag == LiteralTag || IsOutside(tag, MaxExprTag);
     }
 
     private static bool IsOutside(int tag, int maxTag)

@@ -15,8 +15,6 @@ object @as, object by)
 {
  // Tag numbers must match the m_tag values the Mpl runtime assigns; a mismatch makes products fall
  // through to multiply2 and nest instead of flattening.
- const int AppTag = 4;
- const int LiteralTag = 0;
  const int ProductTag = 97;
 
  // A product is an App whose head is a Literal carrying the product tag; its Field2 is the factor

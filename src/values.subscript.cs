@@ -4,7 +4,6 @@ namespace ZalveVik {
 
     public partial class values
     {
-        private const int RangeTokenTag = 16;
 
         public static object build_subscript(object array, object indices)
         {
@@ -65,7 +64,7 @@ namespace ZalveVik {
             if (((Mpl.Run.Tag)op).m_tag != LiteralTag) {
                 return false;
             }
-            if (((Mpl.Run.Tag)((Literal)op).Field1).m_tag != RangeTokenTag) {
+            if (((Mpl.Run.Tag)((Literal)op).Field1).m_tag != RangeTag) {
                 return false;
             }
             object args = app.Field2;

@@ -13,7 +13,6 @@ public partial class values {
   private const int RangeTag = 16;
   private const int Range2Tag = 17;
   private const int Range3Tag = 18;
-  private const int NegTag = 100;
   private const int TrueTag = 163;
   private const int FalseTag = 164;
 
@@ -81,7 +80,7 @@ public partial class values {
               to_numeric_e((object)second.Field1),
               to_numeric_e((object)third.Field1)));
           }
-          case NegTag: {
+          case NegateTag: {
             ListCell operand = (ListCell)app.Field2;
             // Negation takes exactly one operand.
             if (operand == null || (object)operand.Field2 != null)
