@@ -16,38 +16,38 @@ namespace ZalveVik
         private static object Zero()
         => (new Literal(new ITok((object)0)));
 
-        // Returns { found, result }: found is non-null when "as + by" was simplified.
-        public static object addp(object @as, object by)
+        // Returns { found, result }: found is non-null when "expr + term" was simplified.
+        public static object addp(object expr, object term)
         {
-            int tag = TagOf(@as);
+            int tag = TagOf(expr);
             if (tag == LiteralTag)
             {
-                Literal literal = (Literal)@as;
+                Literal literal = (Literal)expr;
                 if (TagOf(literal.Field1) == ITokTag)
                 {
                     ITok left = (ITok)literal.Field1;
-                    // Adding to zero counts as a simplification even when "by" itself is
+                    // Adding to zero counts as a simplification even when "term" itself is
                     // unchanged.
                     if ((int)left.Field1 == 0)
-                        return new object[] { Mpl.True.singleton, by };
-                    if (TagOf(by) == LiteralTag)
+                        return new object[] { Mpl.True.singleton, term };
+                    if (TagOf(term) == LiteralTag)
                     {
-                        Literal other = (Literal)by;
+                        Literal other = (Literal)term;
                         if (TagOf(other.Field1) == ITokTag)
                         {
                             ITok right = (ITok)other.Field1;
                             return new object[] { Mpl.True.singleton, new Literal(new ITok((object)McdRun.values.__na318c24216defe206feeb73e(left.Field1, right.Field1))) };
                         }
                     }
-                    // Here "as" is a nonzero integer and "by" is not an integer literal, so the
+                    // Here "expr" is a nonzero integer and "term" is not an integer literal, so the
                     // swapped call cannot come back to this line, and the recursion ends after one
                     // swap.
-                    return addp(by, @as);
+                    return addp(term, expr);
                 }
             }
             else if (tag == AppTag)
             {
-                App app = (App)@as;
+                App app = (App)expr;
                 if (TagOf(app.Field1) == LiteralTag)
                 {
                     int op = TagOf(((Literal)app.Field1).Field1);
@@ -60,11 +60,11 @@ namespace ZalveVik
                             Cons only = (Cons)app.Field2;
                             if ((object)only.Field2 == null)
                             {
-                                if (expr_eq((object)only.Field1, by) != null)
+                                if (expr_eq((object)only.Field1, term) != null)
                                     return new object[] { Mpl.True.singleton, Zero() };
-                                // A single-argument negation that does not cancel "by" also
+                                // A single-argument negation that does not cancel "term" also
                                 // returns without reaching the general check below.
-                                return new object[] { null, @as };
+                                return new object[] { null, expr };
                             }
                         }
                     }
@@ -83,7 +83,7 @@ namespace ZalveVik
                                     bool minus = op == MinusTag;
                                     // The left operand is tried first; the right operand is only
                                     // tried when the left one absorbs nothing.
-                                    object[] withFirst = (object[])addp((object)first.Field1, by);
+                                    object[] withFirst = (object[])addp((object)first.Field1, term);
                                     if (withFirst[0] != null)
                                     {
                                         object result = expr_eq(withFirst[1], Zero()) == null
@@ -92,8 +92,8 @@ namespace ZalveVik
                                         return new object[] { Mpl.True.singleton, result };
                                     }
                                     // Folding into the right side of a difference subtracts, so
-                                    // "by" is negated first: a - b + by becomes a - (b - by).
-                                    object[] withSecond = (object[])addp((object)second.Field1, minus ? negative(by) : by);
+                                    // "term" is negated first: a - b + term becomes a - (b - term).
+                                    object[] withSecond = (object[])addp((object)second.Field1, minus ? negative(term) : term);
                                     if (withSecond[0] != null)
                                     {
                                         object result = expr_eq(withSecond[1], Zero()) == null
@@ -101,20 +101,20 @@ namespace ZalveVik
                                             : (object)first.Field1;
                                         return new object[] { Mpl.True.singleton, result };
                                     }
-                                    // When neither operand absorbs "by", the method returns here
+                                    // When neither operand absorbs "term", the method returns here
                                     // and the general cancellation check at the end is not
                                     // reached.
-                                    return new object[] { null, @as };
+                                    return new object[] { null, expr };
                                 }
                             }
                         }
                     }
                 }
             }
-            // This is the general cancellation: "as" equal to the negation of "by" sums to zero.
-            if (expr_eq(@as, negative(by)) != null)
+            // This is the general cancellation: "expr" equal to the negation of "term" sums to zero.
+            if (expr_eq(expr, negative(term)) != null)
                 return new object[] { Mpl.True.singleton, Zero() };
-            return new object[] { null, @as };
+            return new object[] { null, expr };
         }
     }
 }

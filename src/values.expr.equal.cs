@@ -1,24 +1,24 @@
 namespace ZalveVik {
 	public partial class values {
-		public static object expr_eq( object @as, object by) {
+		public static object expr_eq( object leftExpr, object rightExpr) {
 			while (true) {
-				switch (((Mpl.Run.Tag)@as).m_tag) {
+				switch (((Mpl.Run.Tag)leftExpr).m_tag) {
 					case 0: //literal
 						{
-							if (((Mpl.Run.Tag)by).m_tag != 0) {
+							if (((Mpl.Run.Tag)rightExpr).m_tag != 0) {
 								return null;
 							}
-							var left = (Literal)@as;
-							var right = (Literal)by;
+							var left = (Literal)leftExpr;
+							var right = (Literal)rightExpr;
 							return tok_eq(left.Field1, right.Field1);
 						}
 					case 1: //seq
 						{
-							if (((Mpl.Run.Tag)by).m_tag != 1) {
+							if (((Mpl.Run.Tag)rightExpr).m_tag != 1) {
 								return null;
 							}
-							var left = ((Seq)@as).Field1;
-							var right = ((Seq)by).Field1;
+							var left = ((Seq)leftExpr).Field1;
+							var right = ((Seq)rightExpr).Field1;
 							if (left == null) {
 								if (right == null) {
 									return Mpl.True.singleton;
@@ -36,8 +36,8 @@ namespace ZalveVik {
 							if (expr_eq(leftCell.Field1, rightCell.Field1) != null) {
 								// Tails are rewrapped in a Seq so the next pass takes this same
 								// case.
-								@as = new Seq(leftCell.Field2);
-								by = new Seq(rightCell.Field2);
+								leftExpr = new Seq(leftCell.Field2);
+								rightExpr = new Seq(rightCell.Field2);
 								continue;
 							} else {
 								return null;
@@ -45,49 +45,49 @@ namespace ZalveVik {
 						}
 					case 6: //slist
 						{
-							if (((Mpl.Run.Tag)by).m_tag != 6) {
+							if (((Mpl.Run.Tag)rightExpr).m_tag != 6) {
 								return null;
 							}
-							var left = (SList)@as;
-							var right = (SList)by;
+							var left = (SList)leftExpr;
+							var right = (SList)rightExpr;
 							// Lists compare as sequences of their items, so equal items in equal
 							// order match.
-							@as = new Seq(left.Field1);
-							by = new Seq(right.Field1);
+							leftExpr = new Seq(left.Field1);
+							rightExpr = new Seq(right.Field1);
 							continue;
 						}
 					case 8: //progn
 						{
-							if (((Mpl.Run.Tag)by).m_tag != 8) {
+							if (((Mpl.Run.Tag)rightExpr).m_tag != 8) {
 								return null;
 							}
-							var left = (Progn)@as;
-							var right = (Progn)by;
-							@as = new Seq(left.Field1);
-							by = new Seq(right.Field1);
+							var left = (Progn)leftExpr;
+							var right = (Progn)rightExpr;
+							leftExpr = new Seq(left.Field1);
+							rightExpr = new Seq(right.Field1);
 							continue;
 						}
 					case 2: //parens
 						{
-							if (((Mpl.Run.Tag)by).m_tag != 2) {
+							if (((Mpl.Run.Tag)rightExpr).m_tag != 2) {
 								return null;
 							}
-							var left = (Parens)@as;
-							var right = (Parens)by;
-							@as = left.Field1;
-							by = right.Field1;
+							var left = (Parens)leftExpr;
+							var right = (Parens)rightExpr;
+							leftExpr = left.Field1;
+							rightExpr = right.Field1;
 							continue;
 						}
 					case 4: //app
 						{
-							if (((Mpl.Run.Tag)by).m_tag != 4) {
+							if (((Mpl.Run.Tag)rightExpr).m_tag != 4) {
 								return null;
 							}
-							var left = (App)@as;
-							var right = (App)by;
+							var left = (App)leftExpr;
+							var right = (App)rightExpr;
 							if (expr_eq(left.Field1, right.Field1) != null) {
-								@as = new Seq(left.Field2);
-								by = new Seq(right.Field2);
+								leftExpr = new Seq(left.Field2);
+								rightExpr = new Seq(right.Field2);
 								continue;
 							} else {
 								return null;
@@ -95,15 +95,15 @@ namespace ZalveVik {
 						}
 					case 5: //slam
 						{
-							if (((Mpl.Run.Tag)by).m_tag != 5) {
+							if (((Mpl.Run.Tag)rightExpr).m_tag != 5) {
 								return null;
 							}
-							var left = (SLam)@as;
-							var right = (SLam)by;
+							var left = (SLam)leftExpr;
+							var right = (SLam)rightExpr;
 							// Parameters must match before the bodies are compared in the loop.
 							if (expr_eq(new Seq(left.Field1), new Seq(right.Field1)) != null) {
-								@as = left.Field2;
-								by = right.Field2;
+								leftExpr = left.Field2;
+								rightExpr = right.Field2;
 								continue;
 							} else {
 								return null;
@@ -111,11 +111,11 @@ namespace ZalveVik {
 						}
 					case 7: //spiecewise
 						{
-							if (((Mpl.Run.Tag)by).m_tag != 7) {
+							if (((Mpl.Run.Tag)rightExpr).m_tag != 7) {
 								return null;
 							}
-							var left = ((SPiecewise)@as).Field1;
-							var right = ((SPiecewise)by).Field1;
+							var left = ((SPiecewise)leftExpr).Field1;
+							var right = ((SPiecewise)rightExpr).Field1;
 							if (left == null) {
 								if (right == null) {
 									return Mpl.True.singleton;
@@ -133,8 +133,8 @@ namespace ZalveVik {
 							var rightPiece = (object[])rightCell.Field1;
 							var leftPiece = (object[])leftCell.Field1;
 							if ((expr_eq(leftPiece[0], rightPiece[0]) != null ? expr_eq(leftPiece[1], rightPiece[1]) : null) != null) {
-								@as = new SPiecewise(leftCell.Field2);
-								by = new SPiecewise(rightCell.Field2);
+								leftExpr = new SPiecewise(leftCell.Field2);
+								rightExpr = new SPiecewise(rightCell.Field2);
 								continue;
 							} else {
 								return null;

@@ -11,7 +11,7 @@ namespace ZalveVik
 {
 public partial class values
 {public static object multiply(
-object @as, object by)
+object left, object right)
 {
  // Tag numbers must match the m_tag values the Mpl runtime assigns; a mismatch makes products fall
  // through to multiply2 and nest instead of flattening.
@@ -19,50 +19,50 @@ object @as, object by)
 
  // A product is an App whose head is a Literal carrying the product tag; its Field2 is the factor
  // list.
- bool asIsProduct = false;
- object asFactors = null;
- if (((Mpl.Run.Tag)@as).m_tag == AppTag)
+ bool leftIsProduct = false;
+ object leftFactors = null;
+ if (((Mpl.Run.Tag)left).m_tag == AppTag)
  {
-   App asApp = (App)@as;
-   object asHead = asApp.Field1;
-   if (((Mpl.Run.Tag)asHead).m_tag == LiteralTag
-       && ((Mpl.Run.Tag)((Literal)asHead).Field1).m_tag == ProductTag)
+   App leftApp = (App)left;
+   object leftHead = leftApp.Field1;
+   if (((Mpl.Run.Tag)leftHead).m_tag == LiteralTag
+       && ((Mpl.Run.Tag)((Literal)leftHead).Field1).m_tag == ProductTag)
    {
-     asIsProduct = true;
-     asFactors = asApp.Field2;
+     leftIsProduct = true;
+     leftFactors = leftApp.Field2;
    }
  }
 
- bool byIsProduct = false;
- object byFactors = null;
- if (((Mpl.Run.Tag)by).m_tag == AppTag)
+ bool rightIsProduct = false;
+ object rightFactors = null;
+ if (((Mpl.Run.Tag)right).m_tag == AppTag)
  {
-   App byApp = (App)by;
-   object byHead = byApp.Field1;
-   if (((Mpl.Run.Tag)byHead).m_tag == LiteralTag
-       && ((Mpl.Run.Tag)((Literal)byHead).Field1).m_tag == ProductTag)
+   App rightApp = (App)right;
+   object rightHead = rightApp.Field1;
+   if (((Mpl.Run.Tag)rightHead).m_tag == LiteralTag
+       && ((Mpl.Run.Tag)((Literal)rightHead).Field1).m_tag == ProductTag)
    {
-     byIsProduct = true;
-     byFactors = byApp.Field2;
+     rightIsProduct = true;
+     rightFactors = rightApp.Field2;
    }
  }
 
  // Each operand becomes a list of factors, a non-product wrapped as a one-element list, so concat
- // yields a single flat list and the order stays as-then-by.
- if (asIsProduct && byIsProduct)
+ // yields a single flat list and the order stays left-then-right.
+ if (leftIsProduct && rightIsProduct)
    return multiplyx(McdRun.values.concat(
-            new Cons(asFactors,
-             new Cons(byFactors, null))));
- if (asIsProduct)
+            new Cons(leftFactors,
+             new Cons(rightFactors, null))));
+ if (leftIsProduct)
    return multiplyx(McdRun.values.concat(
-            new Cons(asFactors,
-             new Cons(new Cons(by, null), null))));
- if (byIsProduct)
+            new Cons(leftFactors,
+             new Cons(new Cons(right, null), null))));
+ if (rightIsProduct)
    return multiplyx(McdRun.values.concat(
-            new Cons(new Cons(@as, null),
-             new Cons(byFactors, null))));
+            new Cons(new Cons(left, null),
+             new Cons(rightFactors, null))));
  // Neither side is a product, so nothing needs flattening.
- return multiply2(@as, by);
+ return multiply2(left, right);
 }
 }
 }

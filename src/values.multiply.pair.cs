@@ -3,19 +3,19 @@ using Mpl;
 namespace ZalveVik { 
 public partial class values 
 {
-public static object multiply2(  object as0, object by ){
+public static object multiply2(  object leftFactor, object rightFactor ){
 {
-if(as0 is Literal){
-Literal left = (Literal)as0;
+if(leftFactor is Literal){
+Literal left = (Literal)leftFactor;
 if(left.Field1 is ITok){
 ITok leftNumber = (ITok)left.Field1;
 // Multiplying by one returns the other factor unchanged.
 if((int)leftNumber.Field1 == 1){
 return 
-by;
+rightFactor;
 }
-if((by is Literal)&&(((Literal)by).Field1 is ITok)){
-object product = McdRun.values.multiply(leftNumber.Field1,((ITok)((Literal)by).Field1).Field1);
+if((rightFactor is Literal)&&(((Literal)rightFactor).Field1 is ITok)){
+object product = McdRun.values.multiply(leftNumber.Field1,((ITok)((Literal)rightFactor).Field1).Field1);
 // lessThan signals "true" by returning non-null. A negative product becomes a unary minus around
 // its absolute value, so -6 is shown as -(6) rather than as the literal -6.
 if(McdRun.values.lessThan(product,(Object)0) != null){
@@ -25,13 +25,13 @@ new App(new Literal(T_UMINUS.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd((Obj
 return 
 new Literal(new ITok(product));
 }
-}else if((left.Field1 is TImagUnit)&&(by is Literal)&&(((Literal)by).Field1 is TImagUnit)){
+}else if((left.Field1 is TImagUnit)&&(rightFactor is Literal)&&(((Literal)rightFactor).Field1 is TImagUnit)){
 // i*i simplifies to -1.
 return 
 new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1)));
 }
-}else if(as0 is App){
-App leftApp = (App)as0;
+}else if(leftFactor is App){
+App leftApp = (App)leftFactor;
 if(leftApp.Field1 is Literal){
 object leftOp = ((Literal)leftApp.Field1).Field1;
 Mpl.__ne7ac0786668e0ff0f02b62bd leftArgs = (Mpl.__ne7ac0786668e0ff0f02b62bd)leftApp.Field2;
@@ -39,47 +39,47 @@ Mpl.__ne7ac0786668e0ff0f02b62bd leftArgs = (Mpl.__ne7ac0786668e0ff0f02b62bd)left
 // through to a plain product.
 if((leftOp is T_DIVIDE)&&(leftArgs != null)&&(leftArgs.Field2 != null)&&(((Mpl.__ne7ac0786668e0ff0f02b62bd)leftArgs.Field2).Field2 == null)){
 Mpl.__ne7ac0786668e0ff0f02b62bd leftDenominator = (Mpl.__ne7ac0786668e0ff0f02b62bd)leftArgs.Field2;
-if((by is App)&&(((App)by).Field1 is Literal)&&(((Literal)((App)by).Field1).Field1 is T_DIVIDE)){
-Mpl.__ne7ac0786668e0ff0f02b62bd byArgs = (Mpl.__ne7ac0786668e0ff0f02b62bd)((App)by).Field2;
-if((byArgs != null)&&(byArgs.Field2 != null)&&(((Mpl.__ne7ac0786668e0ff0f02b62bd)byArgs.Field2).Field2 == null)){
+if((rightFactor is App)&&(((App)rightFactor).Field1 is Literal)&&(((Literal)((App)rightFactor).Field1).Field1 is T_DIVIDE)){
+Mpl.__ne7ac0786668e0ff0f02b62bd rightFractionArgs = (Mpl.__ne7ac0786668e0ff0f02b62bd)((App)rightFactor).Field2;
+if((rightFractionArgs != null)&&(rightFractionArgs.Field2 != null)&&(((Mpl.__ne7ac0786668e0ff0f02b62bd)rightFractionArgs.Field2).Field2 == null)){
 // (a/b)*(c/d) becomes (a*c)/(b*d).
 return 
-new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftArgs.Field1,(Object)byArgs.Field1),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftDenominator.Field1,(Object)((Mpl.__ne7ac0786668e0ff0f02b62bd)byArgs.Field2).Field1),(Object)null)));
+new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftArgs.Field1,(Object)rightFractionArgs.Field1),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftDenominator.Field1,(Object)((Mpl.__ne7ac0786668e0ff0f02b62bd)rightFractionArgs.Field2).Field1),(Object)null)));
 }
 }
 return 
-new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftArgs.Field1,by),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(leftDenominator.Field1,(Object)null)));
+new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply((Object)leftArgs.Field1,rightFactor),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(leftDenominator.Field1,(Object)null)));
 }
 if((leftOp is T_UMINUS)&&(leftArgs != null)&&(leftArgs.Field2 == null)){
 // A negation is rewritten as a multiplication by -1 so that the integer branch folds the sign. For
 // example, -(x)*y becomes multiply2(-1, x*y).
 return 
-multiply2(new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1))),multiply((Object)leftArgs.Field1,by));
+multiply2(new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1))),multiply((Object)leftArgs.Field1,rightFactor));
 }
 }
 }
-if(by is App){
-App rightApp = (App)by;
+if(rightFactor is App){
+App rightApp = (App)rightFactor;
 if(rightApp.Field1 is Literal){
 object rightOp = ((Literal)rightApp.Field1).Field1;
 Mpl.__ne7ac0786668e0ff0f02b62bd rightArgs = (Mpl.__ne7ac0786668e0ff0f02b62bd)rightApp.Field2;
 if((rightOp is T_DIVIDE)&&(rightArgs != null)&&(rightArgs.Field2 != null)&&(((Mpl.__ne7ac0786668e0ff0f02b62bd)rightArgs.Field2).Field2 == null)){
 return 
-new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply(as0,(Object)rightArgs.Field1),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(((Mpl.__ne7ac0786668e0ff0f02b62bd)rightArgs.Field2).Field1,(Object)null)));
+new App(new Literal(T_DIVIDE.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(multiply(leftFactor,(Object)rightArgs.Field1),(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(((Mpl.__ne7ac0786668e0ff0f02b62bd)rightArgs.Field2).Field1,(Object)null)));
 }
 if((rightOp is T_UMINUS)&&(rightArgs != null)&&(rightArgs.Field2 == null)){
 return 
-multiply2(new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1))),multiply(as0,(Object)rightArgs.Field1));
+multiply2(new Literal(new ITok((Object)McdRun.values.subtract((Object)0,(Object)1))),multiply(leftFactor,(Object)rightArgs.Field1));
 }
 }
-}else if((by is Literal)&&(((Literal)by).Field1 is ITok)){
+}else if((rightFactor is Literal)&&(((Literal)rightFactor).Field1 is ITok)){
 // This swap puts the integer first and cannot recurse again: the swapped call returns through the
 // integer-literal branch.
 return 
-multiply2(by,as0);
+multiply2(rightFactor,leftFactor);
 }
 return 
-new App(new Literal(T_MULT.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(as0,(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(by,(Object)null)));
+new App(new Literal(T_MULT.singleton),new Mpl.__ne7ac0786668e0ff0f02b62bd(leftFactor,(Object)new Mpl.__ne7ac0786668e0ff0f02b62bd(rightFactor,(Object)null)));
 }
 }
 }

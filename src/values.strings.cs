@@ -17,16 +17,16 @@ namespace ZalveVik
     /// Walks two cons lists in step; returns Mpl.True.singleton only when both end together with
     /// every head equal, and null for a length mismatch or any differing character.
     /// </summary>
-    public static object charsEqual(object @as, object by)
+    public static object charsEqual(object leftChars, object rightChars)
     {
-      if (@as == null)
+      if (leftChars == null)
       {
-        if (by == null) return Mpl.True.singleton;
+        if (rightChars == null) return Mpl.True.singleton;
         return null;
       }
-      Mpl.__ne7ac0786668e0ff0f02b62bd left = (Mpl.__ne7ac0786668e0ff0f02b62bd) @as;
-      if (by == null) return null;
-      Mpl.__ne7ac0786668e0ff0f02b62bd right = (Mpl.__ne7ac0786668e0ff0f02b62bd) by;
+      Mpl.__ne7ac0786668e0ff0f02b62bd left = (Mpl.__ne7ac0786668e0ff0f02b62bd) leftChars;
+      if (rightChars == null) return null;
+      Mpl.__ne7ac0786668e0ff0f02b62bd right = (Mpl.__ne7ac0786668e0ff0f02b62bd) rightChars;
       if (McdRun.values.__nf16474a9900a44186e87098f((object) left.Field1, (object) right.Field1) != null)
         return values.charsEqual((object) left.Field2, (object) right.Field2);
       return null;
@@ -49,19 +49,19 @@ namespace ZalveVik
       return new Mpl.__ne7ac0786668e0ff0f02b62bd((object) (int) ((string) text)[index], values.gm(length, text, (object) McdRun.values.__na318c24216defe206feeb73e(position, (object) 1)));
     }
 
-    public static object stringEqual(object @as, object by)
+    public static object stringEqual(object left, object right)
     {
-      return values.charsEqual(values.stringToCharList(@as), values.stringToCharList(by));
+      return values.charsEqual(values.stringToCharList(left), values.stringToCharList(right));
     }
 
-    public static object negToken(object @as)
+    public static object negToken(object token)
     {
-      ITok intToken = @as as ITok;
+      ITok intToken = token as ITok;
       if (intToken != null)
       {
         return new ITok((object) McdRun.values.__n3973e022e93220f9212c18d0((object) 0, intToken.Field1));
       }
-      Float floatToken = @as as Float;
+      Float floatToken = token as Float;
       if (floatToken != null)
       {
         // A leading minus sign is stripped rather than doubled, so "-2.5" becomes "2.5" and "2.5"
@@ -70,7 +70,7 @@ namespace ZalveVik
           return new Float(values.substr(floatToken.Field1, (object) 1, (object) ((string) floatToken.Field1).Length));
         return new Float(string.Concat((object) "-", floatToken.Field1));
       }
-      BigITok bigToken = @as as BigITok;
+      BigITok bigToken = token as BigITok;
       if (bigToken != null)
       {
         if (values.stringEqual(values.substr(bigToken.Field1, (object) 0, (object) 1), "-") != null)
@@ -82,9 +82,9 @@ namespace ZalveVik
       throw new Mpl.Run.AppException("pattern match exception");
     }
 
-    public static object negative(object @as)
+    public static object negative(object expr)
     {
-      Literal literal = @as as Literal;
+      Literal literal = expr as Literal;
       if (literal != null)
       {
         object token = literal.Field1;
@@ -93,7 +93,7 @@ namespace ZalveVik
       }
       else
       {
-        App app = @as as App;
+        App app = expr as App;
         if (app != null)
         {
           Literal op = app.Field1 as Literal;
@@ -124,7 +124,7 @@ namespace ZalveVik
         }
       }
       // Any other expression is wrapped in a unary minus with a one-element operand list.
-      return new App(new Literal(T_UMINUS.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(@as, (object) null));
+      return new App(new Literal(T_UMINUS.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(expr, (object) null));
     }
   }
 }
