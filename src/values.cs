@@ -342,8 +342,7 @@ public partial class values {
   /// pemptyApply.
   /// </summary>
   public static object pempty(object value) {
-    object captured = value;
-    return new Fn_clo<object>(pemptyFn, captured, 2);
+    return new Fn_clo<object>(pemptyFn, value, 2);
   }
   /// <summary>
   /// A parse result pairs the untouched input (Field1) with the value (Field2). A null result means
@@ -411,10 +410,9 @@ public partial class values {
   /// fallback.
   /// </summary>
   public static object pZeroOrMore(object parser) {
-    object captured = parser;
     // The success branch must come first in the pAlt call. Putting pempty(null) first would always
     // match nothing, because the first alternative that succeeds wins.
-    return pAlt(pBind(parser, new Fn_clo<object>(zeroOrMoreRestFn, captured, 2)), pempty(null));
+    return pAlt(pBind(parser, new Fn_clo<object>(zeroOrMoreRestFn, parser, 2)), pempty(null));
   }
   /// <summary>
   /// Runs after one item has been parsed, with head holding its value. A fresh pZeroOrMore is built
@@ -422,10 +420,9 @@ public partial class values {
   /// pZeroOrMore would recurse without end before any input is read.
   /// </summary>
   public static object pZeroOrMoreRest(object parser, object head) {
-    object captured = head;
     // The captured head is prepended to the tail once the remaining items have been parsed. The
     // finished list therefore reads in input order without being reversed.
-    return pBind(pZeroOrMore(parser), new Fn_clo<object>(consFn, captured, 2));
+    return pBind(pZeroOrMore(parser), new Fn_clo<object>(consFn, head, 2));
   }
   /// <summary>
   /// Conses head onto tail and returns the list as a parser that consumes no input. A null tail

@@ -64,8 +64,7 @@ namespace ZalveVik
 
     public static object eempty (object value)
     {
-      object captured = value;
-      return new Fn_clo<object> (values.dc, captured, 2);
+      return new Fn_clo<object> (values.dc, value, 2);
     }
 
     public static object kt (object value, object state)
@@ -119,8 +118,7 @@ namespace ZalveVik
 
     public static object kw (object first, object second)
     {
-      object captured = second;
-      return eBind (first, new Fn_clo<object> (values.de, captured, 2));
+      return eBind (first, new Fn_clo<object> (values.de, second, 2));
     }
 
     public static object kx (object value, object ignored)
@@ -130,8 +128,7 @@ namespace ZalveVik
 
     public static object eDoWriter (object action)
     {
-      object captured = action;
-      return new Fn_clo<object> (values.dh, captured, 2);
+      return new Fn_clo<object> (values.dh, action, 2);
     }
 
     public static object ky (object action, object state)
@@ -145,8 +142,7 @@ namespace ZalveVik
 
     public static object emitString (object text)
     {
-      object captured = text;
-      return eBind (eDoWriter (new Fn_clo<object> (values.di, captured, 2)), values.dj);
+      return eBind (eDoWriter (new Fn_clo<object> (values.di, text, 2)), values.dj);
     }
 
     public static object kz (object text, object writer)
@@ -169,8 +165,7 @@ namespace ZalveVik
 
     public static object eTwo (object first, object second)
     {
-      object captured = second;
-      return eBind (first, new Fn_clo<object> (values.dk, captured, 2));
+      return eBind (first, new Fn_clo<object> (values.dk, second, 2));
     }
 
     public static object lb (object value, object ignored)
@@ -210,8 +205,7 @@ namespace ZalveVik
 
     public static object eDoIndent (object update)
     {
-      object captured = update;
-      return new Fn_clo<object> (values.dl, captured, 2);
+      return new Fn_clo<object> (values.dl, update, 2);
     }
 
     public static object lc (object update, object state)
@@ -275,8 +269,7 @@ namespace ZalveVik
 
     public static object emitCloseTag (object tagName)
     {
-      object captured = tagName;
-      return eBind (emitString ("</"), new Fn_clo<object> (values.ds, captured, 2));
+      return eBind (emitString ("</"), new Fn_clo<object> (values.ds, tagName, 2));
     }
 
     public static object lg (object tagName, object ignored)
@@ -296,8 +289,7 @@ namespace ZalveVik
 
     public static object emitQuoted (object body)
     {
-      object captured = body;
-      return eBind (emitString ("\""), new Fn_clo<object> (values.dv, captured, 2));
+      return eBind (emitString ("\""), new Fn_clo<object> (values.dv, body, 2));
     }
 
     public static object lj (object body, object ignored)
@@ -307,8 +299,7 @@ namespace ZalveVik
 
     public static object lk (object value)
     {
-      object captured = value;
-      return eBind (emitString ("\""), new Fn_clo<object> (values.dt, captured, 2));
+      return eBind (emitString ("\""), new Fn_clo<object> (values.dt, value, 2));
     }
 
     public static object ll (object value, object ignored)
@@ -335,8 +326,7 @@ namespace ZalveVik
 
     public static object ln (object attrValue, object ignored)
     {
-      object captured = attrValue;
-      return eBind (emitString ("="), new Fn_clo<object> (values.dx, captured, 2));
+      return eBind (emitString ("="), new Fn_clo<object> (values.dx, attrValue, 2));
     }
 
     public static object lo (object attrValue, object ignored)

@@ -70,8 +70,7 @@ public static object hl (object expr) {
 }// hl
 
 public static object hm (object parser, object token) {
-    object captured = parser;
-    return pBind((object)parse_seq (parser, (object)null, (object)T_COMMA.singleton), (object)new Mpl.Run.Fn_clo<object>(ah, captured, 2));
+    return pBind((object)parse_seq (parser, (object)null, (object)T_COMMA.singleton), (object)new Mpl.Run.Fn_clo<object>(ah, parser, 2));
 }// hm
 
 public static object hn (object parser, object expr) {
@@ -110,16 +109,14 @@ public static object hp (object[] env, object token) {
 }// hp
 
 public static object hq (object parser, object token) {
-    object captured = parser;
-    return pBind (getToken, (object)new Mpl.Run.Fn_clo<object>(ad, captured, 2));
+    return pBind (getToken, (object)new Mpl.Run.Fn_clo<object>(ad, parser, 2));
 }// hq
 
 public static object hr (object parser, object token) {
     // A non-null result from anonymous_procname_tok makes this alternative fail, which leaves that
     // token to another branch.
     if (((object)anonymous_procname_tok (parser, token)!=null)) return pFail;
-    object captured = token;
-    return pBind ((object)parse_past_proc_body (parser, (object)token), (object)new Mpl.Run.Fn_clo<object>(ac, captured, 2));
+    return pBind ((object)parse_past_proc_body (parser, (object)token), (object)new Mpl.Run.Fn_clo<object>(ac, token, 2));
 }// hr
 
 public static object hs (object value, object token) {
@@ -194,8 +191,7 @@ public static object hy (object state) {
 }// hy
 
 public static object lDoState (object function) {
-    object captured = function;
-    return new Mpl.Run.Fn_clo<object>(ap, captured, 2);
+    return new Mpl.Run.Fn_clo<object>(ap, function, 2);
 }// lDoState
 
 public static object hz (object function, object state) {
@@ -212,8 +208,7 @@ public static object ic (object state) {
 }// ic
 
 public static object lBind (object lexer, object next) {
-    object captured = lexer;
-    object[] env = new object[] {(object)next, (object)captured};
+    object[] env = new object[] {(object)next, (object)lexer};
     return new Mpl.Run.Fn_clo<object[]>(at, env, 2);
 }// lBind
 
@@ -233,8 +228,7 @@ public static object id (object[] env, object state) {
 return null;}// id
 
 public static object lexIf (object predicate) {
-    object captured = predicate;
-    return lBind (lexAnyChar, (object)new Mpl.Run.Fn_clo<object>(au, captured, 2));
+    return lBind (lexAnyChar, (object)new Mpl.Run.Fn_clo<object>(au, predicate, 2));
 }// lexIf
 
 public static object ie (object predicate, object ch) {
@@ -263,10 +257,9 @@ public static object ig (object[] env, object state) {
 }// ig
 
 public static object lexZeroOrMore (object lexer) {
-    object captured = lexer;
     // Repeats while the lexer succeeds and ends with getPos, so zero matches still succeed. If the
     // lexer succeeds without advancing, the repetition never ends.
-    return lAlt (lBind (lexer, (object)new Mpl.Run.Fn_clo<object>(aw, captured, 2)), (object)getPos);
+    return lAlt (lBind (lexer, (object)new Mpl.Run.Fn_clo<object>(aw, lexer, 2)), (object)getPos);
 }// lexZeroOrMore
 
 public static object ih (object lexer, object value) {
@@ -274,8 +267,7 @@ public static object ih (object lexer, object value) {
 }// ih
 
 public static object lIgnoreFirst (object first, object second) {
-    object captured = second;
-    return lBind (first, (object)new Mpl.Run.Fn_clo<object>(ax, captured, 2));
+    return lBind (first, (object)new Mpl.Run.Fn_clo<object>(ax, second, 2));
 }// lIgnoreFirst
 
 public static object ii (object value, object ignored) {
@@ -296,8 +288,7 @@ public static object lexChar (object expected) {
 }// lexChar
 
 public static object lempty (object value) {
-    object captured = value;
-    return new Mpl.Run.Fn_clo<object>(ay, captured, 2);
+    return new Mpl.Run.Fn_clo<object>(ay, value, 2);
 }// lempty
 
 public static object ij (object value, object state) {

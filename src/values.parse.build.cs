@@ -6,17 +6,13 @@ namespace ZalveVik {
 
     public partial class values {
         public static object putBack(object token) {
-            object captured = token;
-
-            return new Mpl.Run.Fn_clo<object>(f, captured, 2);
+            return new Mpl.Run.Fn_clo<object>(f, token, 2);
         }
 
         public static object gn(object token, object input) {
-            object rest = input;
-
             // Pushes the token back by prepending it to the remaining input, so the next read sees
             // it again; the produced value is null.
-            return new ParseResult(new Mpl.__ne7ac0786668e0ff0f02b62bd(token, rest), null);
+            return new ParseResult(new Mpl.__ne7ac0786668e0ff0f02b62bd(token, input), null);
         }
 
         public static object set_constructor(object elements) {
@@ -147,15 +143,11 @@ namespace ZalveVik {
         }
 
         public static object pKeep1(object parser, object value) {
-            object captured = value;
-
-            return pBind(parser, new Mpl.Run.Fn_clo<object>(h, captured, 2));
+            return pBind(parser, new Mpl.Run.Fn_clo<object>(h, value, 2));
         }
 
         public static object go(object parser, object value) {
-            object captured = value;
-
-            return pBind(parser, new Mpl.Run.Fn_clo<object>(g, captured, 2));
+            return pBind(parser, new Mpl.Run.Fn_clo<object>(g, value, 2));
         }
 
         public static object gp(object result, object unused) {
@@ -205,9 +197,7 @@ namespace ZalveVik {
         }
 
         public static object pMatchIf(object predicate) {
-            object captured = predicate;
-
-            return pBind(getToken, new Mpl.Run.Fn_clo<object>(l, captured, 2));
+            return pBind(getToken, new Mpl.Run.Fn_clo<object>(l, predicate, 2));
         }
 
         public static object gu(object predicate, object token) {
@@ -230,11 +220,9 @@ namespace ZalveVik {
         }
 
         public static object pUntil(object parser) {
-            object captured = parser;
-
             // Tries parser first; only if it fails is one token consumed before retrying, so the
             // token that parser matches is itself consumed and its result is returned.
-            return pAlt(parser, pBind(getToken, new Mpl.Run.Fn_clo<object>(m, captured, 2)));
+            return pAlt(parser, pBind(getToken, new Mpl.Run.Fn_clo<object>(m, parser, 2)));
         }
 
         public static object gv(object parser, object unused) {

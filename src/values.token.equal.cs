@@ -11,50 +11,44 @@ namespace ZalveVik {
     public static object tok_eq(object v1, object v2) {
       if (v1 is Op) {
         var op = (Op) v1;
-        var v = v2;
-        if (v is Op) {
-          var _op = (Op) v;
+        if (v2 is Op) {
+          var _op = (Op) v2;
           return McdRun.values.__nf16474a9900a44186e87098f(op.Field1, _op.Field1);
         }
       } else {
         if (v1 is Id) {
           var id = (Id) v1;
-          var v = v2;
-          if (v is Id) {
-            var _id = (Id) v;
+          if (v2 is Id) {
+            var _id = (Id) v2;
             // Equals on the name, not ==, so comparison follows the name type's own equality.
             return McdRun.values.ib(id.Field1.Equals(_id.Field1) ? 1 : 0);
           }
         } else {
           if (v1 is ITok) {
             var itok = (ITok) v1;
-            var v = v2;
-            if (v is ITok) {
-              var _itok = (ITok) v;
+            if (v2 is ITok) {
+              var _itok = (ITok) v2;
               return McdRun.values.__nf16474a9900a44186e87098f(itok.Field1, _itok.Field1);
             }
           } else {
             if (v1 is Float) {
               var flt = (Float) v1;
-              var v = v2;
-              if (v is Float) {
-                var _flt = (Float) v;
+              if (v2 is Float) {
+                var _flt = (Float) v2;
                 return stringEqual(flt.Field1, _flt.Field1);
               }
             } else {
               if (v1 is BigITok) {
                 var bigitok = (BigITok) v1;
-                var v = v2;
-                if (v is BigITok) {
-                  var _bigitok = (BigITok) v;
+                if (v2 is BigITok) {
+                  var _bigitok = (BigITok) v2;
                   return stringEqual(bigitok.Field1, _bigitok.Field1);
                 }
               } else {
                 if (v1 is STok) {
                   var stok = (STok) v1;
-                  var v = v2;
-                  if (v is STok) {
-                    var _stok = (STok) v;
+                  if (v2 is STok) {
+                    var _stok = (STok) v2;
                     return stringEqual(stok.Field1, _stok.Field1);
                   }
                 }
