@@ -14,7 +14,7 @@ namespace ZalveVik
         => (((Mpl.Run.Tag)value).m_tag);
 
         private static object Zero()
-        => (new Literal(new ITok((object)0)));
+        => (new Literal(new ITok(0)));
 
         // Returns { found, result }: found is non-null when "expr + term" was simplified.
         public static object addp(object expr, object term)
@@ -36,7 +36,7 @@ namespace ZalveVik
                         if (TagOf(other.Field1) == ITokTag)
                         {
                             ITok right = (ITok)other.Field1;
-                            return new object[] { Mpl.True.singleton, new Literal(new ITok((object)McdRun.values.__na318c24216defe206feeb73e(left.Field1, right.Field1))) };
+                            return new object[] { Mpl.True.singleton, new Literal(new ITok(McdRun.values.__na318c24216defe206feeb73e(left.Field1, right.Field1))) };
                         }
                     }
                     // Here "expr" is a nonzero integer and "term" is not an integer literal, so the
@@ -58,9 +58,9 @@ namespace ZalveVik
                         if (app.Field2 != null)
                         {
                             Cons only = (Cons)app.Field2;
-                            if ((object)only.Field2 == null)
+                            if (only.Field2 == null)
                             {
-                                if (expr_eq((object)only.Field1, term) != null)
+                                if (expr_eq(only.Field1, term) != null)
                                     return new object[] { Mpl.True.singleton, Zero() };
                                 // A single-argument negation that does not cancel "term" also
                                 // returns without reaching the general check below.
@@ -78,27 +78,27 @@ namespace ZalveVik
                                 Cons second = (Cons)first.Field2;
                                 // Only the exact two-argument form is folded. Other argument
                                 // counts fall through to the general check.
-                                if ((object)second.Field2 == null)
+                                if (second.Field2 == null)
                                 {
                                     bool minus = op == MinusTag;
                                     // The left operand is tried first; the right operand is only
                                     // tried when the left one absorbs nothing.
-                                    object[] withFirst = (object[])addp((object)first.Field1, term);
+                                    object[] withFirst = (object[])addp(first.Field1, term);
                                     if (withFirst[0] != null)
                                     {
                                         object result = expr_eq(withFirst[1], Zero()) == null
-                                            ? new App(new Literal(minus ? (object)T_MINUS.singleton : T_PLUS.singleton), new Cons(withFirst[1], (object)new Cons((object)second.Field1, (object)null)))
-                                            : minus ? negative(second.Field1) : (object)second.Field1;
+                                            ? new App(new Literal(minus ? T_MINUS.singleton : T_PLUS.singleton), new Cons(withFirst[1], new Cons(second.Field1, null)))
+                                            : minus ? negative(second.Field1) : second.Field1;
                                         return new object[] { Mpl.True.singleton, result };
                                     }
                                     // Folding into the right side of a difference subtracts, so
                                     // "term" is negated first: a - b + term becomes a - (b - term).
-                                    object[] withSecond = (object[])addp((object)second.Field1, minus ? negative(term) : term);
+                                    object[] withSecond = (object[])addp(second.Field1, minus ? negative(term) : term);
                                     if (withSecond[0] != null)
                                     {
                                         object result = expr_eq(withSecond[1], Zero()) == null
-                                            ? new App(new Literal(minus ? (object)T_MINUS.singleton : T_PLUS.singleton), new Cons((object)first.Field1, (object)new Cons(withSecond[1], (object)null)))
-                                            : (object)first.Field1;
+                                            ? new App(new Literal(minus ? T_MINUS.singleton : T_PLUS.singleton), new Cons(first.Field1, new Cons(withSecond[1], null)))
+                                            : first.Field1;
                                         return new object[] { Mpl.True.singleton, result };
                                     }
                                     // When neither operand absorbs "term", the method returns here

@@ -123,7 +123,7 @@ namespace ZalveVik
             mcg_t1 = Efi.DiffEq.numol_help1((MatVal)((Function)o11).Call_1<object, object>(((MatVal)McdRun.values.as_vector(o5)).mcd_get_1(0u)));
             // The four closures over o11 become callbacks; nq, nr, ns and nt differ only in side
             // (0 or 1) and condition kind ("D" or "N").
-            mcg_t2 = Efi.DiffEq.numol_cpp(((Function)o1), o2, o3, o4, o5, o6, o7, o8, ((Function)mcg_t0), ((Function)o10), mcg_t1, (Function)new Fn_clo<object>(ZalveVik.values.fw, o11, 3), (Function)new Fn_clo<object>(ZalveVik.values.fx, o11, 3), (Function)new Fn_clo<object>(ZalveVik.values.fy, o11, 3), (Function)new Fn_clo<object>(ZalveVik.values.fz, o11, 3));
+            mcg_t2 = Efi.DiffEq.numol_cpp(((Function)o1), o2, o3, o4, o5, o6, o7, o8, ((Function)mcg_t0), ((Function)o10), mcg_t1, new Fn_clo<object>(ZalveVik.values.fw, o11, 3), new Fn_clo<object>(ZalveVik.values.fx, o11, 3), new Fn_clo<object>(ZalveVik.values.fy, o11, 3), new Fn_clo<object>(ZalveVik.values.fz, o11, 3));
             return Efi.Matrix.augment((object[])mcg_t2);
         }
         /// <summary>

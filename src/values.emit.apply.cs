@@ -40,14 +40,14 @@ namespace ZalveVik {
                 {
                     var second = (Cons)rest;
                     if (second.Field2 == null)
-                        return emitAnyApply(context, new Literal(new Id("op_element_of")), new Cons(first.Field1, (object)new Cons(second.Field1, (object)null)));
+                        return emitAnyApply(context, new Literal(new Id("op_element_of")), new Cons(first.Field1, new Cons(second.Field1, null)));
                 }
             }
         }
 
         object op = f.Field1;
         object count = McdRun.values.length(args);
-        if (is_op(context, op) != null && McdRun.values.__nf16474a9900a44186e87098f(count, (object)1) != null)
+        if (is_op(context, op) != null && McdRun.values.__nf16474a9900a44186e87098f(count, 1) != null)
         {
             var a = McdRun.values.head(args);
             object result = null;

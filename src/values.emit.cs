@@ -137,7 +137,7 @@ namespace ZalveVik {
             return ((Function)emitInt).Call_1<object, object>(((ITok)token).Field1);
           return emitString(token is Float ? ((Float)token).Field1 : ((BigITok)token).Field1);
       }
-      object found = blookupInv(tok_id_map, token is T_UMINUS ? (object)T_MINUS.singleton : token);
+      object found = blookupInv(tok_id_map, token is T_UMINUS ? T_MINUS.singleton : token);
       if (found == null)
         return AppException.Raise("emission failure");
       object tokName = ((McdRun.Just)found).Field1;
@@ -196,7 +196,7 @@ namespace ZalveVik {
         object range = ((Cons)pair.Field2).Field1;
         if (range != pair.Field1)
           range = simplifyRangearg(range);
-        head = new Literal(tag == 24 ? (object)T_RANGESUM.singleton : T_RANGEPRODUCT.singleton);
+        head = new Literal(tag == 24 ? T_RANGESUM.singleton : T_RANGEPRODUCT.singleton);
         args = new Cons(new SLam(new Cons(pair.Field1, null), raw[0]), new Cons(range, null));
       }
       if (mode is XML && tag == 159 && raw.Length == 2) {

@@ -31,7 +31,7 @@ namespace ZalveVik
 			{
 				return emitEvalAtSet(format, body, cell.Field2, collected);
 			}
-			return emitEvalAtSet(format, body, cell.Field2, new Cons((object) new object[] {pair[0], pair[1]}, collected));
+			return emitEvalAtSet(format, body, cell.Field2, new Cons(new object[] { pair[0], pair[1] }, collected));
 		}
 
 		/// <summary>
@@ -104,7 +104,7 @@ namespace ZalveVik
 							object[] pair = matchBindingPair(bindingCell.Field1);
 							if (pair != null)
 							{
-								return emitEvalAt(XML.singleton, bodyCell.Field1, new Cons((object) new object[] {pair[0], pair[1]}, bindings));
+								return emitEvalAt(XML.singleton, bodyCell.Field1, new Cons(new object[] { pair[0], pair[1] }, bindings));
 							}
 						}
 					}

@@ -22,17 +22,17 @@ if ( head != null && head.Field1 is T_SET )
 	Cons first = (Cons)members;
 	// Recurses on the remaining members. For a set {a, b} this builds condition AND ((element ≠ a)
 	// AND (element ≠ b)), nesting right.
-	return new App( new Literal( T_AND.singleton ), new Cons( condition, (object)new Cons(
-		build_setMinus( element,
-			new App( new Literal( T_MC_NEQ.singleton ), new Cons( element, (object)new Cons( first.Field1, (object)null ) ) ),
-			new App( new Literal( T_SET.singleton ), first.Field2 ) ),
-		(object)null ) ) );
+	return new App( new Literal( T_AND.singleton ), new Cons( condition, new Cons(
+        build_setMinus(element,
+            new App(new Literal(T_MC_NEQ.singleton), new Cons(element, new Cons(first.Field1, null))),
+            new App(new Literal(T_SET.singleton), first.Field2)),
+        null)) );
 }
-return new App( new Literal( T_AND.singleton ), new Cons( condition, (object)new Cons(
-	(object)new App( new Literal( T_NOT.singleton ), new Cons(
-		(object)new App( new Literal( T_IN.singleton ), new Cons( element, (object)new Cons( set, (object)null ) ) ),
-		(object)null ) ),
-	(object)null ) ) );
+return new App( new Literal( T_AND.singleton ), new Cons( condition, new Cons(
+    new App(new Literal(T_NOT.singleton), new Cons(
+        new App(new Literal(T_IN.singleton), new Cons(element, new Cons(set, null))),
+        null)),
+    null)) );
 			}
 
 	/// <summary>
@@ -47,16 +47,16 @@ if ( lowerList != null && lowerList.Field1 != null )
 	Cons only = (Cons)lowerList.Field1;
 	// A list with more than one element does not count as the exclusive marker and falls through.
 	if ( only.Field2 == null )
-		return new App( new Literal( T_MC_LT.singleton ), new Cons( only.Field1, (object)new Cons( upper, (object)null ) ) );
+		return new App( new Literal( T_MC_LT.singleton ), new Cons( only.Field1, new Cons(upper, null)) );
 }
 SList upperList = upper as SList;
 if ( upperList != null && upperList.Field1 != null )
 {
 	Cons only = (Cons)upperList.Field1;
 	if ( only.Field2 == null )
-		return new App( new Literal( T_MC_LT.singleton ), new Cons( lower, (object)new Cons( only.Field1, (object)null ) ) );
+		return new App( new Literal( T_MC_LT.singleton ), new Cons( lower, new Cons(only.Field1, null)) );
 }
-return new App( new Literal( T_MC_LTEQ.singleton ), new Cons( lower, (object)new Cons( upper, (object)null ) ) );
+return new App( new Literal( T_MC_LTEQ.singleton ), new Cons( lower, new Cons(upper, null)) );
 			}
 
 	public static object isBasicSet( object expr ){
@@ -99,7 +99,7 @@ return null;
 			}
 
 	public static object to_mupad( object expr ){
-return find_first( expr, mlookup212, new Cons( mupad_nonfuncmap, (object)null ) );
+return find_first( expr, mlookup212, new Cons( mupad_nonfuncmap, null) );
 			}
 
 	public static object to_format( object format, object expr ){

@@ -73,7 +73,7 @@ public static object emitIfThen (object target, object branch)
         (emitExpr (target,pair[1]),null)));
   }
 public static object mf (object count) { return (McdRun.values.__na318c24216defe206feeb73e 
-    (count,(object)1)); }
+    (count, 1)); }
 public static object mg (object x) { return (new App (new Literal (new Id 
     ("unboxed")),new MplCons (new Literal (x),
     (null)))); }

@@ -63,7 +63,7 @@ return emitExpr(XML.singleton, betaReduce(vars.Field1, point, lambda.Field2));
 return emitXMLDerivAt(order, function, point);
 }
 public static object emitXMLDerivSimple(object order, object function) {
-object degree = emitTagged("ml:degree", null, emitExprSeq(XML.singleton, new Cons(order, (object)null)));
+object degree = emitTagged("ml:degree", null, emitExprSeq(XML.singleton, new Cons(order, null)));
 object showDegree;
 Literal literal = order as Literal;
 ITok token = literal == null ? null : literal.Field1 as ITok;
@@ -73,14 +73,14 @@ showDegree = McdRun.values.__n62b67e1f685b7fef51102005(token.Field1, 1);
 showDegree = mw(null);
 }
 // The degree element is included only when showDegree is non-null.
-object degreeArgs = showDegree==null ? null : new Cons(degree, (object)null);
-return emitTagged("ml:apply", null, emitSequence(XML.singleton, new Cons(emitEmptyTag("ml:derivative", null), McdRun.values.__ncfc0c0607a3380f7975346b3((object)new Cons(emitXMLLam(function), (object)null), degreeArgs))));
+object degreeArgs = showDegree==null ? null : new Cons(degree, null);
+return emitTagged("ml:apply", null, emitSequence(XML.singleton, new Cons(emitEmptyTag("ml:derivative", null), McdRun.values.__ncfc0c0607a3380f7975346b3(new Cons(emitXMLLam(function), null), degreeArgs))));
 }
 public static object emitXMLDerivAtExplicit(object order, object function, object point) {
 // A fresh name is needed so that binding the point does not capture a variable already used inside
 // the function.
 object local = gensymFor(function, "mc_x");
-return emitTagged("ml:program", null, emitSequence(XML.singleton, new Cons(emitTagged("ml:localDefine", null, emitExprSeq(XML.singleton, new Cons(local, (object)new Cons(point, (object)null)))), (object)new Cons(emitXMLDerivAtMaybe(order, function, local), (object)null))));
+return emitTagged("ml:program", null, emitSequence(XML.singleton, new Cons(emitTagged("ml:localDefine", null, emitExprSeq(XML.singleton, new Cons(local, new Cons(point, null)))), new Cons(emitXMLDerivAtMaybe(order, function, local), null))));
 }
 }
 }

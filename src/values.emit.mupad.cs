@@ -31,7 +31,7 @@ App app = (App)middle;
 if (((Mpl.Run.Tag)app.Field1).m_tag == 0 && ((Mpl.Run.Tag)((Literal)app.Field1).Field1).m_tag == 117) converted = new App(new Literal(T_EQ.singleton), app.Field2);
 }
 if (converted == null) converted = mt(middle);
-return emitGenericFunctionCall(MuPad.singleton, head, new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(converted, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(third.Field1, (object)null))));
+return emitGenericFunctionCall(MuPad.singleton, head, new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, new Mpl.__ne7ac0786668e0ff0f02b62bd(converted, new Mpl.__ne7ac0786668e0ff0f02b62bd(third.Field1, null))));
 }
 }
 }
@@ -75,7 +75,7 @@ if (rest == null) return emitTagged("ml:range", null, emitExprSeq(XML.singleton,
 Mpl.__ne7ac0786668e0ff0f02b62bd third = (Mpl.__ne7ac0786668e0ff0f02b62bd)rest;
 // A three-part range wraps its first two parts in ml:sequence and appends the third, so [a,b,c]
 // becomes range(sequence(a,b), c).
-if (third.Field2 == null) return emitTagged("ml:range", null, emitSequence(XML.singleton, new Mpl.__ne7ac0786668e0ff0f02b62bd(emitTagged("ml:sequence", null, emitExprSeq(XML.singleton, new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(second.Field1, (object)null)))), (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(emitExpr(XML.singleton, third.Field1), (object)null))));
+if (third.Field2 == null) return emitTagged("ml:range", null, emitSequence(XML.singleton, new Mpl.__ne7ac0786668e0ff0f02b62bd(emitTagged("ml:sequence", null, emitExprSeq(XML.singleton, new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, new Mpl.__ne7ac0786668e0ff0f02b62bd(second.Field1, null)))), new Mpl.__ne7ac0786668e0ff0f02b62bd(emitExpr(XML.singleton, third.Field1), null))));
 }
 }
 return Mpl.Run.AppException.Raise("illegal range");

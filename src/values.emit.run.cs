@@ -32,7 +32,7 @@ namespace ZalveVik
           {
             Id id = (Id)value;
             // This branch binds the name directly without a fresh symbol or beta reduction.
-            wrapped = new App(new Literal(T_DN.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null), body), new Mpl.__ne7ac0786668e0ff0f02b62bd(iExpr(binding[1]), new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null))));
+            wrapped = new App(new Literal(T_DN.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null), body), new Mpl.__ne7ac0786668e0ff0f02b62bd(iExpr(binding[1]), new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null))));
           }
         }
         // Bindings are applied in list order, each wrapping the result so far, so the last binding
@@ -46,7 +46,7 @@ namespace ZalveVik
     {
       // A fresh symbol is made from the body so the binding cannot capture an existing name in it.
       object symbol = gensymFor(binding[2], "mc_q");
-      return new App(new Literal(T_DN.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(symbol, null), betaReduce(binding[0], symbol, binding[2])), new Mpl.__ne7ac0786668e0ff0f02b62bd(iExpr(binding[1]), new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null))));
+      return new App(new Literal(T_DN.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(symbol, null), betaReduce(binding[0], symbol, binding[2])), new Mpl.__ne7ac0786668e0ff0f02b62bd(iExpr(binding[1]), new Mpl.__ne7ac0786668e0ff0f02b62bd(binding[0], null))));
     }
 
     public static object mq(object current, object count, object runs, object rest)
@@ -58,15 +58,15 @@ namespace ZalveVik
         {
           // An item equal to the current one only bumps the count, so equal neighbours collapse
           // into one run; e.g. a, a, b gives (a, 2), (b, 1).
-          return mq(current, McdRun.values.__na318c24216defe206feeb73e(count, (object)1), runs, cell.Field2);
+          return mq(current, McdRun.values.__na318c24216defe206feeb73e(count, 1), runs, cell.Field2);
         }
         // A different item closes the current run by pushing it onto runs and starts a new run
         // with count 1.
-        return mq(cell.Field1, (object)1, new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new object[]{current, count}, runs), cell.Field2);
+        return mq(cell.Field1, 1, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] { current, count }, runs), cell.Field2);
       }
       // Runs are pushed onto the front as they close, so the list is reversed to restore input
       // order; the last open run is always included.
-      return ((Mpl.Run.Function)McdRun.values.reverse).Call_1<object, object>(new Mpl.__ne7ac0786668e0ff0f02b62bd((object)new object[]{current, count}, runs));
+      return ((Mpl.Run.Function)McdRun.values.reverse).Call_1<object, object>(new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] { current, count }, runs));
     }
 
     public static object mr(object[] pair, object unused)
@@ -120,7 +120,7 @@ namespace ZalveVik
     {
       // Starts from a fresh emitter state: a writer made from the mode, with both numeric fields
       // at 0.
-      object result = emit(emitter, new EmitterState(Efi.Symbolics._make_string_writer(mode), (object)0, (object)0));
+      object result = emit(emitter, new EmitterState(Efi.Symbolics._make_string_writer(mode), 0, 0));
       if (result != null)
       {
         EmitterResult emitted = (EmitterResult)result;
@@ -135,7 +135,7 @@ namespace ZalveVik
     {
       // Mode 1 is passed so the state's first field is a TextWriter whose contents can be read
       // back as a string.
-      EmitterState state = (EmitterState)emitAndGetState((object)1, emitter);
+      EmitterState state = (EmitterState)emitAndGetState(1, emitter);
       return Efi.Symbolics._get_string((System.IO.TextWriter)state.Field1);
     }
 

@@ -391,12 +391,12 @@ namespace ZalveVik
 
     public static object lv (object value)
     {
-      return McdRun.values.__n3973e022e93220f9212c18d0 (value, (object) 1);
+      return McdRun.values.__n3973e022e93220f9212c18d0 (value, 1);
     }
 
     public static object lw (object value)
     {
-      return McdRun.values.__na318c24216defe206feeb73e (value, (object) 1);
+      return McdRun.values.__na318c24216defe206feeb73e (value, 1);
     }
 
     public static object eIndented (object body)

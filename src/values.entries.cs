@@ -295,7 +295,7 @@ public partial class values {
 	  LexResult result = (LexResult)lexed;
 	  // A success when failure was expected is marked "(unexpected)".
 	  Object prefix = expecting == null ? "(unexpected) SUCCESS: " : "SUCCESS: ";
-	  return String.Concat(prefix, (Object)result.Field2.ToString());
+	  return String.Concat(prefix, result.Field2.ToString());
 	}
 	public static Object op_solve(int arg1, double arg2, double arg3, int arg4, Object arg5, int arg6, Object arg7, int arg8, Object arg9, Object arg10, Object arg11, Object arg12, Object arg13, int arg14, Object arg15){
 	  // Arguments 7 and 9 are passed to the solver in swapped order.
@@ -306,7 +306,7 @@ public partial class values {
 	}
 	public static Object mc_CreateSpace3(Object fx, Object fy, Object fz, Object map, Object options){
 	  Object[] fns = new Object[] { fx, fy, fz };
-	  return Efi.Graphics.CreateSpace(3, (Function)new Fn_clo<Object []> (ez, fns, 2), (Function)map, (Object [])options);
+	  return Efi.Graphics.CreateSpace(3, new Fn_clo<Object[]>(ez, fns, 2), (Function)map, (Object [])options);
 	}
 	/// <summary>
 	/// Called with the three coordinate functions from mc_CreateSpace3; each is evaluated at t to
@@ -323,7 +323,7 @@ public partial class values {
 	}
 	public static Object mc_CreateMesh3(Object fx, Object fy, Object fz, Object map, Object options){
 	  Object[] fns = new Object[] { fx, fy, fz };
-	  return Efi.Graphics.CreateMesh(3, (Function)new Fn_clo<Object []> (fa, fns, 3), (Function)map, (Object [])options);
+	  return Efi.Graphics.CreateMesh(3, new Fn_clo<Object[]>(fa, fns, 3), (Function)map, (Object [])options);
 	}
 	/// <summary>
 	/// Mesh counterpart of ni: each coordinate function takes the two surface parameters u and v.
@@ -338,7 +338,7 @@ public partial class values {
 	  return Tags.init_vector(size, new Cons(x, new Cons(y, new Cons(((Function)fz).Call_2<Object, Object, Object>(u, v), null))));
 	}
 	public static Object nk(Object vector, int index){
-	  return (Object)((Mcd.MatVal)vector).get_real(index);
+	  return ((Mcd.MatVal)vector).get_real(index);
 	}
 	/// <summary>
 	/// Accepts either one 3-element real vector in x with y and z null, or three real scalars. A
@@ -349,14 +349,14 @@ public partial class values {
 	  if (y == null) {
 	    if (z == null) {
 	      Object vector = Tags.as_real_vector_a(1, x);
-	      if (Tags.__nf16474a9900a44186e87098f(Tags.rows(vector), (Object)3) != null)
+	      if (Tags.__nf16474a9900a44186e87098f(Tags.rows(vector), 3) != null)
 	        return new Object[] { nk(vector, 0), nk(vector, 1), nk(vector, 2) };
-	      return AppException.Raise("must be a 3 element vector", (uint)1);
+	      return AppException.Raise("must be a 3 element vector", 1);
 	    }
 	  }
 	  else if (z != null)
 	    return new Object[] { Tags.as_real_a(1, x), Tags.as_real_a(2, y), Tags.as_real_a(3, z) };
-	  return AppException.Raise("too_few_arguments\t3\t2", (uint)0);
+	  return AppException.Raise("too_few_arguments\t3\t2", 0);
 	}
 	/// <summary>
 	/// Input is (r, theta, z); output is (r cos theta, r sin theta, z). For example (2, 0, 5) gives
@@ -394,10 +394,10 @@ public partial class values {
 	  Object[] v = (Object [])vxyz(x, y, z);
 	  // The planar radius uses a zero z so that only x and y count; (3, 4, 7) gives (5, atan2(4,
 	  // 3), 7).
-	  return Tags.rvec(new Cons(norm(v[0], v[1], (Object)0.0), new Cons(Tags.atan2(v[1], v[0]), new Cons(v[2], null))));
+	  return Tags.rvec(new Cons(norm(v[0], v[1], 0.0), new Cons(Tags.atan2(v[1], v[0]), new Cons(v[2], null))));
 	}
 	public static Object mc_signum(Object value, Object mode){
-	  return Efi.Core.signum(value, Tags.__n94a8804762ab692bbd8aef70(mode, (Object)NumVal.One));
+	  return Efi.Core.signum(value, Tags.__n94a8804762ab692bbd8aef70(mode, NumVal.One));
 	}
 	public static Object op_xor(Object left, Object right){
 	  return NumVal.McdBool(Tags.xor(P.with_bool(left), P.with_bool(right)));
@@ -429,20 +429,20 @@ public partial class values {
 	  return NumVal.McdBool(Tags.@not(P.with_bool(value)));
 	}
 	public static Object op_deriv_5(Object fn, Object at){
-	  return Efi.Calculus.NthDerivative((Function)fn, (Object)fb, at);
+	  return Efi.Calculus.NthDerivative((Function)fn, fb, at);
 	}
 	public static Object op_deriv_4(Object fn, Object at){
-	  return Efi.Calculus.NthDerivative((Function)fn, (Object)fc, at);
+	  return Efi.Calculus.NthDerivative((Function)fn, fc, at);
 	}
 	public static Object op_deriv_3(Object fn, Object at){
-	  return Efi.Calculus.NthDerivative((Function)fn, (Object)fd, at);
+	  return Efi.Calculus.NthDerivative((Function)fn, fd, at);
 	}
 	public static Object op_deriv_2(Object fn, Object at){
-	  return Efi.Calculus.NthDerivative((Function)fn, (Object)fe, at);
+	  return Efi.Calculus.NthDerivative((Function)fn, fe, at);
 	}
 	public static Object op_deriv_1(Object fn, Object at){
 	  // First derivative uses order One; the higher-order variants pass their own order values.
-	  return Efi.Calculus.NthDerivative((Function)fn, (Object)Mcd.NumVal.One, at);
+	  return Efi.Calculus.NthDerivative((Function)fn, NumVal.One, at);
 	}
 }
 }

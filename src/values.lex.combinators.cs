@@ -13,7 +13,7 @@ public static object hk (object expr) {
    switch(((Mpl.Run.Tag)expr).m_tag) {
    case LiteralTag:
     // A tag-0 node is a bare literal, so it takes a plain "not" with no parentheses.
-    return new App(new Literal(T_NOT.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd (expr, (object)null));
+    return new App(new Literal(T_NOT.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd (expr, null));
    case AppTag: {
     App app = (App)expr;
     if (((Mpl.Run.Tag)app.Field1).m_tag == LiteralTag) {
@@ -43,26 +43,26 @@ public static object hk (object expr) {
       object operands = app.Field2;
       if (operands!=null) {
        Mpl.__ne7ac0786668e0ff0f02b62bd operand = (Mpl.__ne7ac0786668e0ff0f02b62bd)operands;
-       if ((object)operand.Field2==null)
-        return new App(new Literal(T_NOT.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd (hj ((object)operand.Field1), (object)null));
+       if (operand.Field2 == null)
+        return new App(new Literal(T_NOT.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd (hj (operand.Field1), null));
       }
      } break;
      }
      // The swap applies only to binary comparisons. A comparison literal with one operand or three
      // or more gets no swap and reaches the parenthesized "not".
-     if (negated!=null && (object)app.Field2!=null) {
+     if (negated!=null && app.Field2 != null) {
       Mpl.__ne7ac0786668e0ff0f02b62bd first = (Mpl.__ne7ac0786668e0ff0f02b62bd)app.Field2;
-      if ((object)first.Field2!=null) {
+      if (first.Field2 != null) {
        Mpl.__ne7ac0786668e0ff0f02b62bd second = (Mpl.__ne7ac0786668e0ff0f02b62bd)first.Field2;
-       if ((object)second.Field2==null)
-        return new App(new Literal(negated), new Mpl.__ne7ac0786668e0ff0f02b62bd ((object)first.Field1, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd ((object)second.Field1, (object)null)));
+       if (second.Field2 == null)
+        return new App(new Literal(negated), new Mpl.__ne7ac0786668e0ff0f02b62bd (first.Field1, new Mpl.__ne7ac0786668e0ff0f02b62bd(second.Field1, null)));
       }
      }
     }
    } break;
    }// switch
     // Parens keeps precedence intact when "not" is put in front of a compound expression.
-    return new App(new Literal(T_NOT.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd ((object)new Parens(expr), (object)null));
+    return new App(new Literal(T_NOT.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd (new Parens(expr), null));
 }// hk
 
 public static object hl (object expr) {
@@ -70,7 +70,7 @@ public static object hl (object expr) {
 }// hl
 
 public static object hm (object parser, object token) {
-    return pBind((object)parse_seq (parser, (object)null, (object)T_COMMA.singleton), (object)new Mpl.Run.Fn_clo<object>(ah, parser, 2));
+    return pBind(parse_seq(parser, null, T_COMMA.singleton), new Mpl.Run.Fn_clo<object>(ah, parser, 2));
 }// hm
 
 public static object hn (object parser, object expr) {
@@ -92,31 +92,31 @@ public static object hn (object parser, object expr) {
     throw new Mpl.Run.AppException ("pattern match exception");
    }// switch
     Seq seq = (Seq)expr;
-    object[] captured = new object[] {(object)parser, (object)seq.Field1};
+    object[] captured = new object[] { parser, seq.Field1 };
     // The Seq's first field is captured before the closing ")" is matched, so the continuation can
     // use it.
-    return pBind((object)pMatchTok (T_RPAREN.singleton), (object)new Mpl.Run.Fn_clo<object[]> (ag, (object)captured, 2));
+    return pBind(pMatchTok(T_RPAREN.singleton), new Mpl.Run.Fn_clo<object[]>(ag, captured, 2));
 }// hn
 
 public static object ho (object[] env, object token) {
-    object[] captured = new object[] {(object)env[0], (object)env[1]};
+    object[] captured = new object[] { env[0], env[1] };
     object parser = env[0];
-    return pUntil ((object)pAlt ((object)pBind ((object)pMatchTok (new Id ("begin")), (object)new Mpl.Run.Fn_clo<object[]> (ae, (object)captured, 2)), (object)pBind ((object)pMatchTok (new Id ("name")), (object)new Mpl.Run.Fn_clo<object>(af, parser, 2))));
+    return pUntil (pAlt(pBind(pMatchTok(new Id("begin")), new Mpl.Run.Fn_clo<object[]>(ae, captured, 2)), pBind(pMatchTok(new Id("name")), new Mpl.Run.Fn_clo<object>(af, parser, 2))));
 }// ho
 
 public static object hp (object[] env, object token) {
-    return parse_proc_body ((object)env[0], (object)env[1]);
+    return parse_proc_body (env[0], env[1]);
 }// hp
 
 public static object hq (object parser, object token) {
-    return pBind (getToken, (object)new Mpl.Run.Fn_clo<object>(ad, parser, 2));
+    return pBind (getToken, new Mpl.Run.Fn_clo<object>(ad, parser, 2));
 }// hq
 
 public static object hr (object parser, object token) {
     // A non-null result from anonymous_procname_tok makes this alternative fail, which leaves that
     // token to another branch.
-    if (((object)anonymous_procname_tok (parser, token)!=null)) return pFail;
-    return pBind ((object)parse_past_proc_body (parser, (object)token), (object)new Mpl.Run.Fn_clo<object>(ac, token, 2));
+    if ((anonymous_procname_tok(parser, token) != null)) return pFail;
+    return pBind (parse_past_proc_body(parser, token), new Mpl.Run.Fn_clo<object>(ac, token, 2));
 }// hr
 
 public static object hs (object value, object token) {
@@ -124,8 +124,8 @@ public static object hs (object value, object token) {
 }// hs
 
 public static object ht (object first, object second) {
-    object[] captured = new object[] {(object)second, (object)first};
-    return pBind((object)pMatchTok (new Id ("end_proc")), (object)new Mpl.Run.Fn_clo<object[]> (aj, (object)captured, 2));
+    object[] captured = new object[] { second, first };
+    return pBind(pMatchTok(new Id("end_proc")), new Mpl.Run.Fn_clo<object[]>(aj, captured, 2));
 }// ht
 
 public static object hu (object[] env, object token) {
@@ -133,15 +133,15 @@ public static object hu (object[] env, object token) {
 }// hu
 
 public static object hv (object first, object second) {
-    object[] captured = new object[] {(object)second, (object)first};
-    return pBind((object)pMatchTok (T_COMMA.singleton), (object)new Mpl.Run.Fn_clo<object[]> (am, (object)captured, 2));
+    object[] captured = new object[] { second, first };
+    return pBind(pMatchTok(T_COMMA.singleton), new Mpl.Run.Fn_clo<object[]>(am, captured, 2));
 }// hv
 
 public static object hw (object[] env, object token) {
     object captured = env[0];
     // The index expression is parsed with a binding power one above that of "[". This stops it
     // from taking in a following bracket at the same level.
-    return pBind ((object)parse (env[1], (object)McdRun.values.__na318c24216defe206feeb73e ((object)lbp (env[1], (object)match (env[1], (object)T_LBRACKET.singleton)), (object)1)), (object)new Mpl.Run.Fn_clo<object>(al, captured, 2));
+    return pBind (parse(env[1], McdRun.values.__na318c24216defe206feeb73e(lbp(env[1], match(env[1], T_LBRACKET.singleton)), 1)), new Mpl.Run.Fn_clo<object>(al, captured, 2));
 }// hw
 
 public static object hx (object first, object second) {
@@ -170,24 +170,24 @@ public static object lexWith (object lexer, object state) {
 
 public static object lexFromString (object lexer, object text) {
     // The lex state starts at position 0 with the string's length as the end bound.
-    return lexWith (lexer, (object)new LexState ((object)0, (object)((string)text).Length, (object)text));
+    return lexWith (lexer, new LexState(0, ((string)text).Length, text));
 }// lexFromString
 
 public static object is_white (object context, object ch) {
-   if(((object)McdRun.values.__nf16474a9900a44186e87098f (ch, (object)9)!=null)) return Mpl.True.singleton;
-   if(((object)McdRun.values.__nf16474a9900a44186e87098f (ch, (object)10)!=null)) return Mpl.True.singleton;
-   if(((object)McdRun.values.__nf16474a9900a44186e87098f (ch, (object)13)!=null)) return Mpl.True.singleton;
-   if(((object)McdRun.values.__nf16474a9900a44186e87098f (ch, (object)32)!=null)) return Mpl.True.singleton;
+   if((McdRun.values.__nf16474a9900a44186e87098f(ch, 9) != null)) return Mpl.True.singleton;
+   if((McdRun.values.__nf16474a9900a44186e87098f(ch, 10) != null)) return Mpl.True.singleton;
+   if((McdRun.values.__nf16474a9900a44186e87098f(ch, 13) != null)) return Mpl.True.singleton;
+   if((McdRun.values.__nf16474a9900a44186e87098f(ch, 32) != null)) return Mpl.True.singleton;
 return null;}// is_white
 
 public static object hy (object state) {
     LexState lexState = (LexState)state;
    // Returns null (lexer failure) once the position check against the end bound holds, so the
    // string index below is read only when this check does not stop it.
-   if(((object)McdRun.values.__n92a00d7d91da9f0f06c3f218 (lexState.Field1, lexState.Field2)!=null)) return null;
+   if((McdRun.values.__n92a00d7d91da9f0f06c3f218(lexState.Field1, lexState.Field2) != null)) return null;
     int position = (int)lexState.Field1;
     // Advances the position by one and yields the character code as an int.
-    return new LexResult (new LexState ((object)McdRun.values.__na318c24216defe206feeb73e (lexState.Field1, (object)1), lexState.Field2, lexState.Field3), (object)(int)((string)lexState.Field3)[position]);
+    return new LexResult (new LexState (McdRun.values.__na318c24216defe206feeb73e(lexState.Field1, 1), lexState.Field2, lexState.Field3), (int)((string)lexState.Field3)[position]);
 }// hy
 
 public static object lDoState (object function) {
@@ -208,7 +208,7 @@ public static object ic (object state) {
 }// ic
 
 public static object lBind (object lexer, object next) {
-    object[] env = new object[] {(object)next, (object)lexer};
+    object[] env = new object[] { next, lexer };
     return new Mpl.Run.Fn_clo<object[]>(at, env, 2);
 }// lBind
 
@@ -228,7 +228,7 @@ public static object id (object[] env, object state) {
 return null;}// id
 
 public static object lexIf (object predicate) {
-    return lBind (lexAnyChar, (object)new Mpl.Run.Fn_clo<object>(au, predicate, 2));
+    return lBind (lexAnyChar, new Mpl.Run.Fn_clo<object>(au, predicate, 2));
 }// lexIf
 
 public static object ie (object predicate, object ch) {
@@ -239,7 +239,7 @@ public static object ie (object predicate, object ch) {
 }// ie
 
 public static object lAlt (object first, object second) {
-    object[] env = new object[] {(object)second, (object)first};
+    object[] env = new object[] { second, first };
     return new Mpl.Run.Fn_clo<object[]>(av, env, 2);
 }// lAlt
 
@@ -259,7 +259,7 @@ public static object ig (object[] env, object state) {
 public static object lexZeroOrMore (object lexer) {
     // Repeats while the lexer succeeds and ends with getPos, so zero matches still succeed. If the
     // lexer succeeds without advancing, the repetition never ends.
-    return lAlt (lBind (lexer, (object)new Mpl.Run.Fn_clo<object>(aw, lexer, 2)), (object)getPos);
+    return lAlt (lBind (lexer, new Mpl.Run.Fn_clo<object>(aw, lexer, 2)), getPos);
 }// lexZeroOrMore
 
 public static object ih (object lexer, object value) {
@@ -267,7 +267,7 @@ public static object ih (object lexer, object value) {
 }// ih
 
 public static object lIgnoreFirst (object first, object second) {
-    return lBind (first, (object)new Mpl.Run.Fn_clo<object>(ax, second, 2));
+    return lBind (first, new Mpl.Run.Fn_clo<object>(ax, second, 2));
 }// lIgnoreFirst
 
 public static object ii (object value, object ignored) {
@@ -276,11 +276,11 @@ public static object ii (object value, object ignored) {
 
 public static object skipWhite (object context, object lexer) {
     // Consumes leading tab, LF, CR and space, then runs the given lexer and keeps its result.
-    return lIgnoreFirst (lexZeroOrMore (lexIf (((Mpl.Run.Function)is_white98).Call_1<object, object>(context))), (object)lexer);
+    return lIgnoreFirst (lexZeroOrMore (lexIf (((Mpl.Run.Function)is_white98).Call_1<object, object>(context))), lexer);
 }// skipWhite
 
 public static object is_char (object expected, object ch) {
-    return McdRun.values.__nf16474a9900a44186e87098f (ch, (object)expected);
+    return McdRun.values.__nf16474a9900a44186e87098f (ch, expected);
 }// is_char
 
 public static object lexChar (object expected) {
@@ -298,14 +298,14 @@ public static object ij (object value, object state) {
 public static object hlookup (object table, object key) {
     object value = ((Hashtable)table)[key];
    // An absent key and a key stored with a null value both come back as "nothing".
-   if(((object)McdRun.values.is_null ((object)value)!=null))
+   if((McdRun.values.is_null(value) != null))
     return null;
     return new McdRun.Just (value);
 }// hlookup
 
 public static object blookup (object map, object key) {
     Map bijection = (Map)map;
-    return hlookup (bijection.Field1, (object)key);
+    return hlookup (bijection.Field1, key);
 }// blookup
 
 public static object safe_add (object table, object key, object value) {
@@ -314,10 +314,10 @@ public static object safe_add (object table, object key, object value) {
 }// safe_add
 
 public static object add_with_check (object table, object key, object value, object allowDuplicates) {
-    if (((object)hlookup (table, (object)key)==null))
-        return safe_add (table, (object)key, (object)value);
+    if ((hlookup(table, key) == null))
+        return safe_add (table, key, value);
     else
-        if (((object)allowDuplicates==null)) return Mpl.Run.AppException.Raise("duplicate hash key");
+        if ((allowDuplicates == null)) return Mpl.Run.AppException.Raise("duplicate hash key");
 return table;
 }// add_with_check
 
@@ -329,10 +329,10 @@ public static object add_entries (object entries, object allowDuplicates, object
     Map bijection = (Map)map;
     // Both directions are filled. This means a repeated key or a repeated value each count as
     // duplicates.
-    add_with_check (bijection.Field1, (object)pair[0], (object)pair[1], (object)allowDuplicates);
-    add_with_check (bijection.Field2, (object)pair[1], (object)pair[0], (object)allowDuplicates);
+    add_with_check (bijection.Field1, pair[0], pair[1], allowDuplicates);
+    add_with_check (bijection.Field2, pair[1], pair[0], allowDuplicates);
     // Recurses once per entry, so the depth grows with list length.
-    return add_entries (node.Field2, (object)allowDuplicates, (object)map);
+    return add_entries (node.Field2, allowDuplicates, map);
 }}
     else
         return map;
@@ -340,14 +340,14 @@ public static object add_entries (object entries, object allowDuplicates, object
 
 public static object make_map (object entries, object allowDuplicates) {
     // Both tables are presized to the entry count.
-    int size = (int)McdRun.values.length ((object)entries);
-    object allow = ((object)allowDuplicates==null) ? ((object)null) : ((object)DAllow.singleton);
-    return add_entries (entries, (object)allow, (object)new Map (new Hashtable (size), new Hashtable (size)));
+    int size = (int)McdRun.values.length (entries);
+    object allow = (allowDuplicates == null) ? null : ((object)DAllow.singleton);
+    return add_entries (entries, allow, new Map(new Hashtable(size), new Hashtable(size)));
 }// make_map
 
 public static object make_bijective_map (object entries) {
     // Passing null turns off duplicate allowance, so any repeated key or value raises.
-    return make_map (entries, (object)null);
+    return make_map (entries, null);
 }// make_bijective_map
 } // class values
 }// ZalveVik

@@ -14,45 +14,45 @@ namespace ZalveVik
             // Maps each single character code to its token, for example 43 to T_PLUS and 40 to
             // T_LPAREN. The map is bijective, so a character code or a token may appear only once.
             object opMap = make_bijective_map(new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                        ((object)(36)), 
+                        36, 
                         T_ZSEQ.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                            ((object)(39)), 
+                            39, 
                             T_XD.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                ((object)(43)), 
+                                43, 
                                 T_PLUS.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                    ((object)(45)), 
+                                    45, 
                                     T_MINUS.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                        ((object)(42)), 
+                                        42, 
                                         T_MULT.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                            ((object)(47)), 
+                                            47, 
                                             T_DIVIDE.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                ((object)(94)), 
+                                                94, 
                                                 T_POW.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                    ((object)(60)), 
+                                                    60, 
                                                     T_LT.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                        ((object)(62)), 
+                                                        62, 
                                                         T_GT.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                            ((object)(61)), 
+                                                            61, 
                                                             T_EQ.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                ((object)(44)), 
+                                                                44, 
                                                                 T_COMMA.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                    ((object)(59)), 
+                                                                    59, 
                                                                     T_SEMI.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                        ((object)(40)), 
+                                                                        40, 
                                                                         T_LPAREN.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                            ((object)(41)), 
+                                                                            41, 
                                                                             T_RPAREN.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                                ((object)(91)), 
+                                                                                91, 
                                                                                 T_LBRACKET.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                                    ((object)(93)), 
+                                                                                    93, 
                                                                                     T_RBRACKET.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                                        ((object)(33)), 
+                                                                                        33, 
                                                                                         T_FACTORIAL.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                                            ((object)(123)), 
+                                                                                            123, 
                                                                                             T_LBRACE.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                                                ((object)(125)), 
+                                                                                                125, 
                                                                                                 T_RBRACE.singleton}, new Mpl.__ne7ac0786668e0ff0f02b62bd(new object[] {
-                                                                                                    ((object)(124)), 
+                                                                                                    124, 
                                                                                                     T_EVAL_AT.singleton}, null)))))))))))))))))))));
             // Each entry matches a fixed character sequence with ik. The last entry consumes any
             // one character and looks it up in opMap through iy. A character that is not in the
@@ -450,7 +450,7 @@ namespace ZalveVik
             int index = ((int)(position));
             // Returns the character code at position plus offset. An index beyond the text throws
             // instead of failing the lex.
-            return ((object)(((int)(((string)(text))[index + offset]))));
+            return ((int)(((string)(text))[index + offset]));
         }
         
         public static object lbuild(object lexer, object builder)

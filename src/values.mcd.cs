@@ -42,7 +42,7 @@ namespace ZalveVik
       var argumentList = (Mpl.__ne7ac0786668e0ff0f02b62bd)arguments;
       // A non-null tail means more than one argument, so only a one-argument application such as
       // -3 is folded.
-      if ((object)argumentList.Field2 != null)
+      if (argumentList.Field2 != null)
       {
         return expr;
       }
@@ -54,7 +54,7 @@ namespace ZalveVik
       // Int, big-int and float tokens, plus out-of-range tags, are negated.
       if (numberTag == ITokTag || numberTag == BigITokTag || numberTag == FloatTag || IsOutside(numberTag, MaxTokTag))
       {
-        return negative((object)argumentList.Field1);
+        return negative(argumentList.Field1);
       }
       return expr;
     }

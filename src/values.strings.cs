@@ -27,15 +27,15 @@ namespace ZalveVik
       Mpl.__ne7ac0786668e0ff0f02b62bd left = (Mpl.__ne7ac0786668e0ff0f02b62bd) leftChars;
       if (rightChars == null) return null;
       Mpl.__ne7ac0786668e0ff0f02b62bd right = (Mpl.__ne7ac0786668e0ff0f02b62bd) rightChars;
-      if (McdRun.values.__nf16474a9900a44186e87098f((object) left.Field1, (object) right.Field1) != null)
-        return values.charsEqual((object) left.Field2, (object) right.Field2);
+      if (McdRun.values.__nf16474a9900a44186e87098f(left.Field1, right.Field1) != null)
+        return values.charsEqual(left.Field2, right.Field2);
       return null;
     }
 
     public static object stringToCharList(object text)
     {
       object length = ((string) text).Length;
-      return values.gm(length, text, (object) 0);
+      return values.gm(length, text, 0);
     }
 
     /// <summary>
@@ -46,7 +46,7 @@ namespace ZalveVik
     {
       int index = (int) position;
       if (McdRun.values.__nf16474a9900a44186e87098f(position, length) != null) return null;
-      return new Mpl.__ne7ac0786668e0ff0f02b62bd((object) (int) ((string) text)[index], values.gm(length, text, (object) McdRun.values.__na318c24216defe206feeb73e(position, (object) 1)));
+      return new Mpl.__ne7ac0786668e0ff0f02b62bd((int)((string)text)[index], values.gm(length, text, McdRun.values.__na318c24216defe206feeb73e(position, 1)));
     }
 
     public static object stringEqual(object left, object right)
@@ -59,23 +59,23 @@ namespace ZalveVik
       ITok intToken = token as ITok;
       if (intToken != null)
       {
-        return new ITok((object) McdRun.values.__n3973e022e93220f9212c18d0((object) 0, intToken.Field1));
+        return new ITok(McdRun.values.__n3973e022e93220f9212c18d0(0, intToken.Field1));
       }
       Float floatToken = token as Float;
       if (floatToken != null)
       {
         // A leading minus sign is stripped rather than doubled, so "-2.5" becomes "2.5" and "2.5"
         // becomes "-2.5".
-        if (values.stringEqual(values.substr(floatToken.Field1, (object) 0, (object) 1), "-") != null)
-          return new Float(values.substr(floatToken.Field1, (object) 1, (object) ((string) floatToken.Field1).Length));
-        return new Float(string.Concat((object) "-", floatToken.Field1));
+        if (values.stringEqual(values.substr(floatToken.Field1, 0, 1), "-") != null)
+          return new Float(values.substr(floatToken.Field1, 1, ((string)floatToken.Field1).Length));
+        return new Float(string.Concat("-", floatToken.Field1));
       }
       BigITok bigToken = token as BigITok;
       if (bigToken != null)
       {
-        if (values.stringEqual(values.substr(bigToken.Field1, (object) 0, (object) 1), "-") != null)
-          return new BigITok(values.substr(bigToken.Field1, (object) 1, (object) ((string) bigToken.Field1).Length));
-        return new BigITok(string.Concat((object) "-", bigToken.Field1));
+        if (values.stringEqual(values.substr(bigToken.Field1, 0, 1), "-") != null)
+          return new BigITok(values.substr(bigToken.Field1, 1, ((string)bigToken.Field1).Length));
+        return new BigITok(string.Concat("-", bigToken.Field1));
       }
       // Only integer, big-integer and decimal-text tokens can be negated; any other token reaches
       // this throw.
@@ -106,25 +106,25 @@ namespace ZalveVik
               {
                 Mpl.__ne7ac0786668e0ff0f02b62bd args = (Mpl.__ne7ac0786668e0ff0f02b62bd) operands;
                 // A unary minus with exactly one operand cancels, so -(-x) gives back x.
-                if ((object) args.Field2 == null) return args.Field1;
+                if (args.Field2 == null) return args.Field1;
               }
             }
             else if (op.Field1 is T_MULT)
             {
               object operands = app.Field2;
               if (operands == null)
-                return new Literal(new ITok((object) McdRun.values.__n3973e022e93220f9212c18d0((object) 0, (object) 1)));
+                return new Literal(new ITok(McdRun.values.__n3973e022e93220f9212c18d0(0, 1)));
               Mpl.__ne7ac0786668e0ff0f02b62bd factors = (Mpl.__ne7ac0786668e0ff0f02b62bd) operands;
-              if ((object) factors.Field2 == null) return values.negative((object) factors.Field1);
+              if (factors.Field2 == null) return values.negative(factors.Field1);
               // Only the first factor is negated, then multiplied by the product of the remaining
               // factors.
-              return values.multiply(values.negative((object) factors.Field1), new App(new Literal(T_MULT.singleton), (object) factors.Field2));
+              return values.multiply(values.negative(factors.Field1), new App(new Literal(T_MULT.singleton), factors.Field2));
             }
           }
         }
       }
       // Any other expression is wrapped in a unary minus with a one-element operand list.
-      return new App(new Literal(T_UMINUS.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(expr, (object) null));
+      return new App(new Literal(T_UMINUS.singleton), new Mpl.__ne7ac0786668e0ff0f02b62bd(expr, null));
     }
   }
 }

@@ -27,7 +27,7 @@ namespace ZalveVik {
                     if (second.Field2 == null) {
                         // Returns a fresh two-element list of the same two arguments, not the
                         // original cells.
-                        return new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(second.Field1, (object)null));
+                        return new Mpl.__ne7ac0786668e0ff0f02b62bd(first.Field1, new Mpl.__ne7ac0786668e0ff0f02b62bd(second.Field1, null));
                     }
                 }
             }
@@ -158,17 +158,17 @@ namespace ZalveVik {
             return null;
         }
         public static object gensymFor(object expr, object baseName) {
-            object counter = (object)0;
+            object counter = 0;
             // The loop has no bound; it ends only when freeOf accepts a candidate.
             for (; ; ) {
                 // Each candidate is baseName followed by the counter's text, starting at 0, e.g.
                 // base "x" gives "x0", "x1", ... until one does not occur free in expr.
-                object candidate = new Literal(new Id(strcat_l(new Mpl.__ne7ac0786668e0ff0f02b62bd(baseName, (object)new Mpl.__ne7ac0786668e0ff0f02b62bd(((Mpl.Run.Function)int_to_str).Call_1<object, object>(counter), (object)null)))));
+                object candidate = new Literal(new Id(strcat_l(new Mpl.__ne7ac0786668e0ff0f02b62bd(baseName, new Mpl.__ne7ac0786668e0ff0f02b62bd(((Mpl.Run.Function)int_to_str).Call_1<object, object>(counter), null)))));
                 if (freeOf(candidate, expr) != null) {
                     return candidate;
                 }
                 // The counter advances by 1 per rejected name.
-                counter = McdRun.values.__na318c24216defe206feeb73e(counter, (object)1);
+                counter = McdRun.values.__na318c24216defe206feeb73e(counter, 1);
             }
         }
         public static object betaReduce(object variable, object replacement, object expr) {
@@ -266,7 +266,7 @@ namespace ZalveVik {
                     if (cell.Field2 == null) {
                         // The single parameter is replaced by name and every free use of the old
                         // parameter in the body is rewritten to name through betaReduce.
-                        return new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(name, (object)null),
+                        return new SLam(new Mpl.__ne7ac0786668e0ff0f02b62bd(name, null),
                                         betaReduce(cell.Field1, name, lam.Field2));
                     }
                 }
@@ -281,7 +281,7 @@ namespace ZalveVik {
                         // For this lambda form the single item is replaced by name and no body
                         // rewrite takes place.
                         return new NLam(nLam.Field1,
-                                        new Mpl.__ne7ac0786668e0ff0f02b62bd(name, (object)null));
+                                        new Mpl.__ne7ac0786668e0ff0f02b62bd(name, null));
                     }
                 }
                 break;

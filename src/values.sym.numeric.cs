@@ -36,18 +36,18 @@ public partial class values {
         object token = ((Literal)term).Field1;
         switch (tag_of(token)) {
           case ITokTag:
-            return new McdRun.Just((object)McdRun.values.iv(((ITok)token).Field1));
+            return new McdRun.Just(McdRun.values.iv(((ITok)token).Field1));
           case BigITokTag:
-            return new McdRun.Just((object)new Mcd.NumVal(Efi.Core.parse_number((string)((BigITok)token).Field1)));
+            return new McdRun.Just(new Mcd.NumVal(Efi.Core.parse_number((string)((BigITok)token).Field1)));
           case FloatTag:
-            return new McdRun.Just((object)new Mcd.NumVal(Efi.Core.parse_number((string)((Float)token).Field1)));
+            return new McdRun.Just(new Mcd.NumVal(Efi.Core.parse_number((string)((Float)token).Field1)));
           case ImaginaryTag:
-            return new McdRun.Just((object)new Mcd.NumVal(0d, 1d));
+            return new McdRun.Just(new Mcd.NumVal(0d, 1d));
           case TrueTag:
             // Truth values become numbers: true is one and false is zero.
-            return new McdRun.Just((object)Mcd.NumVal.One);
+            return new McdRun.Just(Mcd.NumVal.One);
           case FalseTag:
-            return new McdRun.Just((object)Mcd.NumVal.Zero);
+            return new McdRun.Just(Mcd.NumVal.Zero);
           default:
             return null;
         }
@@ -62,34 +62,34 @@ public partial class values {
             ListCell second = first == null ? null : (ListCell)first.Field2;
             // The argument list must hold exactly two cells; one cell, three or more, or an empty
             // list gives null.
-            if (second == null || (object)second.Field2 != null)
+            if (second == null || second.Field2 != null)
               return null;
-            return new McdRun.Just((object)McdRun.values.mkRange2(
-              to_numeric_e((object)first.Field1),
-              to_numeric_e((object)second.Field1)));
+            return new McdRun.Just(McdRun.values.mkRange2(
+              to_numeric_e(first.Field1),
+              to_numeric_e(second.Field1)));
           }
           case Range3Tag: {
             ListCell first = (ListCell)app.Field2;
             ListCell second = first == null ? null : (ListCell)first.Field2;
             ListCell third = second == null ? null : (ListCell)second.Field2;
             // The argument list must hold exactly three cells, otherwise the result is null.
-            if (third == null || (object)third.Field2 != null)
+            if (third == null || third.Field2 != null)
               return null;
-            return new McdRun.Just((object)McdRun.values.mkRange3(
-              to_numeric_e((object)first.Field1),
-              to_numeric_e((object)second.Field1),
-              to_numeric_e((object)third.Field1)));
+            return new McdRun.Just(McdRun.values.mkRange3(
+              to_numeric_e(first.Field1),
+              to_numeric_e(second.Field1),
+              to_numeric_e(third.Field1)));
           }
           case NegateTag: {
             ListCell operand = (ListCell)app.Field2;
             // Negation takes exactly one operand.
-            if (operand == null || (object)operand.Field2 != null)
+            if (operand == null || operand.Field2 != null)
               return null;
-            object r = maybe_to_numeric((object)operand.Field1);
+            object r = maybe_to_numeric(operand.Field1);
             // An operand with no numeric form gives null, like any other term without one.
             if (r == null)
               return null;
-            return new McdRun.Just((object)Efi.Core.neg((object)((McdRun.Just)r).Field1));
+            return new McdRun.Just(Efi.Core.neg(((McdRun.Just)r).Field1));
           }
           default:
             return null;

@@ -19,7 +19,7 @@ var raw = expr as SRaw;
 // Raw text is parsed first and then tested again.
 if(raw != null)
 return sym_is_vector(parseMuPadString(raw.Field1));
-return new Literal(new ITok((object)0));
+return new Literal(new ITok(0));
 }
 
 public static object fillmat(object rows, object cols, object cellFn){
