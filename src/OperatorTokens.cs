@@ -744,8 +744,8 @@ namespace ZalveVik
     public override string ToString () { return "T_AS_I4"; }
   }
   /// <summary>
-  /// T_CLR_VEC, at 181, holds the highest number in this file. The next marker added here would
-  /// take 182.
+  /// T_CLR_VEC, at 181, ends the run from 70. The markers in SyntaxTree.cs hold 182 to 222, so
+  /// T_NOTIN below takes 223.
   /// </summary>
   public class T_CLR_VEC : Mpl.Run.Tag
   {

@@ -345,8 +345,8 @@ namespace ZalveVik
         if (emitters != null)
         {
           Mpl.__ne7ac0786668e0ff0f02b62bd cell = (Mpl.__ne7ac0786668e0ff0f02b62bd) emitters;
-          // The emitters run in list order and the combined emitter's value is the first one's; an
-          // empty list emits nothing.
+          // The emitters run in list order and the combined emitter's value is that of the empty
+          // emitter at the end, null; an empty list emits nothing.
           return eTwo (cell.Field1, eList (cell.Field2));
         }
         else
